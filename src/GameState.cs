@@ -1,0 +1,26 @@
+namespace Hirigana_Beat
+{
+    /// <summary>
+    /// Main stages of the game flow. Each "_SetUp" state comes just before the state it prepares,
+    /// so preparation runs before that stage is entered.
+    /// </summary>
+    public enum GameState
+    {
+       //These are wut the different modes of the game are
+        CrossPromotionAdvertMode,
+
+        SetUpSPlashScreen,
+        SplashScreen,
+        Headphones_assetloadingscreen,     
+
+        SetUpDataBeforeFirstMenu,
+
+        Menu_SetUp,
+        Menu,
+
+
+        GameLoop_SetUp,
+        GameLoop,
+
+    }
+}

@@ -1,0 +1,21 @@
+#region using directives
+
+using Engine;
+using Engine.Music;
+using Engine.Graphics;
+using Engine.Audio;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+#endregion
+
+namespace Hirigana_Beat
+{
+    /// <summary>
+    /// Empty class with no members, so nothing in the shown code uses it.
+    /// </summary>
+    class Pixels
+    {
+    }
+}
