@@ -4,6 +4,8 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace Hirigana_Beat {
+	enum DistanceFontAlign { TopLeft = 0, Center = 4 }
+
 	/// <summary>
 	/// Draws each glyph twice from the same distance-field texture. The darken pass multiplies the
 	/// destination by the inverse alpha, and the lighten pass adds the colour, so Begin, DrawString
@@ -72,7 +74,7 @@ namespace Hirigana_Beat {
 				if(glyph != null) {
 					var rect = new Rectangle((int)(offsetX + glyph.ox * scale), (int)(offsetY + glyph.oy * scale), (int)(glyph.rectangle.Width * scale), (int)(glyph.rectangle.Height * scale));
 					darken.Draw(font.Texture, rect, glyph.rectangle, new Color(255 - color.A, 255 - color.A, 255 - color.A, 255));
-					lighten.Draw(font.Texture, rect, glyph.rectangle, new Color(color.R, color.G, color.B, (int)255));
+					lighten.Draw(font.Texture, rect, glyph.rectangle, new Color(color.R, color.G, color.B, (byte)255));
 					offsetX += glyph.advance * scale;
 				}
 			}

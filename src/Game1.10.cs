@@ -178,7 +178,7 @@ namespace Hirigana_Beat
             bool uneven = false;
             int Unevent = 0;
             // Resets every button's colour, including buttons outside this mission.
-            for (int i = 0; i < ButtonArray.Count; i++)
+            for (int i = 0; i < ButtonArray.Length; i++)
             {
                 ButtonArray[i].SetColours(false, 1.0f, 1.0f, 1.0f, 1.0f, 1.0f, 1.0f, 1.0f);
             }
@@ -275,7 +275,7 @@ namespace Hirigana_Beat
         public void UpdateStudyMode(float DeltaTime)
         {
             UpdateMissionTargetAlpha(DeltaTime);
-            for (int i = 0; i < ButtonArray.Count; i++)
+            for (int i = 0; i < ButtonArray.Length; i++)
             {
                 ButtonArray[i].UpdateColours(DeltaTime);
             }
@@ -317,6 +317,25 @@ namespace Hirigana_Beat
         {
             DrawStudyText();
             DrawTappyCharacters();
+        }
+
+        // The explanation shown before a first free-play round.
+        public void UpdateInfoScreen(float DeltaTime)
+        {
+            UpdateMissionTargetAlpha(DeltaTime);
+        }
+
+        public void DrawInfo()
+        {
+            DrawJustifiedText(Localization.Localization.GetText("How to play...", 147), ScreenResolution.X / 5400f,
+                new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.1f),
+                Color.White, MissionAlpha, true, ScreenResolution);
+            DrawJustifiedText(Localization.Localization.GetText("Listen to the timing of the sound", 148), ScreenResolution.X / 10400f,
+                new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.3f),
+                Color.White, MissionAlpha, true, ScreenResolution);
+            DrawJustifiedText(Localization.Localization.GetText("Tap the translation to the music", 149), ScreenResolution.X / 10400f,
+                new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.35f),
+                Color.White, MissionAlpha, true, ScreenResolution);
         }
 
         /// <summary>

@@ -5,9 +5,7 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Hirigana_Beat.Engine;
-using Hirigana_Beat.Engine.ScenarioEngine;
 using Hirigana_Beat.Engine.Localization;
-using Hirigana_Beat.Engine.ResultsScreenEngine;
 
 namespace Hirigana_Beat
 {
@@ -792,6 +790,97 @@ namespace Hirigana_Beat
                     BirdCheckedThisRound = false;
                 }
                 CurrentCharacterEvent++;
+            }
+        }
+
+        /// <summary>
+        /// Puts up the answer buttons once a group has been voiced: one for each character in
+        /// CurrentCharacters, then distractors from the same range SetUpCharacterArray drew from,
+        /// each in a shuffled slot. controllerButtonIndiciesInUse holds the face slots of the
+        /// answers from the last to the first, the order the tutorial prompts them in.
+        /// </summary>
+        public void SetUpRandomButtons(int characterSet)
+        {
+            int MinimumIndex = 0;
+            int MaximumIndex = getUnlockedCharacters(characterSet);
+            bool HardMode = (Difficulty_Arcade_Normal_Hard == 2);
+
+            if (Difficulty_Arcade_Normal_Hard == 3)
+            {
+                MinimumIndex = MissionData[CurrentMission].StartCharacter;
+                MaximumIndex = MissionData[CurrentMission].EndCharacter;
+                HardMode = (MissionData[CurrentMission].MissionDifficulty == 2);
+            }
+
+            int NumberOfButtons = HardMode ? NextNumberofButtonsCurrentSetUp.MaxNumberOfButtons : NextNumberofButtonsCurrentSetUp.NumberOfButtons;
+
+            foreach (Button b in ButtonArray)
+            {
+                b.ResetButtons();
+            }
+            foreach (StructCharacterArray Character in CurrentCharacters)
+            {
+                ButtonArray[Character.StoredCharacter].bActive = true;
+            }
+            while (ButtonArray.Count(b => b.bActive) < MathHelper.Min(NumberOfButtons, MaximumIndex - MinimumIndex))
+            {
+                ButtonArray[Rnd.Next(MinimumIndex, MaximumIndex)].bActive = true;
+            }
+
+            Button[] NewButtons = ButtonArray.Where(b => b.bActive).OrderBy(b => Rnd.Next()).ToArray();
+            for (int i = 0; i < NewButtons.Length; i++)
+            {
+                // Only the first four slots get a face button; the rest must not keep last group's
+                NewButtons[i].controllerButton = -1;
+                // The tutorial's "press the S button" steps put their single answer at the bottom
+                NewButtons[i].SetLocation(tutorialButtonForcedPosition ? 2 : i, ScreenResolution, NewButtons.Length, FlagSettings.IsGameplayControllerMode, controllerDiamondButtonPositions,
+                    ref controllerButtonFirstIndexInUse, ref controllerButtonIndiciesInUse[0], controllerButtonScale, ReadingMode, CharacterEntryMode);
+            }
+
+            // SetLocation's outputs hold only the last bound button, so the answers are filled in here
+            controllerButtonNumberOfIndiciesInUse = (int)MathHelper.Min(CurrentCharacters.Length, controllerButtonIndiciesInUse.Length);
+            for (int k = 0; k < controllerButtonIndiciesInUse.Length; k++)
+            {
+                controllerButtonIndiciesInUse[k] = (k < controllerButtonNumberOfIndiciesInUse) ? ButtonArray[CurrentCharacters[controllerButtonNumberOfIndiciesInUse - 1 - k].StoredCharacter].controllerButton : -1;
+            }
+            controllerButtonFirstIndexInUse = CurrentCharacters[controllerButtonNumberOfIndiciesInUse - 1].StoredCharacter;
+            tutorialResetNextButtonIndex = true;
+        }
+
+        /// <summary>
+        /// Places the controller diamond around the middle of the play area, top, right, bottom and
+        /// left in Button.SetLocation's slot order, and the off-screen points each slot comes in
+        /// from. The tutorial's demonstration shrinks the play area to 85% of the height.
+        /// </summary>
+        private void SetupControllerDiamondPositions(bool tutorial)
+        {
+            controllerDiamondCenterPoint = ScreenResolution / 2;
+            if (tutorial)
+            {
+                controllerDiamondCenterPoint.Y *= 0.85f;
+            }
+
+            controllerDiamondButtonPositions[0] = controllerDiamondCenterPoint - new Vector2(0, controllerDiamondDistanceVertical);
+            controllerDiamondButtonPositions[1] = controllerDiamondCenterPoint + new Vector2(controllerDiamondDistanceHorizontal, 0);
+            controllerDiamondButtonPositions[2] = controllerDiamondCenterPoint + new Vector2(0, controllerDiamondDistanceVertical);
+            controllerDiamondButtonPositions[3] = controllerDiamondCenterPoint - new Vector2(controllerDiamondDistanceHorizontal, 0);
+
+            controllerDiamondButtonPositionsOffscreen[0] = new Vector2(controllerDiamondButtonPositions[0].X, -ScreenResolution.Y / 2);
+            controllerDiamondButtonPositionsOffscreen[1] = new Vector2(ScreenResolution.X + (ScreenResolution.X / 2), controllerDiamondButtonPositions[1].Y);
+            controllerDiamondButtonPositionsOffscreen[2] = new Vector2(controllerDiamondButtonPositions[0].X, ScreenResolution.Y + (ScreenResolution.Y / 2));
+            controllerDiamondButtonPositionsOffscreen[3] = new Vector2(-ScreenResolution.X / 2, controllerDiamondButtonPositions[3].Y);
+        }
+
+        /// <summary>
+        /// Counts the speech bubble down; the answer buttons ignore taps and stay put until it has
+        /// gone.
+        /// </summary>
+        private void CheckRomanjiDrawTimeRemaining(float DeltaTime)
+        {
+            RomanjiDrawTime -= DeltaTime;
+            if (RomanjiDrawTime <= 0)
+            {
+                DrawRomanji = false;
             }
         }
 

@@ -3,12 +3,9 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using GameStateManagement;
 using Hirigana_Beat.Engine.Localization;
-using Microsoft.Xna.Framework.Storage;
 namespace Hirigana_Beat
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game
@@ -570,11 +567,11 @@ namespace Hirigana_Beat
 
 
 
-            if (iGameState == GameState.Advert)
+            if (iGameState == GameState.CrossPromotionAdvertMode)
             {
                 DrawAdvert();
             }
-            else if (iGameState != GameState.Advert &&
+            else if (iGameState != GameState.CrossPromotionAdvertMode &&
                 iGameState != GameState.SetUpSPlashScreen &&
                 iGameState != GameState.SplashScreen &&
                 iGameState != GameState.Headphones_assetloadingscreen)

@@ -71,7 +71,6 @@ namespace Hirigana_Beat
         private static bool resetScreenSizeToMaximumSize = true;
 
         internal static Rectangle WhitePixelRectangle = new Rectangle(145, 67, 1, 1);
-        public static Vector2 ReferenceScreenRes = new Vector2(1024, 768);
 
         internal static Vector2 SplitScreen_TopScreenSize = new Vector2(-1, -1);
         internal static Vector2 SplitScreen_BottomScreenSize = new Vector2(-1, -1);
@@ -118,19 +117,6 @@ namespace Hirigana_Beat
         //STRUCTS
         //STRUCT MISSIONDATA
 
-        //Mission data
-        public partial struct StructMissionData
-        {
-            public int MissionNumber;
-            public int MDataCharacterSet;
-            public int StartCharacter;
-            public int EndCharacter;
-            public int ReadingMode;
-            public int CharacterEntryMode;
-            public int MissionDifficulty;
-            public int Song;
-            public float BoxAlpha;
-        }
 
         #region Background
         public void SetDimmedColours(float FadeSpeed, float DimValue)
@@ -453,7 +439,9 @@ namespace Hirigana_Beat
                 // The last position must be saved before the new play position is read.
                 // NewMusicCode works out the frame delta from this pair.
                 LastFrameAudioPosition = AudioPosition;
-                CurrentPlayTime = MediaPlayer.PlayPosition;
+                // DesktopGL's PlayPosition tells how far the decoder has read ahead, in whole
+                // buffers, so the song's time is counted from the frame time while it plays.
+                CurrentPlayTime += TimeSpan.FromSeconds(DeltaTime);
 
                 AudioPosition = (float)CurrentPlayTime.TotalSeconds;
 

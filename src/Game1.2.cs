@@ -112,6 +112,7 @@ namespace Hirigana_Beat
                 song = MusicMngr.Load<Song>("Music/NoVictory");
             }//Load the chosen song.
             MediaPlayer.Play(song);//Play the chosen song.
+            CurrentPlayTime = System.TimeSpan.Zero;
             // Volume is set after Play, and normalisevol stays 1.0 for every choice that does not
             // lower it.
             MediaPlayer.Volume = MusicVol * normalisevol;//Adjust the volume.

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Advertising;
 using System.IO.IsolatedStorage;
 using Hirigana_Beat.Engine.Localization;
 #if MAC_OS_X_VERSION_MAX_ALLOWED

@@ -5,7 +5,6 @@ using System.IO.IsolatedStorage;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -119,6 +118,7 @@ namespace Hirigana_Beat
                 gamepadstates_premapped[PlayerIndex] = new GamePadState_PreMap();
             }
             reartouchpad_premapped = new RearTouchPad_PreMap();
+            MultTouchTouchLocations = new Vector2[TouchLocationArrayLength];
             
             alphaCycleSlave = new GameObject();
             alphaCycleMin = 0.6f;
@@ -176,7 +176,7 @@ namespace Hirigana_Beat
             }
             // Taps are ignored for the first 0.8 s and while a fade is running.
             // AdvertScreenExiting stops a second tap from restarting the exit.
-            if (AdvertTimer > 0.8f && AdvertScreenExiting == false && RealLocation.X >= 0 && RealLocation.Y > 400 && screenfade.fAlpha == screenfade.fTargetAlpha && iGameState == GameState.advertscreen)
+            if (AdvertTimer > 0.8f && AdvertScreenExiting == false && RealLocation.X >= 0 && RealLocation.Y > 400 && screenfade.fAlpha == screenfade.fTargetAlpha && iGameState == GameState.CrossPromotionAdvertMode)
             {
                 // A tap at exactly X == 400 matches neither branch and is ignored.
                 if (RealLocation.X > 400)
@@ -242,7 +242,7 @@ namespace Hirigana_Beat
                 }
             }
             
-            if (iGameState == GameState.advertscreen)
+            if (iGameState == GameState.CrossPromotionAdvertMode)
             {
                 UpdateAdvert(DeltaTime);
             }
@@ -431,6 +431,67 @@ namespace Hirigana_Beat
             UpdateScreenResolution(DeltaTime);
         }
 
+        //Reference units (ReferenceScreenRes) to screen pixels; the inverse of what SetUpInputLocation does to the mouse
+        public Vector2 Reposition(Vector2 ReferencePosition)
+        {
+            return ReferencePosition / ReferenceScreenRes * ScreenResolution;
+        }
+
+        //A scale laid out for ReferenceScreenRes, made into one for the screen
+        public float Rescale(float ReferenceScale)
+        {
+            return ReferenceScale * ScreenResolution.X / ReferenceScreenRes.X;
+        }
+
+        //Screen pixels to reference units, so a tap can be tested against the menu buttons' places
+        public Vector2 ConvertInputToReferenceScreenRes(Vector2 ScreenPosition)
+        {
+            return ScreenPosition / ScreenResolution * ReferenceScreenRes;
+        }
+
+        /// <summary>
+        /// Measures ScreenResolution against the 16:9 the layout was made for: the reduction is 1 at
+        /// 16:9 and below 1 on a narrower screen, the upwards multiplier above 1 on a wider one.
+        /// </summary>
+        public static void SetUpScreenRatio()
+        {
+            float RatioAgainstSixteenByNine = (ScreenResolution.X / ScreenResolution.Y) / (16f / 9f);
+
+            ScreenRationReductionMultiplier = MathHelper.Min(RatioAgainstSixteenByNine, 1f);
+            ScreenRatioUpwardsMultiplier = MathHelper.Max(RatioAgainstSixteenByNine, 1f);
+        }
+
+        //The play area that UpdateScreenResolution eases ScreenResolution toward
+        public void SetNewScreenResolution(Vector2 NewScreenResolution)
+        {
+            TargetScrenRes = NewScreenResolution;
+            ScreenScaleLerpTimer = 0;
+        }
+
+        /// <summary>
+        /// Eases the play area toward TargetScrenRes. The viewport keeps the whole window, so the
+        /// band freed below the play area still shows the background and the tutorial's
+        /// demonstration line; Mihiro, the scenery and the blocks are moved with the new size.
+        /// </summary>
+        public void UpdateScreenResolution(float DeltaTime)
+        {
+            if (ScreenResolution != TargetScrenRes)
+            {
+                Vector2 OldScreenResolution = ScreenResolution;
+                MathStuff.LerpVector(DeltaTime, 0.2f, 0.5f, ref ScreenScaleLerpTimer, TargetScrenRes, ref ScreenResolution);
+
+                mihiro.SetScreenPosition(ScreenResolution, OldScreenResolution);
+                foreach (ScrollingWorldObject sw in scrollingWorldObjects)
+                {
+                    sw.ResetPositions(ScreenResolution, OldScreenResolution, ReferenceScreenRes);
+                }
+                foreach (Block B in Blocks)
+                {
+                    B.SetBoxHeight(ScreenResolution);
+                }
+            }
+        }
+
         protected override void Update(GameTime gameTime)
         {
             if (splitscreencontroller != null)
@@ -478,7 +539,7 @@ namespace Hirigana_Beat
 
             // Splash, loading and advert screens clear to the fixed colour, because backgroundbase
             // may not be set up yet at that point.
-            if (iGameState == GameState.SetUpSPlashScreen || iGameState == GameState.SplashScreen || iGameState == GameState.Headphones_assetloadingscreen || iGameState == GameState.advertscreen)
+            if (iGameState == GameState.SetUpSPlashScreen || iGameState == GameState.SplashScreen || iGameState == GameState.Headphones_assetloadingscreen || iGameState == GameState.CrossPromotionAdvertMode)
             {
                 GraphicsDevice.Clear(ClsColor);
             }

@@ -252,6 +252,55 @@ namespace Hirigana_Beat
                 }
             }
         }
+
+        //Reads every input device once a frame, before the players' input maps are built
+        void SetUpAllInputData()
+        {
+            if (Platform_KeyboardSupported)
+            {
+                PC_KeyState.SetUpKeyboardState();
+            }
+            if (Platform_MouseSupported)
+            {
+                MouseStatus.SetMouse();
+                SetUpInputLocation();
+                DragArray();
+                GetDrag();
+                GetDirectionSwipes();
+            }
+            for (int i = 0; i < MaxNumberOfPlayers; i++)
+            {
+                gamepadstates_premapped[i].SetNewState(GamePad.GetState((PlayerIndex)i));
+            }
+            reartouchpad_premapped.SetNewState();
+        }
+
+        //Keeps last frame's touches, then clears this frame's taps so a negative X means no tap
+        void EmptyInput_EachFrame()
+        {
+            NumberOftouchesLastFrame = CurrentNumberofTouchesThisFrame;
+            MultTouchTouchLocations.CopyTo(MultiTouchLocationsArrayLastFrame, 0);
+            CurrentNumberofTouchesThisFrame = 0;
+            GestureTapLocation = new Vector2(-1000, -1000);
+            ReleaseTapArray[0] = new Vector2(-1000, -1000);
+        }
+
+        //Hands on this frame's swipe as Up, Right, Down, Left, once per drag
+        void CheckGestures(out bool GestureUp, out bool GestureRight, out bool GestureDown, out bool GestureLeft)
+        {
+            GestureUp = false;
+            GestureRight = false;
+            GestureDown = false;
+            GestureLeft = false;
+            if (!DragUsedAsSwipe && (SwipeUp || SwipeRight || SwipeDown || SwipeLeft))
+            {
+                GestureUp = SwipeUp;
+                GestureRight = SwipeRight;
+                GestureDown = SwipeDown;
+                GestureLeft = SwipeLeft;
+                DragUsedAsSwipe = true;
+            }
+        }
 //--------------------------------------------------------------------------------------------------
 
         //This is for buying

@@ -388,10 +388,6 @@ namespace Hirigana_Beat
         bool wasShoulderButtonHeld;
 
         #region ObjectLerps
-        /// <summary>
-        /// Sized for two lerps only; any index other than 0 or 1 throws.
-        /// </summary>
-        ObjectLerp[] missionModeProgressBarLerp = new ObjectLerp[2];
         #endregion
 
         #region WorldProgress Bar  Scroll Bar
@@ -453,7 +449,6 @@ namespace Hirigana_Beat
         float controllerButtonPositionsDeltaPositions;
 
         public static float ScreenRatioUpwardsMultiplier;
-        public static float ScreenRationReductionMultiplier;
         Vector2 TargetScrenRes;
         float ScreenScaleLerpTimer;
 
@@ -513,10 +508,10 @@ namespace Hirigana_Beat
         Vector2 TouchLocationLastFrame;
 
         /// <summary>
-        /// Three slots, so a fourth simultaneous touch has no slot to go into and must be ignored
-        /// or clamped before it is stored.
+        /// TouchLocationArrayLength slots, so a further simultaneous touch has no slot to go into and
+        /// must be ignored or clamped before it is stored.
         /// </summary>
-        Vector2[] MultiTouchTapArray = new Vector2[3]; // Maximum three touches on the screen at once for the back layer corners
+        Vector2[] MultiTouchTapArray = new Vector2[TouchLocationArrayLength];
 
         internal static Vector2[] MultTouchTouchLocations;
         public static int CurrentNumberofTouchesThisFrame;

@@ -101,7 +101,7 @@ namespace Hirigana_Beat
                         ExtrasButtonPressed = false;
                         GameSettingsPressed = false;
                         OptionsPressed = false;
-                        Springloadedpressed = false;
+                        Aldezopressed = false;
                         MoreGamesPressed = false;
                         CharacterModePressed = false;
 
@@ -112,7 +112,7 @@ namespace Hirigana_Beat
                              out  StartButtonPressed, out  BackPressed, out  SongSelectPressed, out  UpgradePressed,out ViewStatsPressed,
                              out  DifficultyPressed, out IAPHirraganaPressed, out  IAPKatakanaPressed, out  IAPBonusSongPressed, out  IAPMegaPackPressed,
                              out  NextStatsSCreenPressed, out  SkipTutorialPressed, out  ExtrasButtonPressed, out  GameSettingsPressed, out  OptionsPressed,
-                             out  Springloadedpressed,out  MoreGamesPressed,out ReadModePressed,out  CharacterModePressed,out  MusicVolumePressed,out  SFXVolumePressed,
+                             out  Aldezopressed,out  MoreGamesPressed,out ReadModePressed,out  CharacterModePressed,out  MusicVolumePressed,out  SFXVolumePressed,
                              out ChangeGraphicsFidelityPressed,out DeleteSaveDataPressed,out ControllerModePressed,out ConfirmDeletePressed,out CancelDeletePressed,
                              out SwitchMissionModeHiraganaPressed,out AnyButtonPressed, out WP7_PurchaseFromOptions, out RateOurApp, out RateOurNoThanks, out PressedRestore, out RandomSongPressed,out PlayWordMode);
 
@@ -1098,6 +1098,16 @@ namespace Hirigana_Beat
                 }
             }
 
+        }
+
+        // The desktop has no achievement service, and Initialize turns Platform_AchievementsEnabled
+        // off, so there is nothing to report on entering the menu or to show from Options.
+        void CheckLevelsCompleteAchievements()
+        {
+        }
+
+        void DisplayGameCenterAchievements()
+        {
         }
     }
 }

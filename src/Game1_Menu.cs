@@ -13,87 +13,8 @@ namespace Hirigana_Beat
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        //Drawing Variables
-        SpriteBatch pointSpriteBatch;
-        float DeltaTime;
-        public int ReadingMode; //0 is English, 1 is Hiragana, 2 is No Text, 3 is opposing Katakana
-        public int CharacterEntryMode; //0 is Hiragana, 1 is Katakana, 2 is both
-        internal static Vector2 ScreenResolution;
-
-        //Graphic Assets
-        Texture2D tMihiroWalkcycle;
-        DistanceFontSpriteBatch hiraganaSpriteBatch;
-        public SpriteFont BigFont;
-
-        //Menu Mode
-        bool GoToLastMissionPage = false;
-        bool[] PageComplete;
-        int MissionWorldPage = 0;
-        public Texture2D tMissionModeButton;
-        float MissionAlpha, MissionTargetAlpha;
-        bool InSlideTransition;
-
-        int TotalMedalsAvailable = 0;
-        int MedalsEarned = 0;
-
-        float MissionLerpSpeed;
-        StructMissionButton[] MissionButton;
-        StructMissionButton[] ArrowButton; //0 is back, 1 is forwards
-        bool GameReadytoStart;
-
-        int[] MissionScores;
-        public int missionScoreArrayModifier;
-
-        StructMissionScoreLevels[] MissionScoreLevels;
-        int missionButtonSelectedIndex;
-        int arrowButtonSelectedIndex;
-        bool isMissionButtonSelected; //Separate check for which array we're picking from. Allows us to preserve the button index when switching between them.
-        int topRowLastMissionButtonSet;
-        int bottomRowLastMissionButtonSet;
-        bool moveFromButtonToArrowFromBottomRow;
-        bool wasModeButtonSelected;
-        bool wasBackButtonSelected;
-
-        float missionModeMenuNavigateFirstPressTime;
-        float missionModeMenuNavigateHeldTime;
-        float missionModeMenuNavigateHeldTimer;
-        bool isMissionModeFirstPress;
-        bool isMissionModeFirstPressShoulder;
-        bool isMissionModeDirectionHeld;
-        bool isMissionModeShoulderHeld;
-        bool isMissionModeFirstWait; //this checks if the player pressed shoulder then directions as much as checks if it was the first time shoulder was pressed.
-        bool shoulderHeldSwitch;
-
         ObjectLerp[] missionModeProgressBarLerp;
         public static float ScreenRationReductionMultiplier = 1; //16:9 ratio needed for 3DS
-        bool KatakanaUnlocked;
-        int HiraganaMissionModifier;  //This controls which mission start we're going to look at in the missions array, and what set of characters to return to display for the missions.
-        Texture2D tLogoBoth;
-
-        MenuLogo menulogo;
-        Vector2 MenuLogoLocation, MenuLogoScale;
-
-        MenuModeenum NextMenuMode;
-
-        float LogoAlpha;
-        bool NewMissionUnlocked;
-
-        bool Mode_TutorialMode, Mode_Invincible, Mode_TapOnly;
-
-        DistanceFont[] distancefonts;
-
-        int MaxNumberOfWorldPages = 0, NumberOfWorldPages, TotalMissions;
-
-        ObjectLerp missionModeProgressTextLerp;
-
-        TetrisMode tetrismode;
-
-        int Difficulty_Arcade_Normal_Hard;
-
-        MenuModeenum MenuMode;
-        public int rank1Threshold;
-        public int rank2Threshold;
-        public int rank3Threshold;
         public static Vector2 ReferenceScreenRes = new Vector2(666, 375);  //The menu icons were all laid out with this in mind.
 
         void DrawMenu()
@@ -738,6 +659,12 @@ namespace Hirigana_Beat
                     MissionAlpha = MathHelper.Min(MissionTargetAlpha, MissionAlpha);
                 }
             }
+        }
+
+        // Callers size their text for GameObject's eight-times font multiplier.
+        public void DrawJustifiedText(string text, float scale, Vector2 location, Color colour, float alpha, bool dropShadow, Vector2 screenResolution)
+        {
+            GameObject.DrawJustifiedText(text, scale, location, colour, alpha, BigFont, spriteBatch, screenResolution, dropShadow);
         }
 
 

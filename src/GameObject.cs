@@ -165,7 +165,7 @@ namespace Hirigana_Beat
             }
         }
         
-        public void DrawJustifiedText(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont BigFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow)
+        public static void DrawJustifiedText(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont BigFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow)
         {
             string temp = stringToDraw;
             // The uppercased text is drawn, but centring measures the original string, so letters

@@ -23,4 +23,18 @@ namespace Hirigana_Beat
         GameLoop,
 
     }
+
+    public enum MenuModeenum
+    {
+        Zero, One, Two, Three, Four, Five, Six, Seven, Eight, Nine, Eleven,
+        OneHundred, OneHundredAndOne,
+        LevelSelect, CharacterDisplay_StudyMode, ConfirmDeleteSave, DrawRPGMode,
+        PauseMenu, PauseMenuConfirmExit, RateOurApp_MenuScreen,
+    }
+
+    //The controller diamond's slots, in the order of Button.SetLocation
+    public enum Position
+    {
+        UpFire, LeftFire, DownFire, RightFire,
+    }
 }

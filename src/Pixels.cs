@@ -1,9 +1,6 @@
 #region using directives
 
 using Engine;
-using Engine.Music;
-using Engine.Graphics;
-using Engine.Audio;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 
 namespace Hirigana_Beat
 {
@@ -39,7 +37,7 @@ namespace Hirigana_Beat
        /// </summary>
        public  void SetScreenRes()
         {
-            if (viewports != null)
+            if (viewports != null && FlagSettings.Platform_DualScreen)
             {
                 Viewport lvwportlascreen = viewports[viewports.Count - 1];
 
@@ -181,10 +179,6 @@ namespace Hirigana_Beat
 
                     }
 
-                }
-                else
-                {
-                    Game1.ScreenResolution = new Vector2(viewport.Width, viewport.Height);
                 }
 
 
