@@ -65,7 +65,8 @@ namespace Hirigana_Beat
         internal static void LaunchBrowser(string URL)
         {
             // The URL argument is ignored; the project page is always opened.
-            Process.Start("https://project.example/");
+            // .NET opens a URL only through the shell (xdg-open on Linux).
+            Process.Start(new ProcessStartInfo("https://project.example/") { UseShellExecute = true });
         }
     }
 }

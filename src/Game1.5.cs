@@ -789,7 +789,6 @@ namespace Hirigana_Beat
                                 int iconv = Convert.ToInt32(strRead);
 
                                 MissionScores[i] = iconv;
-                                MissionScores[i] = 100;
 
                                 if (TestFlight == true)
                                 {

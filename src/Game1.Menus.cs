@@ -731,8 +731,8 @@ namespace Hirigana_Beat
                 for (int i = 0; i < 12; i++)
                 {
                     // Only buttons at rest can be tapped, so a tap during a slide or lerp is
-                    // ignored.
-                    if (MissionButton[i].Location == MissionButton[i].vTargetLocation)
+                    // ignored, and only on a page that DrawMissionIcons draws them on.
+                    if (MissionButton[i].Location == MissionButton[i].vTargetLocation && (NumberOfWorldPages == MaxNumberOfWorldPages || MissionWorldPage < NumberOfWorldPages - 1))
                     {
                         // A miss on one button resets the hit flag to false, so only the tapped
                         // button stays true through the following checks.
