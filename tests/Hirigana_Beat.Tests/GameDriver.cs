@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Hirigana_Beat;
 using Microsoft.Xna.Framework;
@@ -23,6 +24,8 @@ namespace Hirigana_Beat.Tests
 
         public GameDriver(bool freshSaves = true)
         {
+            // .NET keeps the isolated-storage root of the first store a process opens; forget it so XDG_DATA_HOME counts.
+            typeof(System.IO.IsolatedStorage.IsolatedStorageFile).Assembly.GetType("System.IO.IsolatedStorage.Helper").GetField("s_userRootDirectory", All).SetValue(null, null);
             if (freshSaves)
             {
                 Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "hb-tests-" + Guid.NewGuid().ToString("N")));
@@ -70,7 +73,9 @@ namespace Hirigana_Beat.Tests
         public void ToMenu()
         {
             Assert.True(RunUntil(() => State == GameState.Menu, 1500), "never reached the menu");
-            Frames(90);
+            // The title takes no input until its logo intro is over.
+            Assert.True(RunUntil(() => Get<float>("MenuLogoScreenTimer") > 100, 900), "the menu intro never ended");
+            Frames(30);
         }
 
         // Game.Exit only asks the platform's run loop to stop.
@@ -107,6 +112,7 @@ namespace Hirigana_Beat.Tests
             Frames(settle);
         }
 
+        // xdotool's moves while the button is down do not reach SDL; MonoGame's own warp does.
         public void Drag(Vector2 from, Vector2 to)
         {
             Pointer(from);
@@ -114,11 +120,23 @@ namespace Hirigana_Beat.Tests
             Frames(2);
             for (int i = 1; i <= 4; i++)
             {
-                Pointer(Vector2.Lerp(from, to, i / 4f));
-                Frames(2);
+                Vector2 at = Vector2.Lerp(from, to, i / 4f);
+                Mouse.SetPosition((int)at.X, (int)at.Y);
+                Frames(1);
             }
             Xdo("mouseup 1");
             Frames(3);
+        }
+
+        // Clicks a menu button by its text once it has come to rest.
+        public void ClickButton(string text) => ClickButton(m => m.ButtonString == text, text);
+
+        public void ClickButton(Func<MenuButton, bool> which, string name)
+        {
+            MenuButton b = null;
+            Assert.True(RunUntil(() => (b = Game.menubuttonsArray.FirstOrDefault(m => !m.TopButton && which(m))) != null
+                && b.vTargetLocation != b.vOriginLocation && Vector2.Distance(b.vLocation, b.vTargetLocation) < 1f, 900), "no button " + name);
+            Click(Reposition(b.vLocation), 10);
         }
 
         public void Pointer(Vector2 at)
