@@ -32,8 +32,8 @@ namespace Hirigana_Beat
        public List<Viewport> viewports;
 
        /// <summary>
-       /// Takes the last viewport's size, which on two screens is the bottom one; throws if the
-       /// list is empty.
+       /// On two screens, takes the last viewport's size, the bottom one; throws if the list is
+       /// empty. On one screen ScreenResolution is the play area that UpdateScreenResolution eases.
        /// </summary>
        public  void SetScreenRes()
         {
