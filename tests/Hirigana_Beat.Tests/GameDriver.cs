@@ -39,7 +39,7 @@ namespace Hirigana_Beat.Tests
 
         public static string SaveRoot => Environment.GetEnvironmentVariable("XDG_DATA_HOME");
 
-        static List<Keys> KeyList => (List<Keys>)typeof(Keyboard).GetField("_keys", All).GetValue(null);
+        internal static List<Keys> KeyList => (List<Keys>)typeof(Keyboard).GetField("_keys", All).GetValue(null);
 
         // One turn of MonoGame's own run loop: SDL's events are handled, then the game ticks.
         public void Frame()
@@ -145,7 +145,7 @@ namespace Hirigana_Beat.Tests
             Xdo("mousemove " + (int)(bounds.X + at.X) + " " + (int)(bounds.Y + at.Y));
         }
 
-        static void Xdo(string args)
+        internal static void Xdo(string args)
         {
             using (Process p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
             {

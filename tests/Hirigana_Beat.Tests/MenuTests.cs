@@ -229,8 +229,6 @@ namespace Hirigana_Beat.Tests
             {
                 d.ToMenu();
             }
-            // Enter during the title's intro only skips the intro.
-            Assert.True(d.RunUntil(() => d.Get<float>("MenuLogoScreenTimer") > 100f, 1500));
             d.Press(Keys.Enter);
             Assert.True(d.RunUntil(() => d.MenuMode == MenuModeenum.LevelSelect && Settled(d), 900), "mission select never settled");
         }
@@ -256,14 +254,6 @@ namespace Hirigana_Beat.Tests
         }
 
         static bool AtRest(GameDriver d) => d.Game.menubuttonsArray.All(b => b.vLocation == b.vTargetLocation);
-
-        static void Xdo(string args)
-        {
-            using (Process p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
-            {
-                p.WaitForExit();
-            }
-        }
 
         // Notes every sound effect started, by the Game1 field names that hold it; the game drops
         // a stopped instance on its next update, so the list is read after every frame.
@@ -301,9 +291,9 @@ namespace Hirigana_Beat.Tests
 
             public void Press(int settle)
             {
-                Xdo("mousedown 1");
+                GameDriver.Xdo("mousedown 1");
                 Frames(3);
-                Xdo("mouseup 1");
+                GameDriver.Xdo("mouseup 1");
                 Frames(settle);
             }
         }

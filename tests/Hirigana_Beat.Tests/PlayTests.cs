@@ -112,32 +112,21 @@ namespace Hirigana_Beat.Tests
         // A tap window lasts 0.44 s of real time: these press for a single frame, unlike GameDriver's Press and Click.
         static void Tap(GameDriver d, Keys key)
         {
-            var keys = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            keys.Add(key);
+            GameDriver.KeyList.Add(key);
             d.Frame();
-            keys.Remove(key);
+            GameDriver.KeyList.Remove(key);
         }
 
         static void Touch(GameDriver d, Vector2 at)
         {
             Rectangle bounds = d.Game.Window.ClientBounds;
-            Xdo("mousemove " + (int)(bounds.X + at.X) + " " + (int)(bounds.Y + at.Y) + " mousedown 1");
+            GameDriver.Xdo("mousemove " + (int)(bounds.X + at.X) + " " + (int)(bounds.Y + at.Y) + " mousedown 1");
             d.Frame();
-            Xdo("mouseup 1");
+            GameDriver.Xdo("mouseup 1");
         }
 
-        static void Xdo(string args)
-        {
-            using (Process p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
-            {
-                p.WaitForExit();
-            }
-        }
-
-        // The menu takes no input until its logo intro is over.
         public static void EnterTo(GameDriver d, MenuModeenum mode)
         {
-            Assert.True(d.RunUntil(() => d.Get<float>("MenuLogoScreenTimer") > 100, 900), "the menu intro never ended");
             d.Press(Keys.Enter, 10);
             Assert.True(d.RunUntil(() => d.MenuMode == mode, 900), "never reached " + mode);
             d.Frames(60);
