@@ -286,7 +286,7 @@ namespace Hirigana_Beat
                         else if (X == 27)
                             CurrentCharacterString = "HA";
                         else if (X == 28)
-                            CurrentCharacterString = "HE";
+                            CurrentCharacterString = "HI";
                         else if (X == 29)
                             CurrentCharacterString = "FU";
                         else if (X == 30)
@@ -296,7 +296,7 @@ namespace Hirigana_Beat
                         else if (X == 32)
                             CurrentCharacterString = "MA";
                         else if (X == 33)
-                            CurrentCharacterString = "ME";
+                            CurrentCharacterString = "MI";
                         else if (X == 34)
                             CurrentCharacterString = "MU";
                         else if (X == 35)

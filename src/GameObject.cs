@@ -168,14 +168,13 @@ namespace Hirigana_Beat
         public static void DrawJustifiedText(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont BigFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow)
         {
             string temp = stringToDraw;
-            // The uppercased text is drawn, but centring measures the original string, so letters
-            // that change width when uppercased leave the text off centre.
+            // The uppercased text is drawn, and centring measures that same uppercased text.
             temp = stringToDraw.ToUpper();
 
             // The font is drawn eight times larger than its native size, so both measurement and
             // draw scale use this factor.
             float StringMultiplier = 8;
-            Vector2 CenterPos = BigFont.MeasureString(stringToDraw) * StringMultiplier;
+            Vector2 CenterPos = BigFont.MeasureString(temp) * StringMultiplier;
 
             if (DrawWithDropShadow)
             {

@@ -90,7 +90,7 @@ namespace Hirigana_Beat
                 Velocity = TerminalVelocity;
             }
 
-            if (CurrentValue - TargetValue < SlowDownRange)
+            if (TargetValue - CurrentValue < SlowDownRange)
             {
                 Velocity = Velocity * ((TargetValue - CurrentValue) / SlowDownRange);
             }           

@@ -230,7 +230,7 @@ namespace Hirigana_Beat
             else if (vLocation != vTargetLocation && vTargetLocation == vOriginLocation)
             {
                 MoveOutDelay -= DeltaTime;
-                if (MoveInDelay < 0)
+                if (MoveOutDelay < 0)
                 { ButtonLerp(DeltaTime * buttonLerpSpeedMod, 1.0f, 0.3f); }
             }
 #endregion 
@@ -1009,7 +1009,7 @@ namespace Hirigana_Beat
             }
             else if (Game1.Platform_AchievementsEnabled == true)
             {
-                if (Index == 5 || Index == NumberOfButtons / 2 + 5 && KatakanaUnlocked == true && HraganaUnlocked == true && BonusSongUnlocked == true)
+                if ((Index == 5 || Index == NumberOfButtons / 2 + 5) && KatakanaUnlocked == true && HraganaUnlocked == true && BonusSongUnlocked == true)
                 {
                     ButtonString = Localization.GetText("View", 6);
                     ButtonSecondString = Localization.GetText("Achievements", 7);
@@ -2470,14 +2470,14 @@ namespace Hirigana_Beat
 
             float rescale = Game1Instance.Rescale(scale);
             float rescalestring = Game1Instance.Rescale(stringscale);
-            float rescalesecondstring = Game1Instance.Rescale(stringscale);
+            float rescalesecondstring = Game1Instance.Rescale(secondstringscale);
 
             if (vLocation != vTargetLocation || vTargetLocation != vOriginLocation)
             {
                 if (TopButton == true)
                 {
 
-                    if (DrawUpgrade == true || (DrawUpgrade == false && ButtonString != Localization.GetText("Coming Soon", 116)) || (DrawUpgrade == false && ButtonString != Localization.GetText("Upgrades", 4)))
+                    if (DrawUpgrade == true || (DrawUpgrade == false && ButtonString != Localization.GetText("Coming Soon", 116)) && (DrawUpgrade == false && ButtonString != Localization.GetText("Upgrades", 4)))
                     {
                         if (MenuMode == MenuModeenum.One && FlagSettings.ReplaceMenuButtonWithKickStarter == true)
                         {
@@ -2507,6 +2507,7 @@ namespace Hirigana_Beat
                                     TextDrawColor = Color.White;
                                     textalphamod = 0.4f;
                                     usethreepointtext = false;
+                                    DrawJustifiedText(ButtonString, rescalestring, drawpos, TextDrawColor, textalphamod, BigFont, spritebatch, ScreenResolution, usethreepointtext);
                                 }
                                 else if (MenuMode == MenuModeenum.One && Index == 17 && ButtonString != Localization.GetText("Upgrades", 4))
                                 {

@@ -255,9 +255,7 @@ namespace Hirigana_Beat
                 Bird1Rect = new Rectangle((B1Frame * charactersize) + 1, (charactersize * 4) + 1, charactersize - 1, charactersize - 1);
             }
             B2Timer += DeltaTime;
-            // The test uses B1Rate while the subtraction uses B2Rate, so a bird's timer only
-            // advances when past the first bird's interval; the same holds for birds 3 to 5.
-            if (B2Timer > B1Rate)
+            if (B2Timer > B2Rate)
             {
                 B2Timer -= B2Rate;
                 B2Frame++;
@@ -269,7 +267,7 @@ namespace Hirigana_Beat
                 Bird2Rect = new Rectangle((B2Frame * charactersize) + 1, (charactersize * 4) + 1, charactersize - 1, charactersize - 1);
             }
             B3Timer += DeltaTime;
-            if (B3Timer > B1Rate)
+            if (B3Timer > B3Rate)
             {
                 B3Timer -= B3Rate;
                 B3Frame++;
@@ -281,7 +279,7 @@ namespace Hirigana_Beat
                 Bird3Rect = new Rectangle((B3Frame * charactersize) + 1, (charactersize * 4) + 1, charactersize - 1, charactersize - 1);
             }
             B4Timer += DeltaTime;
-            if (B4Timer > B1Rate)
+            if (B4Timer > B4Rate)
             {
                 B4Timer -= B4Rate;
                 B4Frame++;
@@ -293,7 +291,7 @@ namespace Hirigana_Beat
                 Bird4Rect = new Rectangle((B4Frame * charactersize) + 1, (charactersize * 4) + 1, charactersize - 1, charactersize - 1);
             }
             B5Timer += DeltaTime;
-            if (B5Timer > B1Rate)
+            if (B5Timer > B5Rate)
             {
                 B5Timer -= B5Rate;
                 B5Frame++;
@@ -492,20 +490,19 @@ namespace Hirigana_Beat
             {
                 Vector2 DrawScale = new Vector2(scale, scale);
                 DrawScale *= PositionMultiplier;
-                // The tint passes fBlue as green and fGreen as blue.
-                DrawCustomColourNonUniformRectangle(spriteBatch, tSprite, (PositionMultiplier * (new Vector2((vLocation.X + Level1BirdLocation.X + VerticalScrollDrawOffset.X), vLocation.Y + Level1BirdLocation.Y + VerticalScrollDrawOffset.Y))), DrawScale, new Color(fRed, fBlue, fGreen), 0.8f, 0f, Bird1Rect, DrawOrigin);
+                DrawCustomColourNonUniformRectangle(spriteBatch, tSprite, (PositionMultiplier * (new Vector2((vLocation.X + Level1BirdLocation.X + VerticalScrollDrawOffset.X), vLocation.Y + Level1BirdLocation.Y + VerticalScrollDrawOffset.Y))), DrawScale, new Color(fRed, fGreen, fBlue), 0.8f, 0f, Bird1Rect, DrawOrigin);
                 if (Level >= 2)
                 {
-                    DrawCustomColourNonUniformRectangle(spriteBatch, tSprite, (PositionMultiplier * (new Vector2((vLocation.X + Level2BirdLocation.X + VerticalScrollDrawOffset.X), vLocation.Y + Level2BirdLocation.Y + VerticalScrollDrawOffset.Y))), DrawScale, new Color(fRed, fBlue, fGreen), 0.8f, 0f, Bird2Rect, DrawOrigin);
+                    DrawCustomColourNonUniformRectangle(spriteBatch, tSprite, (PositionMultiplier * (new Vector2((vLocation.X + Level2BirdLocation.X + VerticalScrollDrawOffset.X), vLocation.Y + Level2BirdLocation.Y + VerticalScrollDrawOffset.Y))), DrawScale, new Color(fRed, fGreen, fBlue), 0.8f, 0f, Bird2Rect, DrawOrigin);
                     if (Level >= 3)
                     {
-                        DrawCustomColourNonUniformRectangle(spriteBatch, tSprite, (PositionMultiplier * (new Vector2((vLocation.X + Level3BirdLocation.X + VerticalScrollDrawOffset.X), vLocation.Y + Level3BirdLocation.Y + VerticalScrollDrawOffset.Y))), DrawScale, new Color(fRed, fBlue, fGreen), 0.8f, 0f, Bird3Rect, DrawOrigin);
+                        DrawCustomColourNonUniformRectangle(spriteBatch, tSprite, (PositionMultiplier * (new Vector2((vLocation.X + Level3BirdLocation.X + VerticalScrollDrawOffset.X), vLocation.Y + Level3BirdLocation.Y + VerticalScrollDrawOffset.Y))), DrawScale, new Color(fRed, fGreen, fBlue), 0.8f, 0f, Bird3Rect, DrawOrigin);
                         if (Level >= 4)
                         {
-                            DrawCustomColourNonUniformRectangle(spriteBatch, tSprite, (PositionMultiplier * (new Vector2((vLocation.X + Level4BirdLocation.X + VerticalScrollDrawOffset.X), vLocation.Y + Level4BirdLocation.Y + VerticalScrollDrawOffset.Y))), DrawScale, new Color(fRed, fBlue, fGreen), 0.8f, 0f, Bird4Rect, DrawOrigin);
+                            DrawCustomColourNonUniformRectangle(spriteBatch, tSprite, (PositionMultiplier * (new Vector2((vLocation.X + Level4BirdLocation.X + VerticalScrollDrawOffset.X), vLocation.Y + Level4BirdLocation.Y + VerticalScrollDrawOffset.Y))), DrawScale, new Color(fRed, fGreen, fBlue), 0.8f, 0f, Bird4Rect, DrawOrigin);
                             if (Level >= 5)
                             {
-                                DrawCustomColourNonUniformRectangle(spriteBatch, tSprite, (PositionMultiplier * (new Vector2((vLocation.X + Level5BirdLocation.X + VerticalScrollDrawOffset.X), vLocation.Y + Level5BirdLocation.Y + VerticalScrollDrawOffset.Y))), DrawScale, new Color(fRed, fBlue, fGreen), 0.8f, 0f, Bird5Rect, DrawOrigin);
+                                DrawCustomColourNonUniformRectangle(spriteBatch, tSprite, (PositionMultiplier * (new Vector2((vLocation.X + Level5BirdLocation.X + VerticalScrollDrawOffset.X), vLocation.Y + Level5BirdLocation.Y + VerticalScrollDrawOffset.Y))), DrawScale, new Color(fRed, fGreen, fBlue), 0.8f, 0f, Bird5Rect, DrawOrigin);
                             }
                         }
                     }

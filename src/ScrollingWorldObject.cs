@@ -48,10 +48,10 @@ namespace Hirigana_Beat
 
                 if (ObjectTypeIndex == 1)
                 {
-                    // The land strip's Y uses the old scale, and scale is updated only after it.
-                    // Swapping these two lines changes where the strip sits.
-                    vLocation.Y = ScreenResolution.Y - 16f * scale;
+                    // The scale is updated first, so the land strip's Y uses the new scale and
+                    // the strip sits flush with the bottom edge, as when it spawns.
                     scale = ScreenResolution.X / 400;
+                    vLocation.Y = ScreenResolution.Y - 16f * scale;
                 }
             }
         }

@@ -43,8 +43,8 @@ namespace Hirigana_Beat
             // SavedProgress runs 0 to 100; at 50 the bar is half the scale wide and tinted toward
             // green.
             Vector2 size = new Vector2(scale * (SavedProgress/100), scale);
-            Color col = new Color(255 - 255 * (SavedProgress / 100), 255, 255 - 255 * (SavedProgress / 100));
-            DrawRect = BarFraeRect;
+            Color col = new Color(1 - (SavedProgress / 100), 1, 1 - (SavedProgress / 100));
+            DrawRect = SolidBarRect;
 
 
             DrawCustomColourNonUniform(spritebatch, tSprite, vLocation, size, col, 1, 0f, true);

@@ -122,11 +122,11 @@ namespace Hirigana_Beat
         public void ActivateRandomWord(Random Rnd)
         {
 
-            // Exactly one word gets CurrentSolution set here, but earlier targets are not cleared
-            // by this method.
+            // Exactly one word gets CurrentSolution set here, and earlier targets are cleared.
             int activeword = Rnd.Next(0, CurrentWords.Count);
             foreach (CurrentlyActiveWord tempword in CurrentWords)
             {
+                tempword.CurrentSolution = false;
                 if (activeword == 0)
                 {
                     tempword.CurrentSolution = true;
@@ -187,7 +187,7 @@ namespace Hirigana_Beat
                 // are placed.
                 CurrentlyActiveWord.SetNewTargets(ref SpaceFilled, GridSize, ScreenResolution);
                 AddWords(Rnd, ScreenResolution);
-                // AddWords already ends with ActivateRandomWord, so this second call picks another
+                // AddWords already ends with ActivateRandomWord, so this second call picks the one
                 // target again.
                 ActivateRandomWord(Rnd);
             }
@@ -198,8 +198,8 @@ namespace Hirigana_Beat
             foreach (CurrentlyActiveWord tempword in CurrentWords)
             {
                 tempword.DrawWord(hiraganaSpriteBatch, distancefonts, ScreenResolution, WhitePixel, pointSpriteBatch);
-                DrawGrid(ScreenResolution, WhitePixel, pointSpriteBatch);
             }
+            DrawGrid(ScreenResolution, WhitePixel, pointSpriteBatch);
         }
 
         private void DrawGrid(Vector2 ScreenResolution, Texture2D WhitePixel, SpriteBatch pointSpriteBatch)

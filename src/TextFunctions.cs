@@ -84,8 +84,8 @@ namespace Hirigana_Beat
             StringBuilder ValueStringBld = new StringBuilder("      ");
             if ((60f - Value) >= (10f))
             {
-                ValueStringBld[0] = ValueString[0];
-                ValueStringBld[1] = ValueString[1];
+                ValueStringBld[0] = ValueString.Length > 1 ? ValueString[0] : '0';
+                ValueStringBld[1] = ValueString[ValueString.Length > 1 ? 1 : 0];
                 ValueStringBld[2] = '.';
                 if (ValueString.Length > 2)
                 {
@@ -105,11 +105,11 @@ namespace Hirigana_Beat
                 }
                 if (ValueString.Length > 4)
                 {
-                    ValueStringBld[4] = ValueString[3];
+                    ValueStringBld[5] = ValueString[4];
                 }
                 else
                 {
-                    ValueStringBld[4] = '0';
+                    ValueStringBld[5] = '0';
                 }
             }
             else if ((60f - Value) >= (1f))
@@ -155,7 +155,7 @@ namespace Hirigana_Beat
                     ValueStringBld[3] = '0';
                 }
             }
-            return ValueString;
+            return ValueStringBld.ToString();
         }
 
         /// <summary>
