@@ -293,9 +293,9 @@ namespace Hirigana_Beat.Engine.FileInOut
                 return true;
             }
 
-            // A field is closed when it ends in a quote not preceded by another quote. A field
-            // ending in an escaped quote pair is treated as still open.
-            if (input.Count() > 2 && stopIndex > 2 && input.ElementAt(stopIndex - 1) == '"' && input.ElementAt(stopIndex - 2) != '"')
+            // A quoted field is closed when it holds an even number of quotes: the opening one,
+            // each escaped pair and the closing one. So "" and "a""" are closed, "a,"" is not.
+            if (input.Substring(startIndex, stopIndex - startIndex).Count(c => c == '"') % 2 == 0)
             {
                 return true;
             }

@@ -121,17 +121,15 @@ namespace Hirigana_Beat.Engine.Localization
                 // The column for the selected language is found by its header name, which must
                 // equal the language string.
                 int index = fileReader.GetColumnIndexFromName(language);
-                if (index != -1 && fileReader.GetColumn(index, 1, out col))
+                // The ID column is checked first, so a file without it changes no table.
+                if (index != -1 && fileReader.GetColumnIndexFromName(stringIDColumnName) != -1 && fileReader.GetColumn(index, 1, out col))
                 {
-                    // The selected-language table is replaced before the ID column is checked, so
-                    // a later failure still leaves new strings in place while isSetup keeps its
-                    // earlier value.
                     RegisterWords(col, maxStringIDs, ref stringConversionTable);
                     // Get the backup language strings
                     if (selLang != 0)
                     {
                         index = fileReader.GetColumnIndexFromName(languageEnumToString[0]);
-                        if (fileReader.GetColumn(index, 1, out col))
+                        if (index != -1 && fileReader.GetColumn(index, 1, out col))
                              RegisterWords(col, maxStringIDs, ref stringConversionBackupTable);
                     }
                     // Get the string IDS
@@ -193,12 +191,13 @@ namespace Hirigana_Beat.Engine.Localization
             // Until setup has succeeded, every ID returns the setup error text.
             if (isSetup)
             {
-                // Empty cells count as missing, so lookup moves on to the next table.
-                if (id < stringConversionTable.Count() && stringConversionTable[id].Count() > 0)
+                // Empty cells, and IDs past the loaded rows, count as missing, so lookup moves on to
+                // the next table.
+                if (id < stringConversionTable.Count() && !String.IsNullOrEmpty(stringConversionTable[id]))
                     return stringConversionTable[id];
-                else if (selectedLanguage != 0 && id < stringConversionBackupTable.Count() && stringConversionBackupTable[id].Count() > 0) // Fall back to base language if possible
+                else if (selectedLanguage != 0 && id < stringConversionBackupTable.Count() && !String.IsNullOrEmpty(stringConversionBackupTable[id])) // Fall back to base language if possible
                     return stringConversionBackupTable[id];
-                else if (id < stringConversionStringIDTable.Count() && stringConversionStringIDTable[id].Count() > 0) // Fall back to string ID's if all else fail
+                else if (id < stringConversionStringIDTable.Count() && !String.IsNullOrEmpty(stringConversionStringIDTable[id])) // Fall back to string ID's if all else fail
                     return stringConversionStringIDTable[id];
             }
             // Also returned when the ID is beyond all tables or every table has an empty entry for
@@ -295,9 +294,11 @@ namespace Hirigana_Beat.Engine.Localization
             int size = table.Count();
             if (size < maxSize) // We dont quite have enough, resize it.
                 table = new string[maxSize];//WARNING - do not RESIZE the string array!!!
-            // Words are written from index 0; entries past the word count keep values from an
-            // earlier load, and more words than the table size would throw.
-            for (int i = 0; i < words.Count(); ++i)
+            else
+                Array.Clear(table, 0, size);
+            // Words are written from index 0; entries past the word count are left empty, and
+            // words past the table size are not kept.
+            for (int i = 0; i < words.Count() && i < table.Count(); ++i)
                 table[i] = words[i];
         }
     }
