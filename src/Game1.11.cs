@@ -89,7 +89,7 @@ namespace Hirigana_Beat
                     //House
                     CloudChance = 50 * Multi;
                 }
-                else if (CurrentSong == 4)
+                else if (CurrentSong == 5)
                 {
                     //robot attack
                     CloudChance = 140 * Multi;

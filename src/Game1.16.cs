@@ -547,7 +547,7 @@ namespace Hirigana_Beat
                 EarthQuakeXTime += DeltaTime;
                 EarthQuakeYTime += DeltaTime;
                 float XEffect = OscillateWithSin(EarthQuakeXTime, EarthQuakeXSpeed);
-                float YEffect = OscillateWithSin(EarthQuakeXTime, EarthQuakeYSpeed);
+                float YEffect = OscillateWithSin(EarthQuakeYTime, EarthQuakeYSpeed);
                 Vector2 TempSet = new Vector2(XEffect, YEffect);
                 // The amplitude is the decaying multiplier times one percent of the screen width.
                 // At 1920 px wide with a multiplier of 0.5, the offset stays within 9.6 px on each

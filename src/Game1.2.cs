@@ -561,9 +561,9 @@ namespace Hirigana_Beat
             SongCharactersArray[SongCharacters++] = 26f;
             SongCharactersArray[SongCharacters++] = 26.5f;
             SongCharactersArray[SongCharacters++] = 27f;
+            SongButtonsArray[SongButtons++] = 30f;
             SongButtonsArray[SongButtons++] = 30.5f;
             SongButtonsArray[SongButtons++] = 31f;
-            SongButtonsArray[SongButtons++] = 31.5f;
 
             NextNumberOfButtons[NumberOfButtons++] = new NextButtonCounter(2, 2, 2, 6);
             SongCharactersArray[SongCharacters++] = 33.75f;

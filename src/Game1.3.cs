@@ -74,7 +74,7 @@ namespace Hirigana_Beat
         SongCharactersArray[SongCharacters++] = (float)52.5; SongCharactersArray[SongCharacters++] = (float)53;
         SongCharactersArray[SongCharacters++] = (float)53.5;
         SongButtonsArray[SongButtons++] = (float)56.5; SongButtonsArray[SongButtons++] = (float)57;
-        SongButtonsArray[SongButtons++] = (float)57.6;
+        SongButtonsArray[SongButtons++] = (float)57.5;
 
         NextNumberOfButtons[NumberOfButtons++] = new NextButtonCounter(4, 4, 4, 8);
         SongCharactersArray[SongCharacters++] = (float)60.25; SongCharactersArray[SongCharacters++] = (float)60.75;
@@ -492,7 +492,7 @@ namespace Hirigana_Beat
         SongCharactersArray[SongCharacters++] = (float)(41.279);
         SongButtonsArray[SongButtons++] = (float)(42.239); SongButtonsArray[SongButtons++] = (float)(43.199);
         SongButtonsArray[SongButtons++] = (float)(44.159);
-        SongButtonsArray[SongButtons++] = (float)(45.199);
+        SongButtonsArray[SongButtons++] = (float)(45.119);
 
         NextNumberOfButtons[NumberOfButtons++] = new NextButtonCounter(3, 3, 4, 8);
         SongCharactersArray[SongCharacters++] = (float)(46.079); SongCharactersArray[SongCharacters++] = (float)(47.279);

@@ -265,10 +265,9 @@ namespace Hirigana_Beat
 						SFXVolume = (Convert.ToInt32(SaveString) * 0.1f);
 
 						SaveString = reader.ReadLine();
-						// Files without a graphics line load as fidelity 2. A line that is missing
-						// entirely reads as null rather than "", so this fallback does not catch
-						// it.
-						if (SaveString != "")
+						// Files without a graphics line load as fidelity 2, whether the line is
+						// empty or missing entirely (read as null).
+						if (!string.IsNullOrEmpty(SaveString))
 						{
 							GraphicsFidelity = Convert.ToInt32(SaveString);
 						}

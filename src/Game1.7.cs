@@ -533,9 +533,9 @@ namespace Hirigana_Beat
             }
 
             int worldPageIndex = 0;
-            // The loop runs from -N/2 to N/2 and so draws N markers for even N but only N-1 for
-            // odd N (for N = 5, i runs -2 to 1).
-            for (int i = -NumberOfWorldPages / 2; i < NumberOfWorldPages / 2; i++)
+            // The loop runs from -N/2 to N - N/2 - 1 and so draws N markers for even and odd N
+            // (for N = 5, i runs -2 to 2).
+            for (int i = -NumberOfWorldPages / 2; i < NumberOfWorldPages - NumberOfWorldPages / 2; i++)
             {
                 pointSpriteBatch.Draw(
                    tMissionModeButton,

@@ -209,18 +209,16 @@ namespace Hirigana_Beat
             SwipeRight = false;
             SwipeDown = false;
             SwipeLeft = false;
-            //The gesture should travel  1/32nd of the whole screen width
-            float mustraveldistance = (ScreenResolution.X / 32f);
+            //The gesture should travel  1/32nd of the whole screen width, in the reference units the touch positions are kept in
+            float mustraveldistance = (ReferenceScreenRes.X / 32f);
             float maxtraveldistance = (ScreenResolution.X / 10f);
             //Inbetween 0.0 seconds and 1.5 seconds
             float taptimemax = 1.5f;
 
 
 
-            // The travel test compares distances from the origin, not the distance between the two
-            // points, so a movement that keeps the same distance from the top-left corner does not
-            // count as a swipe.
-            float TouchPositionThisIteration = TouchLocation.Length() - TouchStartLocation.Length();
+            // The travel is the distance between the start point and the current point.
+            float TouchPositionThisIteration = (TouchLocation - TouchStartLocation).Length();
             TouchPositionThisIteration = Math.Abs(TouchPositionThisIteration);
             if (TouchPositionThisIteration > mustraveldistance && TouchTimeStamp < taptimemax)
             {

@@ -123,15 +123,15 @@ namespace Hirigana_Beat
 
             int ColumnAlteration = 0;
 
-            // Sets 2 and 3 have fewer characters: four rows, with one or six cells in the last
-            // row.
-            if (CharacterType == 2)
+            // Sets 2 and 3 of each kana (2, 3, 5 and 6) have fewer characters: four rows, with one
+            // or six cells in the last row.
+            if (CharacterType == 2 || CharacterType == 5)
             {
                 RowCount = 4;
                 ColumnAlteration = 1;
             }
 
-            if (CharacterType == 3)
+            if (CharacterType == 3 || CharacterType == 6)
             {
                 RowCount = 4;
                 ColumnAlteration = 6;

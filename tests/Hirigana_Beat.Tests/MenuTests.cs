@@ -30,6 +30,9 @@ namespace Hirigana_Beat.Tests
                 Turn(d, 0, () => d.Press(Keys.Left));
                 Turn(d, 1, () => pad.Shoulder(VirtualPad.RB));
                 Turn(d, 0, () => d.Drag(new Vector2(900, 360), new Vector2(500, 360)));
+                // Drags that keep the same distance from the window's top-left corner are swipes too.
+                Turn(d, 1, () => d.Drag(new Vector2(560, 500), new Vector2(410, 629)));
+                Turn(d, 0, () => d.Drag(new Vector2(410, 629), new Vector2(560, 500)));
 
                 // Fresh save: mission 3's group stays locked until missions 0-2 score.
                 var ears = new Ears(d);

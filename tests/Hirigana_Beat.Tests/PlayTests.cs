@@ -18,7 +18,8 @@ namespace Hirigana_Beat.Tests
 
         public readonly string SaveRoot;
         public readonly bool NextGroupLockedBefore, NextGroupLockedAfter, SongOver, Died, NewMissionUnlocked;
-        public readonly int Mission, Right, Wrong, Clicks, KeyPresses, Score, Rank, FinalBirds, StoredScore;
+        public readonly int Mission, Song, Right, Wrong, Clicks, KeyPresses, Score, Rank, FinalBirds, StoredScore;
+        public readonly float[] ButtonLeads; // each button's time less its character's, as the chart was loaded
         public readonly float Hits, Misses;
         public readonly List<int> BirdsAtGroupStart = new List<int>();
         public readonly List<bool> GroupHadWrong = new List<bool>();
@@ -40,6 +41,8 @@ namespace Hirigana_Beat.Tests
                 d.Press(Keys.Enter, 10);
                 Assert.True(d.RunUntil(() => d.State == GameState.GameLoop, 900), "the round never started");
                 Mission = d.Get<int>("CurrentMission");
+                Song = d.Get<int>("CurrentSong");
+                ButtonLeads = d.Get<float[]>("SongButtonsArray").Zip(d.Get<float[]>("SongCharactersArray"), (b, c) => b - c).Take(d.Get<int>("NumberOfButtonEvents")).ToArray();
 
                 int lastWindow = -1, lastGroup = -1;
                 for (int i = 0; i < 12000 && !d.Get<bool>("SongOver"); i++)
@@ -148,6 +151,9 @@ namespace Hirigana_Beat.Tests
         public void ARoundIsAnsweredByClicksAndWasdAndRunsToTheSongsEnd()
         {
             Assert.Equal(1, round.Mission);
+            // Mission 1 plays song two, whose every button falls 4 s after its character.
+            Assert.Equal(2, round.Song);
+            Assert.All(round.ButtonLeads, lead => Assert.Equal(4f, lead));
             Assert.True(round.SongOver && !round.Died, "the round did not run to the song's end");
             Assert.True(round.Clicks > 2 && round.KeyPresses > 2);
             Assert.Equal(2, round.Wrong);
