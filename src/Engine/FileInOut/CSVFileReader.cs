@@ -27,8 +27,6 @@ namespace Hirigana_Beat.Engine.FileInOut
 
                     int row = -1;
 
-                    string[] tempstringList;
-
                     while (fileStream.Peek() != -1)
                     {
                         // Each physical line becomes one row, so a quoted field containing a line
@@ -36,9 +34,7 @@ namespace Hirigana_Beat.Engine.FileInOut
                         csvFile.Add(new List<string>());
                         row++;
 
-                        tempstringList = ParseRow(ReadRow(fileStream));
-
-                        foreach (string s in tempstringList)
+                        foreach (string s in ParseRow(ReadRow(fileStream)))
                         {
                             csvFile[row].Add(s);
                         }
@@ -195,7 +191,7 @@ namespace Hirigana_Beat.Engine.FileInOut
             List<string> stringList = new List<string>();
             int startIndex = 0;
             int stopIndex = 0;
-            int sizeCounter = 0;
+            int breakIndex = 0;
 
             bool LastPass = false;
 
@@ -204,26 +200,26 @@ namespace Hirigana_Beat.Engine.FileInOut
                 while (stopIndex < input.Count())
                 {
 
-                    sizeCounter = input.IndexOf(",", stopIndex);
+                    breakIndex = input.IndexOf(",", stopIndex);
 
-                    if (sizeCounter == -1)
+                    if (breakIndex == -1)
                     {
-                        sizeCounter = input.Count();
+                        breakIndex = input.Count();
                         LastPass = true;
 
                     }
 
-                    if (IsBreakEndOfColumn(input, startIndex, sizeCounter))
+                    if (IsBreakEndOfColumn(input, startIndex, breakIndex))
                     {
-                        stringList.Add(CleanString(input, startIndex, sizeCounter));
-                        startIndex = sizeCounter + 1;
+                        stringList.Add(CleanString(input, startIndex, breakIndex));
+                        startIndex = breakIndex + 1;
                         stopIndex = startIndex;
                     }
                     else
                     {
                         // The comma sits inside quotes, so the search continues past it while
                         // startIndex stays at the field start.
-                        stopIndex = sizeCounter + 1;
+                        stopIndex = breakIndex + 1;
                     }
 
                     if (LastPass || stopIndex >= input.Count())
