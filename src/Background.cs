@@ -81,10 +81,8 @@ namespace Hirigana_Beat
 
         public virtual void DrawBackground(SpriteBatch spritebatch, Vector2 ScreenResolution)
         {
-            Int32 ccc = 0;
+            Int32 TileIndex = 0;
             bool loop = true;
-
-            float debug_FinalScale = scale;
 
             vLocation.Y = 0;
 
@@ -106,20 +104,20 @@ namespace Hirigana_Beat
                     }
 
                     spritebatch.Draw(tSprite, new Vector2(0, GradientYLoc),
-                        new Rectangle?(DrawRect),
-                        GetColour(), 0, new Vector2(0, 0), new Vector2(Game1.ScreenResolution.X, debug_FinalScale * GradientYMult), SpriteEffects.None, 0);
+                        DrawRect,
+                        GetColour(), 0, new Vector2(0, 0), new Vector2(Game1.ScreenResolution.X, scale * GradientYMult), SpriteEffects.None, 0);
                 }
                 else
                 {
                     // Each tile starts where the last one ended. Drawing stops once the next start
                     // would be past the right edge, so the last tile may run off screen.
-                    vLocation.X = ccc * (DrawRect.Width * debug_FinalScale);
+                    vLocation.X = TileIndex * (DrawRect.Width * scale);
 
-                    Draw(spritebatch, tSprite, vLocation, debug_FinalScale, 0, DrawtoRectangle);
+                    Draw(spritebatch, tSprite, vLocation, scale, 0, DrawtoRectangle);
 
-                    ccc++;
+                    TileIndex++;
 
-                    if ((ccc * (DrawRect.Width * debug_FinalScale)) > ScreenResolution.X)
+                    if ((TileIndex * (DrawRect.Width * scale)) > ScreenResolution.X)
                     {
                         loop = false;
                     }

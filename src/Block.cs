@@ -29,7 +29,7 @@ namespace Hirigana_Beat
         /// <summary>
         /// Alpha of the hint drawn on the block; 0 hides the hint entirely.
         /// </summary>
-        public float DrawHelper = 0;
+        public float HelperAlpha = 0;
 
         private float HelperScale;
         
@@ -105,36 +105,36 @@ namespace Hirigana_Beat
                 {
                     if (Progress[Character.StoredCharacter] < 25)
                     {
-                        DrawHelper = 0.9f;
+                        HelperAlpha = 0.9f;
                     }
                     else
                     {
                         if (Progress[Character.StoredCharacter] < 50)
                         {
-                            DrawHelper = 0.6f;
+                            HelperAlpha = 0.6f;
                         }
                         else
                         {
                             if (Progress[Character.StoredCharacter] < 75)
                             {
-                                DrawHelper = 0.3f;
+                                HelperAlpha = 0.3f;
                             }
                         }
                     }
                 }
                 else
                 {
-                    DrawHelper = 0;
+                    HelperAlpha = 0;
                 }
 
                 if (Difficulty_Arcade_Normal_Hard == 3)
                 {
-                    DrawHelper = MissionAlpha;
+                    HelperAlpha = MissionAlpha;
                 }
 
                 if (Mode_TutorialMode == true)
                 {
-                    DrawHelper = 1f;
+                    HelperAlpha = 1f;
                 }
 
                 // Captures the song timing that NewBoxMovement interpolates between; without it,
@@ -233,14 +233,14 @@ namespace Hirigana_Beat
                     Rectangle OldRect = DrawRect;
                     DrawRect = new Rectangle(529, 152, 64, 64);
                     // Set 0 draws the gesture icon from the matching button's source rectangle,
-                    // regardless of DrawHelper.
+                    // regardless of HelperAlpha.
                     DrawCustomColourNonUniformRectangle(spritebatch, GestureSheet, new Vector2(vLocation.X + VerticalScrollDrawOffset.X, vLocation.Y + VerticalScrollDrawOffset.Y) * PositionMultiplier, new Vector2(HelperScale, HelperScale) * PositionMultiplier, Color.White, 0.9f, 0.0f, ButtonArray[Character.StoredCharacter].DrawRect, this.DrawOrigin);
                 
                     DrawRect = OldRect;
                 }
                 else
                 {
-                    if (DrawHelper > 0.0f)
+                    if (HelperAlpha > 0.0f)
                     {
                         // Sets 3 and 6 are drawn at half size. Both branches index distancefonts
                         // by CharacterSet - 1, so the set must be at least 1 here.
@@ -250,7 +250,7 @@ namespace Hirigana_Beat
                                 .ReturnLanguage(Character.CharacterSet + 2),
                                 PositionMultiplier * (vLocation.X + 8 * scale + VerticalScrollDrawOffset.X),
                                 PositionMultiplier * (vLocation.Y + 8 * scale + VerticalScrollDrawOffset.Y), HelperScale * 0.5f * PositionMultiplier,
-                                DistanceFontAlign.Center, Color.White * DrawHelper);
+                                DistanceFontAlign.Center, Color.White * HelperAlpha);
                         }
                         else
                         {
@@ -258,7 +258,7 @@ namespace Hirigana_Beat
                                 .ReturnLanguage(Character.CharacterSet + 2),
                                 PositionMultiplier * (vLocation.X + 8 * scale + VerticalScrollDrawOffset.X),
                                 PositionMultiplier * (vLocation.Y + 8 * scale + VerticalScrollDrawOffset.Y), HelperScale * PositionMultiplier,
-                                DistanceFontAlign.Center, Color.White * DrawHelper); 
+                                DistanceFontAlign.Center, Color.White * HelperAlpha); 
                         }
                     }                   
                 }

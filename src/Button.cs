@@ -328,10 +328,10 @@ namespace Hirigana_Beat
         }
 
         /// <summary>
-        /// Positions a button for slot LocationCounter out of numberofnumbers. Five or more buttons
+        /// Positions a button for slot LocationCounter out of numberofbuttons. Five or more buttons
         /// split into two rows, the top taking the larger half: 7 gives 4 on top and 3 below.
         /// </summary>
-        public virtual void SetLocation(int LocationCounter, Vector2 ScreenResolution, int numberofnumbers, bool isControllerEnabled, Vector2[] controllerDiamondPoint, ref int controllerButtonIndexInUse, ref int controllerFaceButtonIndexInUse, float controllerButtonScale, int readingMode, int characterEntryMode)
+        public virtual void SetLocation(int LocationCounter, Vector2 ScreenResolution, int numberofbuttons, bool isControllerEnabled, Vector2[] controllerDiamondPoint, ref int controllerButtonIndexInUse, ref int controllerFaceButtonIndexInUse, float controllerButtonScale, int readingMode, int characterEntryMode)
         {
             // In dual-screen controller mode the layout uses the top screen's size instead of the
             // passed-in resolution.
@@ -340,42 +340,42 @@ namespace Hirigana_Beat
                 ScreenResolution = Game1.SplitScreen_TopScreenSize;
 			}
 
-            int x;
+            int toprowcount;
 
-            int LocationWidth = 0;
-            int LocationHeight = 0;
+            int bottomrowcount = 0;
+            int row = 0;
 
-            int heightnumberofcharacters = 1;
+            int rowcount = 1;
 
-            if (numberofnumbers >= 5)
+            if (numberofbuttons >= 5)
             {
-                heightnumberofcharacters = 2;
+                rowcount = 2;
 
-                LocationWidth = numberofnumbers / 2;
-                x = numberofnumbers - LocationWidth;
-                if (LocationCounter >= x)
-                    LocationHeight = 1;
+                bottomrowcount = numberofbuttons / 2;
+                toprowcount = numberofbuttons - bottomrowcount;
+                if (LocationCounter >= toprowcount)
+                    row = 1;
             }
             else
-                x = numberofnumbers;
+                toprowcount = numberofbuttons;
 
-            if (LocationHeight == 0)
+            if (row == 0)
             {
                 // Top-row slots are spread evenly: with width 1280 and 4 buttons the centres are
                 // at 256, 512, 768 and 1024.
-                vTargetLocation = new Vector2(ScreenResolution.X / (x + 1) * (LocationCounter + 1), ScreenResolution.Y / (heightnumberofcharacters + 1) * (LocationHeight + 1));
+                vTargetLocation = new Vector2(ScreenResolution.X / (toprowcount + 1) * (LocationCounter + 1), ScreenResolution.Y / (rowcount + 1) * (row + 1));
             }
             else
             {
-                // Bottom-row slots restart their count at x, so the first bottom button is placed
-                // like slot 0 of a row of LocationWidth.
-                vTargetLocation = new Vector2(ScreenResolution.X / (LocationWidth + 1) * (LocationCounter - x + 1), ScreenResolution.Y / (heightnumberofcharacters + 1) * (LocationHeight + 1));
+                // Bottom-row slots restart their count at toprowcount, so the first bottom button is
+                // placed like slot 0 of a row of bottomrowcount.
+                vTargetLocation = new Vector2(ScreenResolution.X / (bottomrowcount + 1) * (LocationCounter - toprowcount + 1), ScreenResolution.Y / (rowcount + 1) * (row + 1));
             }
 
             vLocation = vTargetLocation;
             // Scale fills the slot width less a small resolution-based margin, then is capped at
             // CharacterSize / 10.66667, which is about 6 for a size of 64.
-            scale = ScreenResolution.X / (x + 1) / CharacterSize - ScreenResolution.X / 8000;
+            scale = ScreenResolution.X / (toprowcount + 1) / CharacterSize - ScreenResolution.X / 8000;
 
             if (scale > CharacterSize / 10.66667f)
                 scale = CharacterSize / 10.66667f;
@@ -384,16 +384,16 @@ namespace Hirigana_Beat
             // Buttons start off-screen and slide in. In a single row odd slots come from below and
             // even slots from above; in two rows the top row enters from above and the bottom row
             // from below.
-            if (heightnumberofcharacters == 1)
+            if (rowcount == 1)
             {
                 if (LocationCounter % 2 != 0)
                     vLocation.Y = ScreenResolution.Y + CharacterSize * scale;
                 else
                     vLocation.Y = 0 - CharacterSize * scale;
             }
-            else if (LocationHeight == 0)
+            else if (row == 0)
                 vLocation.Y = 0 - CharacterSize * scale;
-            else if (LocationHeight == 1)
+            else if (row == 1)
                 vLocation.Y = ScreenResolution.Y + CharacterSize * scale;
 
             vStartLocation = vLocation;

@@ -38,8 +38,7 @@ namespace Hirigana_Beat
                 for (int i = 0; i < Word.Length; i++)
                 {
                  
-                    TetrisButton addbutton = new TetrisButton(Word[i]);
-                    characterbuttons.Add(addbutton);
+                    characterbuttons.Add(new TetrisButton(Word[i]));
                 }
             
             
@@ -54,7 +53,7 @@ namespace Hirigana_Beat
         /// </summary>
         public void SetUpSpawnLocations(ref bool[,] SpaceFilled, Vector2 GridSize, string[] Word, Random Rnd, Vector2 ScreenResolution)
         {
-            int[] MaxColumnValues = new int[(int)GridSize.X];
+            int[] FreeCellsPerColumn = new int[(int)GridSize.X];
 
             // find out max hieght of each column to spwan on
             for (int x = 0; x < (int)GridSize.X; x++)
@@ -66,7 +65,7 @@ namespace Hirigana_Beat
 
                         // Counts free cells per column, so a column at 0 is never chosen; if every
                         // column is full the loop below never ends.
-                        MaxColumnValues[x]++;
+                        FreeCellsPerColumn[x]++;
                     }
                 }
             }
@@ -84,7 +83,7 @@ namespace Hirigana_Beat
                 int rndcolumn = Rnd.Next(0, (int)GridSize.X);
 
 
-                if (MaxColumnValues[rndcolumn] > 0)
+                if (FreeCellsPerColumn[rndcolumn] > 0)
                 {
                     // Picks which of the still unplaced tiles to drop; only tiles at (-1, -1) are
                     // counted.
@@ -118,7 +117,7 @@ namespace Hirigana_Beat
                                             tetrisbutton.GridLocation.Y = y;
                                             charcount--;
                                             tetrisbutton.SetTargetLocation(ScreenResolution, GridSize);
-                                            MaxColumnValues[rndcolumn]--;
+                                            FreeCellsPerColumn[rndcolumn]--;
                                         }
                                     }
                                 }
@@ -155,20 +154,20 @@ namespace Hirigana_Beat
             {
                 for (int y = (int)GridSize.Y - 1; y >= 0; y--)
                 {
-                    bool Fullcolumn = false;
+                    bool TileMoved = false;
                     if (SpaceFilled[x, y] == false)
                     {
 
                         foreach (TetrisButton t in characterbuttons)
                         {
-                            if (!Fullcolumn)
+                            if (!TileMoved)
                             {
                                 if ((int)t.GridLocation.X == x && (int)t.GridLocation.Y == y - 1)
                                 {
                                     t.GridLocation.Y = y;
-                                    SpaceFilled[x, (int)y] = true;
-                                    SpaceFilled[x, (int)(y - 1)] = false;
-                                    Fullcolumn = true;
+                                    SpaceFilled[x, y] = true;
+                                    SpaceFilled[x, y - 1] = false;
+                                    TileMoved = true;
 
                                     t.SetTargetLocation(ScreenResolution, GridSize);
                                 }
@@ -178,7 +177,7 @@ namespace Hirigana_Beat
 
                     }
 
-                    if (Fullcolumn == true)
+                    if (TileMoved == true)
                     {
                         // Restarts the column scan from the bottom after a move so tiles above can
                         // fall too; the loop's decrement makes y start at GridSize.Y - 1.
@@ -303,7 +302,7 @@ namespace Hirigana_Beat
                     if (i >= correctlettersfound)
                     {
 
-                      pointSpriteBatch.Draw(WhitePixel, new Vector2( x+ LetterSpacing*.5f+ LetterSpacing*i, y*1.3f), new Rectangle?(Game1.WhitePixelRectangle), Color.White, 0f,
+                      pointSpriteBatch.Draw(WhitePixel, new Vector2( x+ LetterSpacing*.5f+ LetterSpacing*i, y*1.3f), Game1.WhitePixelRectangle, Color.White, 0f,
 new Vector2(.5f), new Vector2(LetterSpacing*.6f,LetterSpacing*.05f), SpriteEffects.None, 0f);
                     }
                     else

@@ -63,10 +63,8 @@ namespace Hirigana_Beat {
 			// The alignment enum value encodes the column in value % 3 and the row in value / 3,
 			// giving left, centre or right and top, middle or bottom offsets in halves of the
 			// measured size.
-			float baseX = x - (int)align % 3 * size.X * 0.5f;
-			float startY = y - (int)align / 3 * size.Y * 0.5f;
-			float offsetX = baseX;
-			float offsetY = startY;
+			float offsetX = x - (int)align % 3 * size.X * 0.5f;
+			float offsetY = y - (int)align / 3 * size.Y * 0.5f;
 			// Characters with no glyph are skipped without any advance, and newlines do not start
 			// a new line.
 			for(int i = 0; i < text.Length; i++) {

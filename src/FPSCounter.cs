@@ -10,7 +10,7 @@ namespace Hirigana_Beat
     class FPSCounter : GameObject
     {
         private float RenderTime;
-        private float LowestFrameRate;
+        private float LongestFrameTime;
         private float ClearLowestFrameRateTimer;
 
         public void UpdateFPS(float deltatime)
@@ -24,7 +24,7 @@ namespace Hirigana_Beat
             if(ClearLowestFrameRateTimer > 10)
             {
                 ClearLowestFrameRateTimer = 0;
-                LowestFrameRate = 0;
+                LongestFrameTime = 0;
             }
         }
 
@@ -35,11 +35,10 @@ namespace Hirigana_Beat
             if (DeltaTime != RenderTime)//not bothering rendering the same thing twice for update and render
                 DrawTextWithDropShadow("Update: " + 1 / DeltaTime, Game1Instance.Rescale(scale), Game1Instance.Reposition(new Vector2(20, 50)), Color.White, 1, Font, spritebatch, ScreenRes, true);
 
-            // LowestFrameRate stores the longest frame time, so one over it is the lowest rate.
-            if (RenderTime > LowestFrameRate)//so second counter counts slowest frame rendered over a 10 second span
-                LowestFrameRate = RenderTime;
+            if (RenderTime > LongestFrameTime)//so second counter counts slowest frame rendered over a 10 second span
+                LongestFrameTime = RenderTime;
 
-            DrawTextWithDropShadow("Lowest: " + 1 / LowestFrameRate, Game1Instance.Rescale(scale), Game1Instance.Reposition(new Vector2(20, 80)), Color.White, 1, Font, spritebatch, ScreenRes, true);
+            DrawTextWithDropShadow("Lowest: " + 1 / LongestFrameTime, Game1Instance.Rescale(scale), Game1Instance.Reposition(new Vector2(20, 80)), Color.White, 1, Font, spritebatch, ScreenRes, true);
             // Reset after drawing so the next draw measures only its own interval.
             RenderTime = 0;
         }

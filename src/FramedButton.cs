@@ -42,7 +42,7 @@ namespace Hirigana_Beat
             TileCount = tilecount;
             DrawtoRectangle = true;
             // This 8x8 rectangle is replaced on every DrawButton call.
-            DrawRect = new Rectangle(Convert.ToInt32(72f), Convert.ToInt32(32f), Convert.ToInt32(TileWidth), Convert.ToInt32(TileWidth));
+            DrawRect = new Rectangle(72, 32, Convert.ToInt32(TileWidth), Convert.ToInt32(TileWidth));
             DrawOrigin = new Vector2(4, 12);
             scale = ScreenResolution.X * 0.003f;
             CanClick = false;
@@ -61,7 +61,7 @@ namespace Hirigana_Beat
             ButtonText.SetDefaults();
             SetDefaults();
             SetColours(false, 0.0f, 0, 0, 0, 0, 0, 0);
-            GetButtonString();
+            SetButtonName();
             // For sliding buttons this replaces the off-screen target set by setTargetLocation, so
             // the button slides in from off-screen.
             ActiveTargetLocation = TargetLocation;
@@ -94,7 +94,7 @@ namespace Hirigana_Beat
             ActiveTargetLocation = OriginalLocation;
         }
 
-        public void GetButtonString()
+        public void SetButtonName()
         {
             ButtonName = "NULL STRING";
             if (buttonresult == ButtonResult.GoBack)
@@ -188,7 +188,7 @@ namespace Hirigana_Beat
                 ButtonText.SetColours(true, 0.8f, 0.5f, 1f, 0.5f, 1, 1, 1);
                 SetColours(true, 0.8f, 0.7f, 1f, 0.7f, 1, 1, 1);
             }
-            GetButtonString();
+            SetButtonName();
         }
 
         public void DrawButton(SpriteBatch pointspritebatch, Texture2D TileSheet, SpriteFont gamefont, Vector2 ScreenResolution)
@@ -197,12 +197,12 @@ namespace Hirigana_Beat
             DrawRect = new Rectangle(232, 24, 8, 24);
             for (int i = 0; i < TileCount; i++)
             {
-                Draw(pointspritebatch, TileSheet, new Vector2(vLocation.X - (((((float)TileCount) * 0.5f) * (TileWidth * scale))) + (i * (TileWidth * scale)) + ((TileWidth * 1.5f) * 1f), vLocation.Y), scale, 0f, true);
+                Draw(pointspritebatch, TileSheet, new Vector2(vLocation.X - (((TileCount * 0.5f) * (TileWidth * scale))) + (i * (TileWidth * scale)) + ((TileWidth * 1.5f) * 1f), vLocation.Y), scale, 0f, true);
             }
             DrawRect = new Rectangle(224, 24, 8, 24);
-            Draw(pointspritebatch, TileSheet, new Vector2(vLocation.X - (((((float)TileCount + 2) * 0.5f) * (TileWidth * scale))) + ((TileWidth * 1.5f) * 1f), vLocation.Y), scale, 0f, true);
+            Draw(pointspritebatch, TileSheet, new Vector2(vLocation.X - ((((TileCount + 2) * 0.5f) * (TileWidth * scale))) + ((TileWidth * 1.5f) * 1f), vLocation.Y), scale, 0f, true);
             DrawRect = new Rectangle(240, 24, 8, 24);
-            Draw(pointspritebatch, TileSheet, new Vector2((vLocation.X + (((((float)TileCount + 0) * 0.5f) * (TileWidth * scale))) + ((TileWidth * 1.5f) * 1f)), vLocation.Y), scale, 0f, true);
+            Draw(pointspritebatch, TileSheet, new Vector2((vLocation.X + ((((TileCount + 0) * 0.5f) * (TileWidth * scale))) + ((TileWidth * 1.5f) * 1f)), vLocation.Y), scale, 0f, true);
             // The label is always drawn upper-case and without a shadow.
             TextFunctions.DrawJustifiedText(ButtonName, ButtonText.scale, vLocation, ButtonText.GetColour(), fAlpha, gamefont, pointspritebatch, ScreenResolution, false, true);
         }

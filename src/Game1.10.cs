@@ -605,7 +605,7 @@ namespace Hirigana_Beat
             {
                 if (worldpiecescreated == false)
                 {
-                    worldpiecescreated = swo.SpawnWorlObject(ScreenResolution, Type, Rnd, CurrentSong);
+                    worldpiecescreated = swo.SpawnWorldObject(ScreenResolution, Type, Rnd, CurrentSong);
                 }
             }
         }

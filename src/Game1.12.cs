@@ -656,7 +656,7 @@ private void UpdateMenuButtonControllerColors()
             tMihiroWalkcycle = Content.Load<Texture2D>("MihiroWalk");
             SFXGB = SplashMngr.Load<SoundEffect>("Music/GBIntro");
             tMissionModeButton = Content.Load<Texture2D>("MissionModeIcons");
-            splashmanager = new SplahScreenManager();
+            splashmanager = new SplashScreenManager();
 
         }
 

@@ -145,7 +145,7 @@ namespace Hirigana_Beat
                 TargetbeatLengthinSeconds = 0;
                 foreach (Block b in Blocks)
                 {
-                    b.DrawHelper = 0;
+                    b.HelperAlpha = 0;
                 }
 
                 SetEvilBackgroundColours(4, false, true);

@@ -636,11 +636,11 @@ namespace Hirigana_Beat
                 if (i == 195)
                 {
                     
-                    scrollingobjects.SpawnWorlObject(ScreenResolution, 1,Rnd,CurrentSong);
+                    scrollingobjects.SpawnWorldObject(ScreenResolution, 1,Rnd,CurrentSong);
                 }
                 else if (i == 196)
                 {
-                    scrollingobjects.SpawnWorlObject(ScreenResolution, 6, Rnd, CurrentSong);
+                    scrollingobjects.SpawnWorldObject(ScreenResolution, 6, Rnd, CurrentSong);
                 }
                 
             }

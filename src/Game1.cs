@@ -662,7 +662,7 @@ namespace Hirigana_Beat
 
         #region Splash Splash Splash Splash Tutorial Code Block
 
-        SplahScreenManager splashmanager;
+        SplashScreenManager splashmanager;
 
 
         Texture2D SRSplashOverLay;

@@ -167,26 +167,25 @@ namespace Hirigana_Beat
         
         public static void DrawJustifiedText(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont BigFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow)
         {
-            string temp = stringToDraw;
             // The uppercased text is drawn, and centring measures that same uppercased text.
-            temp = stringToDraw.ToUpper();
+            string temp = stringToDraw.ToUpper();
 
             // The font is drawn eight times larger than its native size, so both measurement and
             // draw scale use this factor.
             float StringMultiplier = 8;
-            Vector2 CenterPos = BigFont.MeasureString(temp) * StringMultiplier;
+            Vector2 TextSize = BigFont.MeasureString(temp) * StringMultiplier;
 
             if (DrawWithDropShadow)
             {
                 // Three black copies offset left, down, and left-and-down by 1/400 of screen width
                 // give the drop shadow; both offsets use width so the shadow is square.
-                spritebatch.DrawString(BigFont, temp, new Vector2(Location.X - (((CenterPos.X / 2) * scale) + ScreenResolution.X / 400f), Location.Y - ((CenterPos.Y / 2) * scale) + ScreenResolution.X / 400.0f), Color.Black * Alpha, 0, new Vector2(0, 0), scale * StringMultiplier, SpriteEffects.None, 0);
-                spritebatch.DrawString(BigFont, temp, new Vector2(Location.X - (((CenterPos.X / 2) * scale)), Location.Y - ((CenterPos.Y / 2) * scale) + ScreenResolution.X / 400.0f), Color.Black * Alpha, 0, new Vector2(0, 0), scale * StringMultiplier, SpriteEffects.None, 0);
-                spritebatch.DrawString(BigFont, temp, new Vector2(Location.X - (((CenterPos.X / 2) * scale) + ScreenResolution.X / 400f), Location.Y - ((CenterPos.Y / 2) * scale)), Color.Black * Alpha, 0, new Vector2(0, 0), scale * StringMultiplier, SpriteEffects.None, 0);
+                spritebatch.DrawString(BigFont, temp, new Vector2(Location.X - (((TextSize.X / 2) * scale) + ScreenResolution.X / 400f), Location.Y - ((TextSize.Y / 2) * scale) + ScreenResolution.X / 400.0f), Color.Black * Alpha, 0, new Vector2(0, 0), scale * StringMultiplier, SpriteEffects.None, 0);
+                spritebatch.DrawString(BigFont, temp, new Vector2(Location.X - (((TextSize.X / 2) * scale)), Location.Y - ((TextSize.Y / 2) * scale) + ScreenResolution.X / 400.0f), Color.Black * Alpha, 0, new Vector2(0, 0), scale * StringMultiplier, SpriteEffects.None, 0);
+                spritebatch.DrawString(BigFont, temp, new Vector2(Location.X - (((TextSize.X / 2) * scale) + ScreenResolution.X / 400f), Location.Y - ((TextSize.Y / 2) * scale)), Color.Black * Alpha, 0, new Vector2(0, 0), scale * StringMultiplier, SpriteEffects.None, 0);
             }
 
-            spritebatch.DrawString(BigFont, temp, new Vector2(Location.X - ((CenterPos.X / 2) * scale),
-                Location.Y - ((CenterPos.Y / 2) * scale)), clr * Alpha, 0, new Vector2(0, 0), scale * StringMultiplier, SpriteEffects.None, 0);
+            spritebatch.DrawString(BigFont, temp, new Vector2(Location.X - ((TextSize.X / 2) * scale),
+                Location.Y - ((TextSize.Y / 2) * scale)), clr * Alpha, 0, new Vector2(0, 0), scale * StringMultiplier, SpriteEffects.None, 0);
         }
 
         public void DrawTextWithDropShadow(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha,

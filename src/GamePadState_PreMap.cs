@@ -81,7 +81,7 @@ namespace Hirigana_Beat
         /// Left stick position copied from the latest snapshot, as X and Y each in the range -1 to
         /// 1.
         /// </summary>
-        public Vector2 LStickLocaion;
+        public Vector2 LStickLocation;
         public Vector2 RStickLocation;
         #endregion
 
@@ -94,7 +94,7 @@ namespace Hirigana_Beat
         {
             // Stick values are copied every frame with no edge tracking, so they always show the
             // current snapshot.
-            LStickLocaion = new Vector2(padstate.ThumbSticks.Left.X, padstate.ThumbSticks.Left.Y);
+            LStickLocation = new Vector2(padstate.ThumbSticks.Left.X, padstate.ThumbSticks.Left.Y);
             RStickLocation = new Vector2(padstate.ThumbSticks.Right.X, padstate.ThumbSticks.Right.Y);
 
 

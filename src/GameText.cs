@@ -30,9 +30,7 @@ namespace Hirigana_Beat
         /// </summary>
         public static String Localize(int id)
         {
-            String returnvalue = GameTextStruct[id].English;
-
-            return returnvalue;
+            return GameTextStruct[id].English;
         }
     }
 

@@ -21,9 +21,9 @@ namespace Hirigana_Beat
             kickstarterlogo.scale = 2;
         }
          
-        internal static void DrawKickStarterLogo(Vector2 DrowPos, Texture2D TextureToDraw, SpriteBatch pointspritebatch, Game1 Game1Instance)
+        internal static void DrawKickStarterLogo(Vector2 DrawPos, Texture2D TextureToDraw, SpriteBatch pointspritebatch, Game1 Game1Instance)
         {
-            kickstarterlogo.Draw(pointspritebatch, TextureToDraw, DrowPos, Game1Instance.Rescale(kickstarterlogo.scale), 0, true);
+            kickstarterlogo.Draw(pointspritebatch, TextureToDraw, DrawPos, Game1Instance.Rescale(kickstarterlogo.scale), 0, true);
         }
     }
 }

@@ -79,9 +79,9 @@ namespace Hirigana_Beat
         /// <summary>
         /// Returns a new velocity toward TargetValue, capped at TerminalVelocity. Inside
         /// SlowDownRange it scales down in proportion to the remaining distance. Within
-        /// CancelTollerance it becomes exactly the remaining gap.
+        /// CancelTolerance it becomes exactly the remaining gap.
         /// </summary>
-        public virtual float MathLerp(float DeltaTime, float Velocity, float acceleration, float SlowDownRange, float TerminalVelocity, float TargetValue, float CurrentValue, float CancelTollerance)
+        public virtual float MathLerp(float DeltaTime, float Velocity, float acceleration, float SlowDownRange, float TerminalVelocity, float TargetValue, float CurrentValue, float CancelTolerance)
         {
             Velocity += acceleration * DeltaTime;
 
@@ -95,7 +95,7 @@ namespace Hirigana_Beat
                 Velocity = Velocity * ((TargetValue - CurrentValue) / SlowDownRange);
             }           
 
-            if (TargetValue - CurrentValue < CancelTollerance)
+            if (TargetValue - CurrentValue < CancelTolerance)
             {
                 Velocity = TargetValue - CurrentValue;
             }

@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
 using System.Linq.Expressions;
-#if WINDOWS || LINUX
-using RectangleF = Microsoft.Xna.Framework.Rectangle;
-#endif
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
@@ -140,7 +137,7 @@ namespace Hirigana_Beat
                 break;
                 case MenuModeenum.Eight: SetUpGameSettingsButtons(ReferenceScreenRes, NumberOfButtons);
                 break;
-                case MenuModeenum.Nine: SetUpOptionssButtons(ReferenceScreenRes, NumberOfButtons);
+                case MenuModeenum.Nine: SetUpOptionsButtons(ReferenceScreenRes, NumberOfButtons);
                 break;
                 case MenuModeenum.ConfirmDeleteSave: SetUpDeleteSaveButtons(ReferenceScreenRes, NumberOfButtons);
                 break;
@@ -155,7 +152,7 @@ namespace Hirigana_Beat
                 case MenuModeenum.RateOurApp_MenuScreen: 
                     SetUpRateOurAppsButtons(ReferenceScreenRes, NumberOfButtons);
                 break;
-                case MenuModeenum.OneHundred:  SetUpTetrisModeAppsButtons(ReferenceScreenRes, NumberOfButtons);
+                case MenuModeenum.OneHundred:  SetUpTetrisModeButtons(ReferenceScreenRes, NumberOfButtons);
                 break;
                 case MenuModeenum.PauseMenu: SetUpPauseMenu(ReferenceScreenRes, NumberOfButtons, ScreenRationReductionMultiplier, unpauseAvailable); 
                 break;
@@ -237,14 +234,13 @@ namespace Hirigana_Beat
             #region Button Press Update
             if ((TapLocation.X >= 0 && !TopButton) || (isButtonSelected == true))
             {
-                Vector2 vDist = vTargetLocation - vLocation;
-                float fDist = vDist.Length();
+                float fDist = (vTargetLocation - vLocation).Length();
 
                 if (fDist < ScreenResolution.X * 0.1f || isButtonSelected == true)
                 {
-                    bool docheck = MathStuff.CheckPointCollision(true, vLocation, scale, (int)(DrawRect.Width), DrawRect.Height * 0.5f, TapLocation);
+                    bool tapped = MathStuff.CheckPointCollision(true, vLocation, scale, DrawRect.Width, DrawRect.Height * 0.5f, TapLocation);
                    
-                    if ((docheck && Index < numberOfButtons / 2) || 
+                    if ((tapped && Index < numberOfButtons / 2) || 
                         (isButtonSelected == true && (Game1Instance.players[0].inputstate.ConfirmPressed) && Index < numberOfButtons / 2))
                     {
                         if (FlagSettings.Platform_GamePadSupported)
@@ -453,7 +449,7 @@ namespace Hirigana_Beat
 
             if (vLocation == vTargetLocation && TouchLocation.X >= 0)
             {
-                MouseOver = MathStuff.CheckPointCollision(true, vLocation, scale, (int)(DrawRect.Width), (int)(DrawRect.Height), TouchLocation);
+                MouseOver = MathStuff.CheckPointCollision(true, vLocation, scale, DrawRect.Width, DrawRect.Height, TouchLocation);
 
                 if (MouseOver && !TopButton)
                 {
@@ -1314,7 +1310,7 @@ namespace Hirigana_Beat
                 MoveOutDelay = 0f;
             }
         }
-        private void SetUpTetrisModeAppsButtons(Vector2 ScreenResolution, int NumberOfButtons)
+        private void SetUpTetrisModeButtons(Vector2 ScreenResolution, int NumberOfButtons)
         {
             if (Index == 3 || Index == NumberOfButtons / 2 + 3)
             {
@@ -1616,7 +1612,7 @@ namespace Hirigana_Beat
                 MoveOutDelay = 0f;
             }
         }
-        private void SetUpOptionssButtons(Vector2 ScreenResolution, int NumberOfButtons)
+        private void SetUpOptionsButtons(Vector2 ScreenResolution, int NumberOfButtons)
         {
             secondstringscale = ScreenResolution.X / 7600;
             if (Index == 0 || Index == NumberOfButtons / 2)
@@ -2493,21 +2489,21 @@ namespace Hirigana_Beat
                         {
                             
                             float textalphamod = 1f;
-                            bool usethreepointtext = true;
+                            bool drawwithdropshadow = true;
                             if (ButtonSecondString == null)
                             {
                                 if (ButtonString == Localization.GetText("Upgrades", 4))
                                 {
                                     TextDrawColor = Color.Yellow;
                                     DrawCustomColourNonUniform(spritebatch, tSprite, drawpos, new Vector2(rescale, rescale), Color.Yellow, 0.5f, 0, true);
-                                    DrawJustifiedText(ButtonString, rescalestring, drawpos, TextDrawColor, textalphamod, BigFont, spritebatch, ScreenResolution, usethreepointtext);
+                                    DrawJustifiedText(ButtonString, rescalestring, drawpos, TextDrawColor, textalphamod, BigFont, spritebatch, ScreenResolution, drawwithdropshadow);
                                 }
                                 else if (ButtonString == Localization.GetText("Coming Soon", 116))
                                 {
                                     TextDrawColor = Color.White;
                                     textalphamod = 0.4f;
-                                    usethreepointtext = false;
-                                    DrawJustifiedText(ButtonString, rescalestring, drawpos, TextDrawColor, textalphamod, BigFont, spritebatch, ScreenResolution, usethreepointtext);
+                                    drawwithdropshadow = false;
+                                    DrawJustifiedText(ButtonString, rescalestring, drawpos, TextDrawColor, textalphamod, BigFont, spritebatch, ScreenResolution, drawwithdropshadow);
                                 }
                                 else if (MenuMode == MenuModeenum.One && Index == 17 && ButtonString != Localization.GetText("Upgrades", 4))
                                 {
@@ -2518,7 +2514,7 @@ namespace Hirigana_Beat
                                 }
                                 else
                                 {
-                                    DrawJustifiedText(ButtonString, rescalestring, drawpos, TextDrawColor, textalphamod, BigFont, spritebatch, ScreenResolution, usethreepointtext);
+                                    DrawJustifiedText(ButtonString, rescalestring, drawpos, TextDrawColor, textalphamod, BigFont, spritebatch, ScreenResolution, drawwithdropshadow);
                                 }
                             }
                             else

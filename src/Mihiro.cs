@@ -197,12 +197,12 @@ namespace Hirigana_Beat
 
                         // Stops at the first star whose SpawnStar returns true, so one star per
                         // level up at most, the first free one in list order.
-                        bool IncorrectCharBlockFound = false;
+                        bool StarSpawned = false;
                         foreach (Star star in stars)
                         {
-                            if (IncorrectCharBlockFound == false)
+                            if (StarSpawned == false)
                             {
-                                IncorrectCharBlockFound = star.SpawnStar(StarLocation, ScreenResolution, VerticalScrollDrawOffset, true, 1f);
+                                StarSpawned = star.SpawnStar(StarLocation, ScreenResolution, VerticalScrollDrawOffset, true, 1f);
                             }
                         }
                     }

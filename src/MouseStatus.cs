@@ -17,11 +17,11 @@ namespace Hirigana_Beat
 
         internal static void SetMouse()
         {
-            MouseState GetState = Mouse.GetState();
+            MouseState mouseState = Mouse.GetState();
             // Each button goes through the same held, released and clicked tracking as the gamepad
             // buttons.
-            GamePadState_PreMap.UpdateButtonState(ref LMouseHeld, ref LMouseReleased, ref LMouseClicked, GetState.LeftButton == ButtonState.Pressed);
-            GamePadState_PreMap.UpdateButtonState(ref RMouseHeld, ref RMouseReleased, ref RMouseClicked, GetState.RightButton == ButtonState.Pressed);
+            GamePadState_PreMap.UpdateButtonState(ref LMouseHeld, ref LMouseReleased, ref LMouseClicked, mouseState.LeftButton == ButtonState.Pressed);
+            GamePadState_PreMap.UpdateButtonState(ref RMouseHeld, ref RMouseReleased, ref RMouseClicked, mouseState.RightButton == ButtonState.Pressed);
         }
     }
 }

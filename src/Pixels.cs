@@ -10,7 +10,7 @@ using Microsoft.Xna.Framework.Input;
 namespace Hirigana_Beat
 {
     /// <summary>
-    /// Empty class with no members, so nothing in the shown code uses it.
+    /// Empty class with no members; nothing uses it.
     /// </summary>
     class Pixels
     {

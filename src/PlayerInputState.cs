@@ -40,10 +40,10 @@ namespace Hirigana_Beat
         public bool MenuNavigateSwitchModeTapped;
 
         public bool LeftActionButtonHeld;
-        public bool RightACtionButtonHeld;
+        public bool RightActionButtonHeld;
 
         public bool LeftActionButtonReleased;
-        public bool RightACtionButtonReleased;
+        public bool RightActionButtonReleased;
 
         public bool DetonationButtonPressed;
 
@@ -336,20 +336,20 @@ namespace Hirigana_Beat
 
             if (gamepadstateforthisplayer.B_buttonHeld || (PlayerIndex == 0 && MouseStatus.RMouseHeld == true) || (PlayerIndex == 0 && PC_KeyState.D_Held == true))
             {
-                RightACtionButtonHeld = true;
+                RightActionButtonHeld = true;
             }
             else
             {
-                RightACtionButtonHeld = false;
+                RightActionButtonHeld = false;
             }
 
             if (gamepadstateforthisplayer.B_buttonReleased || (PlayerIndex == 0 && MouseStatus.RMouseReleased == true) || (PlayerIndex == 0 && PC_KeyState.D_Released == true))
             {
-                RightACtionButtonReleased = true;
+                RightActionButtonReleased = true;
             }
             else
             {
-                RightACtionButtonReleased = false;
+                RightActionButtonReleased = false;
             }
 
             if (gamepadstateforthisplayer.LB_Held)

@@ -14,13 +14,13 @@ namespace Hirigana_Beat
         /// <summary>
         /// Only this many simulated touches are supported, fewer than the device maximum of five.
         /// </summary>
-        private const int simMaxReachTouchPadInputAmount = 3;//sets how many finger touches should the rear touchpad support on PC
+        private const int simMaxRearTouchPadInputAmount = 3;//sets how many finger touches should the rear touchpad support on PC
 
         public Vector2[] rearTouchPadPositions = new Vector2[maxRearTouchPadInputs];
         public int rearTouchPadInputs;
 
-        public Vector2[] simRearTouchPadPositions = new Vector2[simMaxReachTouchPadInputAmount];
-        private int simReachTouchPadInputAmount;
+        public Vector2[] simRearTouchPadPositions = new Vector2[simMaxRearTouchPadInputAmount];
+        private int simRearTouchPadInputAmount;
 
         // Make a new touch state for rear touch panel using simulated touches.
         public void SetNewState()
@@ -30,9 +30,7 @@ namespace Hirigana_Beat
             // coordinates.
             if (state.RightButton == ButtonState.Pressed)
             {
-                float x = state.X;
-                float y = state.Y;
-                rearTouchPadPositions[0] = new Vector2(x, y);
+                rearTouchPadPositions[0] = new Vector2(state.X, state.Y);
                 rearTouchPadInputs = 1;
             }
             else

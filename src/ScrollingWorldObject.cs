@@ -14,7 +14,7 @@ using Microsoft.Xna.Framework.Graphics;
 namespace Hirigana_Beat
 {
     /// <summary>
-    /// One pooled scenery or particle piece. It stays inactive until SpawnWorlObject claims it, and
+    /// One pooled scenery or particle piece. It stays inactive until SpawnWorldObject claims it, and
     /// a non-tiled piece becomes inactive again once it scrolls off the left edge.
     /// </summary>
     class ScrollingWorldObject : GameObject
@@ -59,7 +59,7 @@ namespace Hirigana_Beat
         /// Returns false and changes nothing if the object is already active, so callers can probe
         /// through a pool until one spawns.
         /// </summary>
-        public bool SpawnWorlObject(Vector2 ScreenResolution, int ObjectType, System.Random Rnd, int CurrentSong)
+        public bool SpawnWorldObject(Vector2 ScreenResolution, int ObjectType, System.Random Rnd, int CurrentSong)
         {
             // Rnd.Next has an exclusive upper bound, so this gives 0.40 to 0.59. Only types 2 and
             // above use it, and GenerateObject may override it.

@@ -28,14 +28,14 @@ namespace Hirigana_Beat
             DrawtoRectangle = true;
 
 
-            BarFraeRect = new Rectangle(143, 74, 100, 24);
+            BarFrameRect = new Rectangle(143, 74, 100, 24);
             gradientRect = new Rectangle(145, 100, 100, 24);
             SolidBarRect = new Rectangle(145, 127, 100, 24);
 
         }
         Rectangle gradientRect;
         Rectangle SolidBarRect;
-        Rectangle BarFraeRect;
+        Rectangle BarFrameRect;
         
 
         public virtual void DrawProgressBars(SpriteBatch spritebatch,float SavedProgress)
@@ -65,7 +65,7 @@ namespace Hirigana_Beat
 
 
              // Frame is drawn last at full scale so it sits over both bars.
-             DrawRect = BarFraeRect;
+             DrawRect = BarFrameRect;
              DrawCustomColourNonUniform(spritebatch, tSprite, vLocation, new Vector2(scale, scale), Color.White , 1, 0f, false);
 
         }

@@ -39,9 +39,9 @@ namespace Hirigana_Beat
         {
             if (viewports != null && FlagSettings.Platform_DualScreen)
             {
-                Viewport lvwportlascreen = viewports[viewports.Count - 1];
+                Viewport lastViewport = viewports[viewports.Count - 1];
 
-                Game1.ScreenResolution = new Vector2(lvwportlascreen.Width, viewports[viewports.Count - 1].Height);
+                Game1.ScreenResolution = new Vector2(lastViewport.Width, lastViewport.Height);
 
             }
 

@@ -10,7 +10,7 @@ namespace Hirigana_Beat
     class Star : GameObject
     {
 
-        private bool ScrolWIthWorld;
+        private bool ScrollWithWorld;
         
         public Star(Texture2D sprite)
         {
@@ -43,14 +43,14 @@ namespace Hirigana_Beat
                     // Non-bird sparkles start red; bird sparkles are white and shifted by
                     // VerticalOffset.
                     SetColours(false, 1, 0, 0, 0, 1, 0, 0);
-                    ScrolWIthWorld = true;
+                    ScrollWithWorld = true;
                 }
                 else
                 {
                     vLocation += VerticalOffset;
                     SetAlpha(false, TransitionTime, 1, 0);
                     SetColours(false, 1, 1, 1, 1, 1, 1, 1);
-                    ScrolWIthWorld = false;
+                    ScrollWithWorld = false;
                 }
                 // Resolution-relative start size: at 2400 pixels wide with Multiplier 1, scale is
                 // 1.
@@ -72,7 +72,7 @@ namespace Hirigana_Beat
 
                 scale += DeltaTime * ((ScreenResolution.X / 800));
 
-                if (ScrolWIthWorld)
+                if (ScrollWithWorld)
                 {
                     vLocation.X += ScrollSpeed.X;
                 }

@@ -47,50 +47,50 @@ namespace Hirigana_Beat
         {
             // With no break, a character that appears in several columns takes the last match. If
             // nothing matches, index and set stay 0.
-            for(int ccc = 0; ccc < Button.characterstrings.Length; ccc++)
+            for(int i = 0; i < Button.characterstrings.Length; i++)
             {
-                if(Button.characterstrings[ccc].hiragana1 == character)
+                if(Button.characterstrings[i].hiragana1 == character)
                 {
-                    CharacterIndex = ccc;
+                    CharacterIndex = i;
                     CharacterSet = 1;
                 }
 
                 else
                 {
-                    if (Button.characterstrings[ccc].hiragana2 == character)
+                    if (Button.characterstrings[i].hiragana2 == character)
                     {
-                        CharacterIndex = ccc;
+                        CharacterIndex = i;
                         CharacterSet = 2;
                     }
 
                     else
                     {
-                        if (Button.characterstrings[ccc].hiragana3 == character)
+                        if (Button.characterstrings[i].hiragana3 == character)
                         {
-                            CharacterIndex = ccc;
+                            CharacterIndex = i;
                             CharacterSet = 3;
                         }
                         else
                         {
-                            if (Button.characterstrings[ccc].katakana1 == character)
+                            if (Button.characterstrings[i].katakana1 == character)
                             {
-                                CharacterIndex = ccc;
+                                CharacterIndex = i;
                                 CharacterSet = 4;
                             }
 
                             else
                             {
-                                if (Button.characterstrings[ccc].katakana2 == character)
+                                if (Button.characterstrings[i].katakana2 == character)
                                 {
-                                    CharacterIndex = ccc;
+                                    CharacterIndex = i;
                                     CharacterSet = 5;
                                 }
 
                                 else
                                 {
-                                    if (Button.characterstrings[ccc].katakana3 == character)
+                                    if (Button.characterstrings[i].katakana3 == character)
                                     {
-                                        CharacterIndex = ccc;
+                                        CharacterIndex = i;
                                         CharacterSet = 6;
                                     }
                                 }

@@ -35,7 +35,7 @@ namespace Hirigana_Beat
             
             // This must run before AddWords, since AddWords draws only from wordindexes and stops
             // once wordsinround words have spawned.
-            SettWordsAndOrderForLevel();
+            SetWordsAndOrderForLevel();
             // SpaceFilled is sized here, so it must exist before any word is placed into it.
             SetGridSize();
             CurrentlyActiveWords = 0;
@@ -58,10 +58,9 @@ namespace Hirigana_Beat
 
         public void CreateDictionary()
         {   
-            for (int i = 0; i < tetrisWordsDictionary.NumberOfWorrdsIndictionary; i++)
+            for (int i = 0; i < tetrisWordsDictionary.NumberOfWordsIndictionary; i++)
             {
-               tetrisWordsDictionary tempstringe = new tetrisWordsDictionary(i);
-               dictionary.Add(tempstringe);
+               dictionary.Add(new tetrisWordsDictionary(i));
             }
         }
 
@@ -84,16 +83,14 @@ namespace Hirigana_Beat
                     {
                         if (indexcounter == selectedword && !wordhasbeenadded)
                         {
-                            foreach (tetrisWordsDictionary tempstringe in dictionary)
+                            foreach (tetrisWordsDictionary word in dictionary)
                             {
 
                                 // The wordhasbeenadded check keeps a single pick from adding two
                                 // words if the dictionary holds duplicate indexes.
-                                if (wordindexes.Count != 0 && CurrentlyActiveWords < MaximumNumberofActiveWords && !wordhasbeenadded && tempstringe.index == wordindexes[i])
+                                if (wordindexes.Count != 0 && CurrentlyActiveWords < MaximumNumberofActiveWords && !wordhasbeenadded && word.index == wordindexes[i])
                                 {
-                                    CurrentlyActiveWord tempword = new CurrentlyActiveWord(tempstringe.StringsForWord, ref SpaceFilled, GridSize, Rnd, ScreenResolution);
-
-                                    CurrentWords.Add(tempword);
+                                    CurrentWords.Add(new CurrentlyActiveWord(word.StringsForWord, ref SpaceFilled, GridSize, Rnd, ScreenResolution));
                                     CurrentlyActiveWords++;
                                     SpawnedWords++;          
                                     wordindexes.RemoveAt(i);
@@ -135,15 +132,14 @@ namespace Hirigana_Beat
             }
         }
 
-        private void SettWordsAndOrderForLevel()
+        private void SetWordsAndOrderForLevel()
         {
             wordsinround = 0;
-            foreach (tetrisWordsDictionary tempstringe in dictionary)
+            foreach (tetrisWordsDictionary word in dictionary)
             {
-                if (tempstringe.levelsUsedFor.Contains(TetrisMode.ActiveTetrisLevel))
+                if (word.levelsUsedFor.Contains(TetrisMode.ActiveTetrisLevel))
                 {
-                    int newindex = tempstringe.index;
-                    wordindexes.Add(newindex);
+                    wordindexes.Add(word.index);
                     wordsinround++;
                 }
             }

@@ -55,7 +55,7 @@ namespace Hirigana_Beat
                     Vector2 NewLocation = new Vector2((Xcell * 0.5f) + (Xcell * Cellbuffer) + (Xcell * XLevelCounter), (Ycell * 0.5f) + (YBuffer * Ycell) + (Ycell * YLevelCounter));
                     FramedButton FrameButton = new FramedButton(ButtonResult.PlayTetrisLevel, NewLocation, false, 2, ScreenResolution, true);
                     FrameButton.LevelIndex = Level;
-                    FrameButton.GetButtonString();
+                    FrameButton.SetButtonName();
                     framedtetrisbuttons.Add(FrameButton);
                 }
             }

@@ -27,7 +27,7 @@ namespace Hirigana_Beat
             // appears on screen.
             Vector2 JustifyOffset = ThisFont.MeasureString(stringToDraw) * scale;
             Location.Y -= JustifyOffset.Y * 0.42f;
-            DrawTextWithDropShadow(stringToDraw, scale, new Vector2(Location.X, Location.Y), clr, Alpha, ThisFont, spritebatch, ScreenResolution, DrawWithDropShadow, RightJustified);
+            DrawTextWithDropShadow(stringToDraw, scale, Location, clr, Alpha, ThisFont, spritebatch, ScreenResolution, DrawWithDropShadow, RightJustified);
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace Hirigana_Beat
             spritebatch.DrawString(ThisFont, stringToDraw, Location - (OffsetSetting * scale), (clr * Alpha), 0f, new Vector2(0, 0), scale, SpriteEffects.None, 0f);
         }
 
-        public static string GetFlotTo3DecimalPoints(float Value)
+        public static string GetFloatTo3DecimalPoints(float Value)
         {
             String ValueString = Convert.ToString(Value);
             StringBuilder ValueStringBld = new StringBuilder("      ");
@@ -162,7 +162,7 @@ namespace Hirigana_Beat
         /// Draws three strings in a row as one run, centred horizontally on Location. Each string
         /// has its own scale, colour and alpha. None of the three strings may be null.
         /// </summary>
-        public static void DrawConcatinatedJustifiedText(String FirststringToDraw, float Firstscale, Color Firstclr, float FirstAlpha, String SecondstringToDraw, float Secondscale, Color Secondclr, float SecondAlpha, String ThirdstringToDraw, float Thirdscale, Color Thirdclr, float ThirdAlpha, Vector2 Location, SpriteFont BigFont, SpriteBatch spritebatch, bool Uppercase)
+        public static void DrawConcatenatedJustifiedText(String FirststringToDraw, float Firstscale, Color Firstclr, float FirstAlpha, String SecondstringToDraw, float Secondscale, Color Secondclr, float SecondAlpha, String ThirdstringToDraw, float Thirdscale, Color Thirdclr, float ThirdAlpha, Vector2 Location, SpriteFont BigFont, SpriteBatch spritebatch, bool Uppercase)
         {
             if (Uppercase)
             {

@@ -16,7 +16,7 @@ namespace Hirigana_Beat
         /// <summary>
         /// Must match the number of indices GetWord handles, 0 to 3.
         /// </summary>
-        public static int NumberOfWorrdsIndictionary = 4;
+        public static int NumberOfWordsIndictionary = 4;
 
         public tetrisWordsDictionary(int Index)
         {

@@ -11,14 +11,14 @@ namespace Hirigana_Beat
     /// Splash layers are built once. Their positions are in reference-resolution units and are
     /// mapped to the screen with Reposition.
     /// </summary>
-    class SplahScreenManager
+    class SplashScreenManager
     {
         GameObject GreenBackGround;
         GameObject Logo;
         GameObject LogoMask;
         GameObject OverLay;
         
-        public SplahScreenManager()
+        public SplashScreenManager()
         {
             OverLay = new GameObject();
             OverLay.DrawRect = new Rectangle(0, 0, 400, 400);
@@ -70,7 +70,7 @@ namespace Hirigana_Beat
                 // A 20x20 patch is scaled by ScreenResolution.X / 20 to span the width; a
                 // 1280-wide screen gives a scale of 64. The layers are drawn back to front, so the
                 // overlay ends on top.
-                pointSpriteBatch.Draw(tMihiroWalkcycle, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.5f), new Rectangle?(new Rectangle(0, 200, 20, 20)), new Color(239, 241, 255), 0f, new Vector2(10f, 10f), ScreenResolution.X / 20f, SpriteEffects.None, 0f);
+                pointSpriteBatch.Draw(tMihiroWalkcycle, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.5f), new Rectangle(0, 200, 20, 20), new Color(239, 241, 255), 0f, new Vector2(10f, 10f), ScreenResolution.X / 20f, SpriteEffects.None, 0f);
                 GreenBackGround.Draw(pointSpriteBatch, tMihiroWalkcycle, Game1instance.Reposition(GreenBackGround.vLocation), 20f * RenderScale, 0f, true);
                 Logo.Draw(pointSpriteBatch, tMihiroWalkcycle, YOffset + (ScreenResolution * 0.5f), RenderScale, 0f, true);
                 // The mask sits 400*RenderScale above the screen centre.
@@ -79,7 +79,7 @@ namespace Hirigana_Beat
             }
             else
             {
-                pointSpriteBatch.Draw(tMihiroWalkcycle, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.5f), new Rectangle?(new Rectangle(0, 200, 20, 20)), new Color(239, 241, 255), 0f, new Vector2(10f, 10f), ScreenResolution.X / 20f, SpriteEffects.None, 0f);
+                pointSpriteBatch.Draw(tMihiroWalkcycle, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.5f), new Rectangle(0, 200, 20, 20), new Color(239, 241, 255), 0f, new Vector2(10f, 10f), ScreenResolution.X / 20f, SpriteEffects.None, 0f);
             }
         }
     }
