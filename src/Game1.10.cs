@@ -169,14 +169,11 @@ namespace Hirigana_Beat
         {
             MissionTargetAlpha = 1;
             NumberofCharactersinThisMission = MissionData[CurrentMission].EndCharacter - MissionData[CurrentMission].StartCharacter;
-            StudyScreenPositiuons = new Vector2[NumberofCharactersinThisMission];
+            StudyScreenPositions = new Vector2[NumberofCharactersinThisMission];
 
-            // Despite its name, HorizontalCharactersPerRow is used below as the number of rows.
-            // NumberofCharactersinThisMission / HorizontalCharactersPerRow then gives the
-            // characters in each row.
-            int HorizontalCharactersPerRow = 1, VerticalMultiplier;
+            int NumberOfRows = 1, CharactersPerRow;
             bool uneven = false;
-            int Unevent = 0;
+            int ExtraCharacters = 0;
             // Resets every button's colour, including buttons outside this mission.
             for (int i = 0; i < ButtonArray.Length; i++)
             {
@@ -188,49 +185,49 @@ namespace Hirigana_Beat
             float fYOffset = ScreenResolution.Y * 0.6f, fYSpacing = 0;
             if (NumberofCharactersinThisMission > 30)
             {
-                HorizontalCharactersPerRow = 5;
+                NumberOfRows = 5;
                 fYOffset = ScreenResolution.Y * 0.41f;
                 fYSpacing = ScreenResolution.Y * 0.09f;
             }
             else if (NumberofCharactersinThisMission > 20)
             {
-                HorizontalCharactersPerRow = 4;
+                NumberOfRows = 4;
                 fYOffset = ScreenResolution.Y * 0.43f;
                 fYSpacing = ScreenResolution.Y * 0.12f;
             }
             else if (NumberofCharactersinThisMission > 10)
             {
-                HorizontalCharactersPerRow = 3;
+                NumberOfRows = 3;
                 fYOffset = ScreenResolution.Y * 0.43f;
                 fYSpacing = ScreenResolution.Y * 0.15f;
             }
             else if (NumberofCharactersinThisMission > 5)
             {
-                HorizontalCharactersPerRow = 2;
+                NumberOfRows = 2;
                 fYOffset = ScreenResolution.Y * 0.48f;
                 fYSpacing = ScreenResolution.Y * 0.28f;
             }
             // When the count does not divide evenly, the remainder goes to the first rows, one
             // extra each. For example, 23 characters gives 4 rows: 23 / 4 = 5 with 3 left over, so
             // the rows hold 6, 6, 6 and 5.
-            VerticalMultiplier = NumberofCharactersinThisMission / HorizontalCharactersPerRow;
-            if (VerticalMultiplier * HorizontalCharactersPerRow != NumberofCharactersinThisMission)
+            CharactersPerRow = NumberofCharactersinThisMission / NumberOfRows;
+            if (CharactersPerRow * NumberOfRows != NumberofCharactersinThisMission)
             {
                 uneven = true;
-                Unevent = NumberofCharactersinThisMission - VerticalMultiplier * HorizontalCharactersPerRow;
+                ExtraCharacters = NumberofCharactersinThisMission - CharactersPerRow * NumberOfRows;
             }
             int SSPCounter = 0;
             // Row i sits at fYOffset + fYSpacing * i. With 4 rows at 720 pixels high, that is
             // 309.6, then 86.4 pixels apart.
-            for (int i = 0; i < HorizontalCharactersPerRow; i++)
+            for (int i = 0; i < NumberOfRows; i++)
             {
                 float yPos = fYOffset + fYSpacing * i;
-                int MaxHorizontalThisRow = NumberofCharactersinThisMission / HorizontalCharactersPerRow;
+                int MaxHorizontalThisRow = NumberofCharactersinThisMission / NumberOfRows;
                 if (uneven)
                 {
                     MaxHorizontalThisRow++;
-                    Unevent--;
-                    if (Unevent == 0)
+                    ExtraCharacters--;
+                    if (ExtraCharacters == 0)
                     {
                         uneven = false;
                     }
@@ -241,8 +238,8 @@ namespace Hirigana_Beat
                 // division by zero is never reached.
                 for (int j = 0; j < MaxHorizontalThisRow; j++)
                 {
-                    StudyScreenPositiuons[SSPCounter].X = ScreenResolution.X / (MaxHorizontalThisRow * 2) + ScreenResolution.X / MaxHorizontalThisRow * j;
-                    StudyScreenPositiuons[SSPCounter].Y = yPos;
+                    StudyScreenPositions[SSPCounter].X = ScreenResolution.X / (MaxHorizontalThisRow * 2) + ScreenResolution.X / MaxHorizontalThisRow * j;
+                    StudyScreenPositions[SSPCounter].Y = yPos;
                     SSPCounter++;
                 }
                 // The scale shrinks as the character count grows and is capped at width / 200. For
@@ -254,15 +251,15 @@ namespace Hirigana_Beat
                 {
                     StudyCharacterScale = ScreenResolution.X / 200f;
                 }
-                if (HorizontalCharactersPerRow == 5)
+                if (NumberOfRows == 5)
                 {
                     StudyCharacterScale *= 2.1f;
                 }
-                else if (HorizontalCharactersPerRow == 4)
+                else if (NumberOfRows == 4)
                 {
                     StudyCharacterScale *= 1.7f;
                 }
-                else if (HorizontalCharactersPerRow == 3)
+                else if (NumberOfRows == 3)
                 {
                     StudyCharacterScale *= 1.6f;
                 }
@@ -293,11 +290,11 @@ namespace Hirigana_Beat
                  {
                     // Tests against a 64 × 64 box scaled by StudyCharacterScale and placed at the
                     // character's layout position.
-                    bool TapInColission = MathStuff.CheckPointCollision(true, StudyScreenPositiuons[i], StudyCharacterScale,
+                    bool TapInCollision = MathStuff.CheckPointCollision(true, StudyScreenPositions[i], StudyCharacterScale,
                         64f, 64f, GestureTapLocation);
 
                     //buttons collision
-                    if (TapInColission)
+                    if (TapInCollision)
                     {
                         // Positions are indexed from 0, but ButtonArray is indexed by global
                         // character number, hence the StartCharacter offset.
@@ -542,8 +539,8 @@ namespace Hirigana_Beat
                         // the character set plus 2. Both include HiraganaMissionModifier.
                         hiraganaSpriteBatch.DrawString(distancefonts[MissionData[CurrentMission].MDataCharacterSet - 1 + HiraganaMissionModifier],
                             Button.characterstrings[i].ReturnLanguage(MissionData[CurrentMission].MDataCharacterSet + 2 + HiraganaMissionModifier),
-                            StudyScreenPositiuons[PositionIndex].X, StudyScreenPositiuons[PositionIndex].Y,
-                            (StudyCharacterScale * XModifier) * ScreenRationReductionMultiplier, DistanceFontAlign.Center, tempcol);
+                            StudyScreenPositions[PositionIndex].X, StudyScreenPositions[PositionIndex].Y,
+                            (StudyCharacterScale * XModifier) * ScreenRatioReductionMultiplier, DistanceFontAlign.Center, tempcol);
 
                     }
                     PositionIndex++;

@@ -40,18 +40,18 @@ namespace Hirigana_Beat
                 sw.UpdateScrollingWorldObjects(ScrollSpeed, DeltaTime, ScreenResolution, ReferenceScreenRes);
             }
       
-            RandomCielingTmer += DeltaTime;
-            if (RandomCielingTmer > 0.03f)
+            RandomCeilingTimer += DeltaTime;
+            if (RandomCeilingTimer > 0.03f)
             {
                 // Subtracting the step rather than zeroing keeps leftover time, so spawn checks
                 // stay on a 0.03 s cadence. A backlog over 0.2 s (after a long frame) is dropped
                 // instead of replayed as a burst.
-                RandomCielingTmer -= 0.03f;
+                RandomCeilingTimer -= 0.03f;
                 // Example: a 0.5 s stall gives 0.47 after the subtraction, which is over 0.2, so
                 // the timer restarts at 0 and only one spawn check runs that tick.
-                if (RandomCielingTmer > 0.2)
+                if (RandomCeilingTimer > 0.2)
                 {
-                    RandomCielingTmer = 0;
+                    RandomCeilingTimer = 0;
                 }
 
                 // Multi widens the random range, so a higher number means fewer spawns: 1 on low,
@@ -281,18 +281,18 @@ namespace Hirigana_Beat
 
             // This scale is changed only for the top viewport of a dual-screen platform.
             // Everywhere else it stays at 1.
-            float OneMressMultiplier = 1;
+            float PositionMultiplier = 1;
 
             Vector2 ResolutionToDrawWith = ScreenResolution;
             if (FlagSettings.Platform_DualScreen && SplitScreenController.CurrentViewport == 0)
             {
-                OneMressMultiplier = SplitScreenController.TopScreenMultiplierForWorld;
+                PositionMultiplier = SplitScreenController.TopScreenMultiplierForWorld;
             }
 
 
             foreach (ScrollingWorldObject sw in scrollingWorldObjects)
             {
-                sw.DrawScrollingWorld(pointSpriteBatch, ResolutionToDrawWith, VerticalScrollDrawOffset + ViewportOffset, ReferenceScreenRes, OneMressMultiplier);
+                sw.DrawScrollingWorld(pointSpriteBatch, ResolutionToDrawWith, VerticalScrollDrawOffset + ViewportOffset, ReferenceScreenRes, PositionMultiplier);
             }
 
 
@@ -300,10 +300,10 @@ namespace Hirigana_Beat
             //blocks for scrolling world
             foreach (Block b in Blocks)
             {
-                b.DrawBlocks(pointSpriteBatch, VerticalScrollDrawOffset + ViewportOffset, ButtonArray, tMissionModeButton, hiraganaSpriteBatch, distancefonts, ResolutionToDrawWith, OneMressMultiplier);
+                b.DrawBlocks(pointSpriteBatch, VerticalScrollDrawOffset + ViewportOffset, ButtonArray, tMissionModeButton, hiraganaSpriteBatch, distancefonts, ResolutionToDrawWith, PositionMultiplier);
             }
 
-            mihiro.DrawMihiro(pointSpriteBatchTopLayer, VerticalScrollDrawOffset + ViewportOffset, ResolutionToDrawWith, PlayerDead, Mode_Invincible, OneMressMultiplier);
+            mihiro.DrawMihiro(pointSpriteBatchTopLayer, VerticalScrollDrawOffset + ViewportOffset, ResolutionToDrawWith, PlayerDead, Mode_Invincible, PositionMultiplier);
         }
 
         #endregion ScrollingWorld
@@ -330,7 +330,7 @@ namespace Hirigana_Beat
         {
         }
 
-        public void DrawUpdateOurApp()
+        public void DrawRateOurApp()
         {
             float MenuButtonOffset = 0.04f;
             // The two increments below cancel the two subtracted here, so the first line lands at
@@ -541,7 +541,7 @@ namespace Hirigana_Beat
             //generate fallings hiragana
             for (int i = 0; i < 200; i++)
             {
-                UpdateFallingtCharacters(0.3f);
+                UpdateFallingCharacters(0.3f);
             }
 
 
@@ -557,7 +557,7 @@ namespace Hirigana_Beat
         {
             foreach (MenuButton m in menubuttonsArray)
             {
-                m.InitialiseButtons(TotalButtons, ReferenceScreenRes, Rnd, MenuMode, HiraganaFullyUnlocked, KatakanaUnlocked, BonusSongUnlocked, Mode_TutorialMode, ScreenRationReductionMultiplier, UnpauseAvailable);
+                m.InitialiseButtons(TotalButtons, ReferenceScreenRes, Rnd, MenuMode, HiraganaFullyUnlocked, KatakanaUnlocked, BonusSongUnlocked, Mode_TutorialMode, ScreenRatioReductionMultiplier, UnpauseAvailable);
 
                 m.UpdateButtonText(CurrentSong, MenuMode, Difficulty_Arcade_Normal_Hard, Mode_TutorialMode, HiraganaFullyUnlocked, KatakanaUnlocked, BonusSongUnlocked, CurrentStatsPage, ScreenResolution, ReadingMode, CharacterEntryMode, MusicVol, SFXVolume, HiraganaMissionModifier, GraphicsFidelity, TotalButtons, RandomSongPlayback, FlagSettings.IsGameplayControllerMode);
             }
@@ -572,7 +572,7 @@ namespace Hirigana_Beat
 
         #region MenuCharacterCode
 
-        void UpdateFallingtCharacters(float DeltaTime)
+        void UpdateFallingCharacters(float DeltaTime)
         {
             // In this mode no new characters are spawned, and existing ones are updated with the
             // flag set to true.

@@ -100,7 +100,7 @@ private void UpdateMenuButtonControllerColors()
                                           menubuttonsArray.Count(), out MissionModePressed, out ViewAchievements, out StartButtonPressed,
                                           out BackPressed, out SongSelectPressed, out UpgradePressed, out ViewStatsPressed,
                                           out DifficultyPressed, out IAPHirraganaPressed, out IAPKatakanaPressed, out IAPBonusSongPressed, out IAPMegaPackPressed,
-                                          out NextStatsSCreenPressed,
+                                          out NextStatsScreenPressed,
                                           out SkipTutorialPressed, out ExtrasButtonPressed, out GameSettingsPressed, out OptionsPressed,
                                           out Aldezopressed, out MoreGamesPressed, out ReadModePressed, out CharacterModePressed,
                                           out MusicVolumePressed, out SFXVolumePressed, out ChangeGraphicsFidelityPressed, out DeleteSaveDataPressed,
@@ -158,7 +158,7 @@ private void UpdateMenuButtonControllerColors()
             newHighScore = false;
             Rank = 0;
             MissionScore = 0;
-            Missionscorestring = 0f;
+            DisplayedMissionScore = 0f;
             MissionOverTransition = false;
             musicplayed = false;
             Leveltobedrawn = 0;
@@ -236,11 +236,11 @@ private void UpdateMenuButtonControllerColors()
                 // Integer division rounds down to the first mission of a block of three, then 1 +
                 // 3n picks the group index passed to GetGroupScore, e.g. mission 7 gives 7/3 = 2
                 // and 1 + 6 = 7.
-                var worldlevelkana = CurrentMission / 3;
-                worldlevelkana = 1 + (worldlevelkana * 3);
+                var groupCentreMission = CurrentMission / 3;
+                groupCentreMission = 1 + (groupCentreMission * 3);
                 // Read the group score before saving so the threshold test below fires only on the
                 // run that first pushes the group to 6 or more.
-                var OldGroupScore = GetGroupScore(worldlevelkana, false);
+                var OldGroupScore = GetGroupScore(groupCentreMission, false);
                 var OldLevel = GetLevel(CurrentMission, true);
                 
                 // The level drops from the stored score (via GetLevel(CurrentMission, true)) to
@@ -281,7 +281,7 @@ private void UpdateMenuButtonControllerColors()
 
                 SetUpRankLevels();
 
-                var groupscore = GetGroupScore(worldlevelkana, false);
+                var groupscore = GetGroupScore(groupCentreMission, false);
 
                 var katakanamodifier = 1;
 
@@ -378,14 +378,14 @@ private void UpdateMenuButtonControllerColors()
             }
             // The shown score counts up at 40 points a second after a 0.5 s delay and is clamped
             // to the final score, e.g. 90 takes 2.25 s.
-            if (Missionscorestring < MissionScore)
+            if (DisplayedMissionScore < MissionScore)
             {
                 if (DeathTimer > 0.5f)
                 {
-                    Missionscorestring += DeltaTime * 40f;
-                    if (Missionscorestring > MissionScore)
+                    DisplayedMissionScore += DeltaTime * 40f;
+                    if (DisplayedMissionScore > MissionScore)
                     {
-                        Missionscorestring = MissionScore;
+                        DisplayedMissionScore = MissionScore;
                     }
                 }
             }
@@ -447,12 +447,12 @@ private void UpdateMenuButtonControllerColors()
             // The counting score is split into Rank equal parts, each lighting one more level;
             // with score 90 and rank 3, levels appear at 30, 60 and 90. Rank 0 is checked first so
             // the division never runs by zero.
-            if (Rank == 0 || (float) Missionscorestring < ((float) MissionScore/(float) Rank))
+            if (Rank == 0 || (float) DisplayedMissionScore < ((float) MissionScore/(float) Rank))
             {
                 Leveltobedrawn = 0;
             }
 
-            else if (Missionscorestring < (((float) MissionScore/(float) Rank)*2f))
+            else if (DisplayedMissionScore < (((float) MissionScore/(float) Rank)*2f))
             {
                 // Stars and a sound fire only on the step from the previous level, so each burst
                 // plays once while the count passes through.
@@ -473,7 +473,7 @@ private void UpdateMenuButtonControllerColors()
 
                 Leveltobedrawn = 1;
             }
-            else if (Missionscorestring < (((float) MissionScore/(float) Rank)*3f))
+            else if (DisplayedMissionScore < (((float) MissionScore/(float) Rank)*3f))
             {
 
                 if (Leveltobedrawn == 1)
@@ -523,23 +523,23 @@ private void UpdateMenuButtonControllerColors()
             // Spawns up to numberofparticles stars; a true result from SpawnExplodingHiragana is
             // counted as one spawn, and the loop stops early once the count is reached or the pool
             // runs out.
-            var bocounters = new StructCharacterArray(6, 0);
+            var starCharacter = new StructCharacterArray(6, 0);
 
-            bool NoneLeft = false;
+            bool Done = false;
             int Spawned = 0;
 
             foreach (var t in ExplodingMissionStars)
             {
-                if (NoneLeft == false)
+                if (Done == false)
                 {
-                    NoneLeft = t.SpawnExplodingHiragana(Rnd, ScreenResolution, ButtonArray, bocounters, false, SpawnPoint);
+                    Done = t.SpawnExplodingHiragana(Rnd, ScreenResolution, ButtonArray, starCharacter, false, SpawnPoint);
 
-                    if (NoneLeft)
+                    if (Done)
                     {
                         Spawned++;
                         if (Spawned < numberofparticles)
                         {
-                            NoneLeft = false;
+                            Done = false;
                         }
                     }
 
@@ -584,7 +584,7 @@ private void UpdateMenuButtonControllerColors()
                                           true, ScreenResolution);
                     }
 
-                    DrawJustifiedText(Engine.Localization.Localization.GetText("Your Score : ", 200) + (int)Missionscorestring, (ScreenResolution.X / 12000f), new Vector2(ScreenResolution.X / 2f, ScreenResolution.Y * 0.3f), Color.Yellow, 1, true, ScreenResolution);
+                    DrawJustifiedText(Engine.Localization.Localization.GetText("Your Score : ", 200) + (int)DisplayedMissionScore, (ScreenResolution.X / 12000f), new Vector2(ScreenResolution.X / 2f, ScreenResolution.Y * 0.3f), Color.Yellow, 1, true, ScreenResolution);
                 }
 
                 // Source rectangles step 64 px along the MissionModeIcons sheet, one frame per
@@ -670,7 +670,7 @@ private void UpdateMenuButtonControllerColors()
             }
 
 
-            ScreenBahaviour(DeltaTime, 7f);
+            ScreenBehaviour(DeltaTime, 7f);
 
             if (SplashTimer > 0.3f)
             {
@@ -746,7 +746,7 @@ private void UpdateMenuButtonControllerColors()
             if (LoadedAssets || SplashTimer < 0.5f)
             {
 
-                ScreenBahaviour(DeltaTime,2f);
+                ScreenBehaviour(DeltaTime,2f);
                 
 
 
@@ -754,7 +754,7 @@ private void UpdateMenuButtonControllerColors()
 
         }
 
-        private void ScreenBahaviour(float DeltaTime, float MaxScreenTime)
+        private void ScreenBehaviour(float DeltaTime, float MaxScreenTime)
         {
            
 
@@ -823,16 +823,16 @@ private void UpdateMenuButtonControllerColors()
                 if (tutorialButtonAutoTap)
                 {
                     tutorialButtonAutoTap = false;
-                    if (controllerButtonIndiciesInUse[0] == 0)
+                    if (controllerButtonIndicesInUse[0] == 0)
                     {
                         players[0].inputstate.CharacterPosition1Tapped = true;
                     }
-                    else if (controllerButtonIndiciesInUse[0] == 1)
+                    else if (controllerButtonIndicesInUse[0] == 1)
                     {
                         players[0].inputstate.CharacterPosition2Tapped = true;
                     }
 
-                    else if (controllerButtonIndiciesInUse[0] == 2)
+                    else if (controllerButtonIndicesInUse[0] == 2)
                     {
                         players[0].inputstate.CharacterPosition3Tapped = true;
                     }
@@ -844,16 +844,16 @@ private void UpdateMenuButtonControllerColors()
                 else if (tutorialButtonAutoTap2)
                 {
                     tutorialButtonAutoTap2 = false;
-                    if (controllerButtonIndiciesInUse[1] == 0)
+                    if (controllerButtonIndicesInUse[1] == 0)
                     {
                         players[0].inputstate.CharacterPosition1Tapped = true;
                     }
-                    else if (controllerButtonIndiciesInUse[1] == 1)
+                    else if (controllerButtonIndicesInUse[1] == 1)
                     {
                         players[0].inputstate.CharacterPosition2Tapped = true;
                     }
 
-                    else if (controllerButtonIndiciesInUse[1] == 2)
+                    else if (controllerButtonIndicesInUse[1] == 2)
                     {
                         players[0].inputstate.CharacterPosition3Tapped = true;
                     }

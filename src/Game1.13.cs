@@ -462,9 +462,9 @@ namespace Hirigana_Beat
                 // Counting the in-use slots after slot 0 gives the starting index. With three
                 // slots in use (0, 1, 2), the index starts at 2. The player is then prompted from
                 // the highest index down to 0.
-                for (int j = 1; j < controllerButtonIndiciesInUse.Count(); j++)
+                for (int j = 1; j < controllerButtonIndicesInUse.Count(); j++)
                 {
-                    if (controllerButtonIndiciesInUse[j] != -1)
+                    if (controllerButtonIndicesInUse[j] != -1)
                     {
                         tutorialNextButtonIndex++;
                     }
@@ -475,7 +475,7 @@ namespace Hirigana_Beat
                 // Slot values 0 to 3 map to character positions 1 to 4. A value of -1 marks an
                 // unused slot and never matches. The index only moves when the expected button is
                 // the one tapped.
-                if ((controllerButtonIndiciesInUse[tutorialNextButtonIndex] == 0 && (players[0].inputstate.CharacterPosition1Tapped)) || (controllerButtonIndiciesInUse[tutorialNextButtonIndex] == 1 && (players[0].inputstate.CharacterPosition2Tapped)) || (controllerButtonIndiciesInUse[tutorialNextButtonIndex] == 2 && (players[0].inputstate.CharacterPosition3Tapped)) || (controllerButtonIndiciesInUse[tutorialNextButtonIndex] == 3 && (players[0].inputstate.CharacterPosition4Tapped)))
+                if ((controllerButtonIndicesInUse[tutorialNextButtonIndex] == 0 && (players[0].inputstate.CharacterPosition1Tapped)) || (controllerButtonIndicesInUse[tutorialNextButtonIndex] == 1 && (players[0].inputstate.CharacterPosition2Tapped)) || (controllerButtonIndicesInUse[tutorialNextButtonIndex] == 2 && (players[0].inputstate.CharacterPosition3Tapped)) || (controllerButtonIndicesInUse[tutorialNextButtonIndex] == 3 && (players[0].inputstate.CharacterPosition4Tapped)))
                 {
                     tutorialNextButtonIndex--;
                 }
@@ -484,9 +484,9 @@ namespace Hirigana_Beat
                 if (tutorialNextButtonIndex < 0)
                 {
                     tutorialNextButtonIndex = 0;
-                    for (int j = 1; j < controllerButtonIndiciesInUse.Count(); j++)
+                    for (int j = 1; j < controllerButtonIndicesInUse.Count(); j++)
                     {
-                        if (controllerButtonIndiciesInUse[j] != -1)
+                        if (controllerButtonIndicesInUse[j] != -1)
                         {
                             tutorialNextButtonIndex++;
                         }

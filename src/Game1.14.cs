@@ -84,7 +84,7 @@ namespace Hirigana_Beat
 						TutorialXTargetPosition = 0.5f;
 						TutorialXPosition = 1.5f;
 					}
-                    float dimDisplayAmount2 = 0.85f;
+                    float demoHeightScale = 0.85f;
                     
 					if (Mode_TutorialProgressCounter == 0)
                     {
@@ -93,7 +93,7 @@ namespace Hirigana_Beat
 						CurrentTutorialString = Localization.GetText("How to play...", 147);
                         // During demonstration steps the height is reduced to 85 percent. Steps 6,
                         // 15 and 47 put it back to RealScreenRes.
-                        SetNewScreenResolution(new Vector2(ScreenResolution.X, ScreenResolution.Y * dimDisplayAmount2));
+                        SetNewScreenResolution(new Vector2(ScreenResolution.X, ScreenResolution.Y * demoHeightScale));
                         tutorialButtonForcedPosition = true;
                         tutorialButtonWatchMode = true;
                     }
@@ -122,7 +122,7 @@ namespace Hirigana_Beat
                         tutorialButtonIconFlashCorrect = true;
                         // The flash marks the button expected next. The same pair of lines appears
                         // at each step that shows a press.
-                        tutorialButtonFlashIndex = controllerButtonIndiciesInUse[tutorialNextButtonIndex];
+                        tutorialButtonFlashIndex = controllerButtonIndicesInUse[tutorialNextButtonIndex];
                     }
                     else if (Mode_TutorialProgressCounter == 6)
                     {
@@ -154,7 +154,7 @@ namespace Hirigana_Beat
                     }
                     else if (Mode_TutorialProgressCounter == 9)
                     {
-                        SetNewScreenResolution(new Vector2(ScreenResolution.X, ScreenResolution.Y * dimDisplayAmount2));
+                        SetNewScreenResolution(new Vector2(ScreenResolution.X, ScreenResolution.Y * demoHeightScale));
                         CurrentTutorialString = Localization.GetText("The Number of presses can change", 154);
                         SetDimmedColours(0.5f, dimDisplayAmount);
                         tutorialButtonWatchMode = true;
@@ -173,7 +173,7 @@ namespace Hirigana_Beat
                         tutorialButtonIconPressed = true;
                         
                         tutorialButtonIconFlashCorrect = true;
-                        tutorialButtonFlashIndex = controllerButtonIndiciesInUse[tutorialNextButtonIndex];
+                        tutorialButtonFlashIndex = controllerButtonIndicesInUse[tutorialNextButtonIndex];
                         tutorialButtonIconFlash = false;
                     }
 					else if (Mode_TutorialProgressCounter == 13)
@@ -186,7 +186,7 @@ namespace Hirigana_Beat
                         tutorialButtonIconPressed = true;
                         
                         tutorialButtonIconFlashCorrect = true;
-                        tutorialButtonFlashIndex = controllerButtonIndiciesInUse[tutorialNextButtonIndex];
+                        tutorialButtonFlashIndex = controllerButtonIndicesInUse[tutorialNextButtonIndex];
                         tutorialButtonIconFlash = false;
                         tutorialButtonWatchMode = false;
 					}
@@ -213,7 +213,7 @@ namespace Hirigana_Beat
                     }
                     else if (Mode_TutorialProgressCounter == 19)
                     {
-                        SetNewScreenResolution(new Vector2(ScreenResolution.X, ScreenResolution.Y * dimDisplayAmount2));
+                        SetNewScreenResolution(new Vector2(ScreenResolution.X, ScreenResolution.Y * demoHeightScale));
                         SetDimmedColours(0.5f, dimDisplayAmount);
                         CurrentTutorialString = Localization.GetText("Birds give Mihiro power", 155);
                         Mode_Invincible = false;
@@ -239,7 +239,7 @@ namespace Hirigana_Beat
                         tutorialButtonIconPressed = true;
                         
                         tutorialButtonIconFlashCorrect = true;
-                        tutorialButtonFlashIndex = controllerButtonIndiciesInUse[tutorialNextButtonIndex];
+                        tutorialButtonFlashIndex = controllerButtonIndicesInUse[tutorialNextButtonIndex];
                         tutorialButtonIconFlash = false;
 					}
 					else if (Mode_TutorialProgressCounter == 24)
@@ -252,7 +252,7 @@ namespace Hirigana_Beat
                         tutorialButtonIconPressed = true;
                         
                         tutorialButtonIconFlashCorrect = true;
-                        tutorialButtonFlashIndex = controllerButtonIndiciesInUse[tutorialNextButtonIndex];
+                        tutorialButtonFlashIndex = controllerButtonIndicesInUse[tutorialNextButtonIndex];
 					}
                     else if (Mode_TutorialProgressCounter == 26)
                     {
@@ -351,7 +351,7 @@ namespace Hirigana_Beat
                         tutorialButtonIconPressed = true;
                         
                         tutorialButtonIconFlashCorrect = true;
-                        tutorialButtonFlashIndex = controllerButtonIndiciesInUse[tutorialNextButtonIndex];
+                        tutorialButtonFlashIndex = controllerButtonIndicesInUse[tutorialNextButtonIndex];
                         tutorialButtonIconFlash = false;
 					}
 					else if (Mode_TutorialProgressCounter == 45)
@@ -364,7 +364,7 @@ namespace Hirigana_Beat
                         tutorialButtonIconPressed = true;
                         
                         tutorialButtonIconFlashCorrect = true;
-                        tutorialButtonFlashIndex = controllerButtonIndiciesInUse[tutorialNextButtonIndex];
+                        tutorialButtonFlashIndex = controllerButtonIndicesInUse[tutorialNextButtonIndex];
                         tutorialButtonIconFlash = false;
                         tutorialButtonWatchMode = false;
 					}
@@ -617,16 +617,16 @@ namespace Hirigana_Beat
 				}
 
                 Color JustifiedTextColour = Color.White;
-                float JustiifedTextScale = (ScreenResolution.X / 6000.0f); // Default size for most strings 
+                float JustifiedTextScale = (ScreenResolution.X / 6000.0f); // Default size for most strings 
                 // This compares localized text, so the large green style applies to whichever
                 // current string matches these two ids.
                 if (CurrentTutorialString == Localization.GetText("Tap!!", 153) || CurrentTutorialString == Localization.GetText("Press!!", 176))
                 {
                     JustifiedTextColour = new Color(50, 220, 50); // Colour for the "Now tap" message
-                    JustiifedTextScale *= 3.0f; // Larger letters for the "Now Tap" message
+                    JustifiedTextScale *= 3.0f; // Larger letters for the "Now Tap" message
                 }
 
-                DrawJustifiedText(CurrentTutorialString, JustiifedTextScale * ScreenRationReductionMultiplier, new Vector2(ScreenResolution.X * TutorialXPosition, ScreenResolution.Y * TutorialY), JustifiedTextColour, 1.0f, true, ScreenResolution);
+                DrawJustifiedText(CurrentTutorialString, JustifiedTextScale * ScreenRatioReductionMultiplier, new Vector2(ScreenResolution.X * TutorialXPosition, ScreenResolution.Y * TutorialY), JustifiedTextColour, 1.0f, true, ScreenResolution);
 			
 				if (FlagSettings.IsGameplayControllerMode == false)
 				{			
@@ -676,29 +676,29 @@ namespace Hirigana_Beat
         {
             if (CurrentCharacterSet == 1)
             {
-                SetUpSpecificLevellinUp(ref ProgressHiragana, NumberOfStandardHiragana, CurrentCharacterSet, HitsThisRoundHiragana1, MissesThisRoundHiragana1);
+                SetUpSpecificLevellingUp(ref ProgressHiragana, NumberOfStandardHiragana, CurrentCharacterSet, HitsThisRoundHiragana1, MissesThisRoundHiragana1);
             }
             if (CurrentCharacterSet == 2)
             {
-                SetUpSpecificLevellinUp(ref ProgressHiragana2, NumberOfStage2Hiragana, CurrentCharacterSet, HitsThisRoundHiragana2, MissesThisRoundHiragana2);
+                SetUpSpecificLevellingUp(ref ProgressHiragana2, NumberOfStage2Hiragana, CurrentCharacterSet, HitsThisRoundHiragana2, MissesThisRoundHiragana2);
             }
             if (CurrentCharacterSet == 3)
             {
-                SetUpSpecificLevellinUp(ref ProgressHiragana3, NumberOfStage3Hiragana, CurrentCharacterSet, HitsThisRoundHiragana3, MissesThisRoundHiragana3);
+                SetUpSpecificLevellingUp(ref ProgressHiragana3, NumberOfStage3Hiragana, CurrentCharacterSet, HitsThisRoundHiragana3, MissesThisRoundHiragana3);
             }
             if (CurrentCharacterSet == 4)
             {
                 // The katakana sets use the same character counts as the hiragana stage at the
                 // same level. A set number outside 1 to 6 changes nothing.
-                SetUpSpecificLevellinUp(ref ProgressKatakana, NumberOfStandardHiragana, CurrentCharacterSet, HitsThisRoundKatakana1, MissesThisRoundKatakana1);
+                SetUpSpecificLevellingUp(ref ProgressKatakana, NumberOfStandardHiragana, CurrentCharacterSet, HitsThisRoundKatakana1, MissesThisRoundKatakana1);
             }
             if (CurrentCharacterSet == 5)
             {
-                SetUpSpecificLevellinUp(ref ProgressKatakana2, NumberOfStage2Hiragana, CurrentCharacterSet, HitsThisRoundKatakana2, MissesThisRoundKatakana2);
+                SetUpSpecificLevellingUp(ref ProgressKatakana2, NumberOfStage2Hiragana, CurrentCharacterSet, HitsThisRoundKatakana2, MissesThisRoundKatakana2);
             }
             if (CurrentCharacterSet == 6)
             {
-                SetUpSpecificLevellinUp(ref ProgressKatakana3, NumberOfStage3Hiragana, CurrentCharacterSet, HitsThisRoundKatakana3, MissesThisRoundKatakana3);
+                SetUpSpecificLevellingUp(ref ProgressKatakana3, NumberOfStage3Hiragana, CurrentCharacterSet, HitsThisRoundKatakana3, MissesThisRoundKatakana3);
             }
         }
 
@@ -724,7 +724,7 @@ namespace Hirigana_Beat
             }
         }
 
-        private void SetUpSpecificLevellinUp(ref int[] ProgressArray, int NumberOfCharactersInArray, int CurrentCharacterSet, int[] HitsThisRound, int[] MissesThisRound)
+        private void SetUpSpecificLevellingUp(ref int[] ProgressArray, int NumberOfCharactersInArray, int CurrentCharacterSet, int[] HitsThisRound, int[] MissesThisRound)
         {
             for (int x = 0; x < NumberOfCharactersInArray; x++)
             {
@@ -796,7 +796,7 @@ namespace Hirigana_Beat
         /// <summary>
         /// Puts up the answer buttons once a group has been voiced: one for each character in
         /// CurrentCharacters, then distractors from the same range SetUpCharacterArray drew from,
-        /// each in a shuffled slot. controllerButtonIndiciesInUse holds the face slots of the
+        /// each in a shuffled slot. controllerButtonIndicesInUse holds the face slots of the
         /// answers from the last to the first, the order the tutorial prompts them in.
         /// </summary>
         public void SetUpRandomButtons(int characterSet)
@@ -834,16 +834,16 @@ namespace Hirigana_Beat
                 NewButtons[i].controllerButton = -1;
                 // The tutorial's "press the S button" steps put their single answer at the bottom
                 NewButtons[i].SetLocation(tutorialButtonForcedPosition ? 2 : i, ScreenResolution, NewButtons.Length, FlagSettings.IsGameplayControllerMode, controllerDiamondButtonPositions,
-                    ref controllerButtonFirstIndexInUse, ref controllerButtonIndiciesInUse[0], controllerButtonScale, ReadingMode, CharacterEntryMode);
+                    ref controllerButtonFirstIndexInUse, ref controllerButtonIndicesInUse[0], controllerButtonScale, ReadingMode, CharacterEntryMode);
             }
 
             // SetLocation's outputs hold only the last bound button, so the answers are filled in here
-            controllerButtonNumberOfIndiciesInUse = (int)MathHelper.Min(CurrentCharacters.Length, controllerButtonIndiciesInUse.Length);
-            for (int k = 0; k < controllerButtonIndiciesInUse.Length; k++)
+            controllerButtonNumberOfIndicesInUse = (int)MathHelper.Min(CurrentCharacters.Length, controllerButtonIndicesInUse.Length);
+            for (int k = 0; k < controllerButtonIndicesInUse.Length; k++)
             {
-                controllerButtonIndiciesInUse[k] = (k < controllerButtonNumberOfIndiciesInUse) ? ButtonArray[CurrentCharacters[controllerButtonNumberOfIndiciesInUse - 1 - k].StoredCharacter].controllerButton : -1;
+                controllerButtonIndicesInUse[k] = (k < controllerButtonNumberOfIndicesInUse) ? ButtonArray[CurrentCharacters[controllerButtonNumberOfIndicesInUse - 1 - k].StoredCharacter].controllerButton : -1;
             }
-            controllerButtonFirstIndexInUse = CurrentCharacters[controllerButtonNumberOfIndiciesInUse - 1].StoredCharacter;
+            controllerButtonFirstIndexInUse = CurrentCharacters[controllerButtonNumberOfIndicesInUse - 1].StoredCharacter;
             tutorialResetNextButtonIndex = true;
         }
 

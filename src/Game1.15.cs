@@ -21,7 +21,7 @@ namespace Hirigana_Beat
         /// Runs one song event per frame at most. A songEnd flag forces the song-end branch
         /// whatever the current event's type is.
         /// </summary>
-        public virtual void MusicTime_UpdateSongEvents(float AudioPosition, float DeltaTime, bool songEnd)
+        public virtual void MusicTimer_UpdateSongEvents(float AudioPosition, float DeltaTime, bool songEnd)
         {
             if (AudioPosition > SongEventsArray[CurrentEvent].EventTime && CurrentEvent < NumberOfEvents + 1 || songEnd == true)
             {
@@ -265,7 +265,7 @@ namespace Hirigana_Beat
 
             // This is 1 at the beat, when TapWindow equals DefaultTapWindow, and drops toward the
             // window edges. With a default of 0.2 it gives 1 at 0.2, 0.67 at 0.3 and 0 at 0.1.
-            float Debug_tapscorer = 1 - (Math.Abs(DefaultTapWindow - TapWindow) / TapWindow);
+            float tapTimingScore = 1 - (Math.Abs(DefaultTapWindow - TapWindow) / TapWindow);
 
             CorrectCharacterTapped = true;
 
@@ -286,25 +286,25 @@ namespace Hirigana_Beat
 
 
             
-            // foo ends up between 0.2 and 0.5, so the first tint channel (foo * 2) runs from 0.4
+            // tintShade ends up between 0.2 and 0.5, so the first tint channel (tintShade * 2) runs from 0.4
             // to 1.
-            float foo = Math.Max(Debug_tapscorer, 0.2f);
-            foo = MathHelper.Clamp(foo, 0, 0.5f);
-            mihiro.SetColours(false, (foo * 2), foo, foo, foo, 0, 0, 0);
+            float tintShade = Math.Max(tapTimingScore, 0.2f);
+            tintShade = MathHelper.Clamp(tintShade, 0, 0.5f);
+            mihiro.SetColours(false, (tintShade * 2), tintShade, tintShade, tintShade, 0, 0, 0);
 
             foreach (ScrollingWorldObject w in scrollingWorldObjects)
             {
 
                 if (w.ObjectTypeIndex == 1 || w.ObjectTypeIndex == 6)// forest, song ended targets
                 {
-                    w.SetColours(false, (foo * 2), foo, foo, foo, 0, 0, 0);
+                    w.SetColours(false, (tintShade * 2), tintShade, tintShade, tintShade, 0, 0, 0);
                 }
             }
 
             foreach (Block b in Blocks)
             {
 
-                b.SetColours(false, (foo * 2), foo, foo, foo, 0, 0, 0);
+                b.SetColours(false, (tintShade * 2), tintShade, tintShade, tintShade, 0, 0, 0);
             }
         
 

@@ -510,12 +510,12 @@ namespace Hirigana_Beat
             //This will generate a result between -1 to +1 and oscillate.
             return Result;
         }
-        public void SetOffEQ(ref float EarthQuakeTime, ref float EarthQuakeSPeed, ref float EarthQuakeMultiplier)
+        public void SetOffEQ(ref float EarthQuakeTime, ref float EarthQuakeSpeed, ref float EarthQuakeMultiplier)
         {
             // The random phase is 0.00 to 0.99 and the frequency is 8.00 to 11.99, so repeated
             // shakes do not look identical.
             EarthQuakeTime = Rnd.Next(0, 100) / 100.0f;
-            EarthQuakeSPeed = Rnd.Next(800, 1200) / 100.0f;
+            EarthQuakeSpeed = Rnd.Next(800, 1200) / 100.0f;
 
         }
         public void CounterbalanceEarthQuake()
@@ -582,7 +582,7 @@ namespace Hirigana_Beat
 
                 if (iGameState == GameState.GameLoop_SetUp)
                 {
-                    DrawExplodingHiraganaCharacaters();
+                    DrawExplodingHiraganaCharacters();
                 }
 
             }
@@ -610,7 +610,7 @@ namespace Hirigana_Beat
                 {
                     DrawMainGameLoop();
                 }
-                else if (SongOver && !UnockCharacterView && Difficulty_Arcade_Normal_Hard != 3)
+                else if (SongOver && !UnlockCharacterView && Difficulty_Arcade_Normal_Hard != 3)
                 {
                     // The casts drop any fraction from the hit and miss totals.
                     string ResultString = "Level rating: " + (int)totalHitButtons + " Hits and " + (int)TotalMissedButtons + " misses";
@@ -619,7 +619,7 @@ namespace Hirigana_Beat
                     Color.White, 1.0f, false, ScreenResolution);
                     DrawProgressScreen(ResultsScreenFrame, 1);
                 }
-                else if (UnockCharacterView && Difficulty_Arcade_Normal_Hard != 3)
+                else if (UnlockCharacterView && Difficulty_Arcade_Normal_Hard != 3)
                 {
                     DrawCharactersUnlocks();
                 }
@@ -670,7 +670,7 @@ namespace Hirigana_Beat
 
         }
 
-        private void DrawExplodingHiraganaCharacaters()
+        private void DrawExplodingHiraganaCharacters()
         {
             bool DrawFallingCharacters = true;
             // Only viewport 1 suppresses the falling characters. Viewport 0 and any other viewport
@@ -685,15 +685,15 @@ namespace Hirigana_Beat
 
             if (DrawFallingCharacters && !GamePaused)
             {
-                int NumverOfCharactersDrawn = 0;
+                int NumberOfCharactersDrawn = 0;
                 foreach (FallingMenuCharacter FallingCharacter in fallingmenucharacters)
                 {
                     // At most 20 characters are drawn per frame. The rest of the list is still
                     // iterated but skipped.
-                    if (NumverOfCharactersDrawn < 20)
+                    if (NumberOfCharactersDrawn < 20)
                     {
                         FallingCharacter.DrawExplodingHiragana(ButtonArray, spriteBatch, tMissionModeButton, distancefonts, hiraganaSpriteBatch);
-                        NumverOfCharactersDrawn++;
+                        NumberOfCharactersDrawn++;
                     }
                 }
             }
@@ -719,29 +719,29 @@ namespace Hirigana_Beat
             Color tempcol = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 
             Vector2 ButtonIndicatorLocation;
-            Vector2 ButtonIndiciatorRomanjiLocation;
+            Vector2 ButtonIndicatorRomanjiLocation;
             // These are top-left cells of the button icon rows in controllerFaceButtonTex. Cells
             // are 11 px apart and 10 px wide, and 13 * 24 is row y 312.
             if (FlagSettings.IsXBOXOneController)
             {
                 ButtonIndicatorLocation = new Vector2(16 * 11, 0 + (13 * 24));
-                ButtonIndiciatorRomanjiLocation = new Vector2(0 + (4 * 11),  0 + (13 * 24));
+                ButtonIndicatorRomanjiLocation = new Vector2(0 + (4 * 11),  0 + (13 * 24));
             }
             else if (isXBoxControllerIcons)
             {
                 ButtonIndicatorLocation = new Vector2(0, 0 + (13 * 24));
-                ButtonIndiciatorRomanjiLocation = new Vector2(0 + (4 * 11), 0 + (13 * 24));
+                ButtonIndicatorRomanjiLocation = new Vector2(0 + (4 * 11), 0 + (13 * 24));
             }
             else if (FlagSettings.IsKeyboardController)
             {
 
                 ButtonIndicatorLocation = new Vector2(143, 323);
-                ButtonIndiciatorRomanjiLocation = new Vector2(187, 323);
+                ButtonIndicatorRomanjiLocation = new Vector2(187, 323);
             }
             else
             {
                 ButtonIndicatorLocation = new Vector2(8 * 11, 0 + (13 * 24));
-                ButtonIndiciatorRomanjiLocation = new Vector2(12 * 11, 0 + (13 * 24));
+                ButtonIndicatorRomanjiLocation = new Vector2(12 * 11, 0 + (13 * 24));
             }
 
             
@@ -768,7 +768,7 @@ namespace Hirigana_Beat
                 // The 41 px face button is drawn about its centre. Its scale grows with width, so
                 // 1400 px adds 2 to controllerButtonScale before the ratio multiplier.
                 pointSpriteBatch.Draw(controllerFaceButtonTex, controllerButtonPositions[j + 2], new Rectangle(0, 323, 41, 41), tempcol, 0,
-                new Vector2(20.5f, 20.5f), (controllerButtonScale+(ScreenResolution.X/700f))* ScreenRationReductionMultiplier, SpriteEffects.None, 0);
+                new Vector2(20.5f, 20.5f), (controllerButtonScale+(ScreenResolution.X/700f))* ScreenRatioReductionMultiplier, SpriteEffects.None, 0);
 
                 if (isCharacterFaceButtonIconsEnabled)
                 {
@@ -796,40 +796,40 @@ namespace Hirigana_Beat
                     }
 
 
-                    float controllerIndiciatorScale = ScreenResolution.X / 200f;
+                    float controllerIndicatorScale = ScreenResolution.X / 200f;
                     float controllerindicatorScaleG = ScreenResolution.X / 200f;
 
                     if (FlagSettings.IsGameplayControllerMode)
                     {
                         //Controller positioning 
-                        if (tutorialButtonIconPressed && controllerButtonIndiciesInUse[0] == i)
+                        if (tutorialButtonIconPressed && controllerButtonIndicesInUse[0] == i)
                         {
                             // Icon column (i+2)%4 picks cells 22, 33, 0 and 11 for buttons 0 to 3.
                             // The pressed and wrong-press icons come from the romanji row.
-                            pointSpriteBatchTopLayer.Draw(controllerFaceButtonTex, controllerButtonPositions[j + 2] + controllerButtonPositionsBottomRightCornerOffset, new Rectangle((int)ButtonIndiciatorRomanjiLocation.X + ((i + 2) % 4 * 11), (int)ButtonIndiciatorRomanjiLocation.Y, 10, 10), Color.White, 0,
-                            new Vector2(5, 5), controllerIndiciatorScale * ScreenRationReductionMultiplier + tutorialButtonIconScaleChange, SpriteEffects.None, 0);
+                            pointSpriteBatchTopLayer.Draw(controllerFaceButtonTex, controllerButtonPositions[j + 2] + controllerButtonPositionsBottomRightCornerOffset, new Rectangle((int)ButtonIndicatorRomanjiLocation.X + ((i + 2) % 4 * 11), (int)ButtonIndicatorRomanjiLocation.Y, 10, 10), Color.White, 0,
+                            new Vector2(5, 5), controllerIndicatorScale * ScreenRatioReductionMultiplier + tutorialButtonIconScaleChange, SpriteEffects.None, 0);
                         }
-                        else if (tutorialButtonIconPressed && tutorialButtonWrongPress && ((controllerButtonIndiciesInUse[0] + 1) % 4) == i)
+                        else if (tutorialButtonIconPressed && tutorialButtonWrongPress && ((controllerButtonIndicesInUse[0] + 1) % 4) == i)
                         {
-                            pointSpriteBatchTopLayer.Draw(controllerFaceButtonTex, controllerButtonPositions[j + 2] + controllerButtonPositionsBottomRightCornerOffset, new Rectangle((int)ButtonIndiciatorRomanjiLocation.X + ((i + 2) % 4 * 11), (int)ButtonIndiciatorRomanjiLocation.Y, 10, 10), Color.White, 0,
-                            new Vector2(5, 5), controllerIndiciatorScale * ScreenRationReductionMultiplier + tutorialButtonIconScaleChange, SpriteEffects.None, 0);
+                            pointSpriteBatchTopLayer.Draw(controllerFaceButtonTex, controllerButtonPositions[j + 2] + controllerButtonPositionsBottomRightCornerOffset, new Rectangle((int)ButtonIndicatorRomanjiLocation.X + ((i + 2) % 4 * 11), (int)ButtonIndicatorRomanjiLocation.Y, 10, 10), Color.White, 0,
+                            new Vector2(5, 5), controllerIndicatorScale * ScreenRatioReductionMultiplier + tutorialButtonIconScaleChange, SpriteEffects.None, 0);
                         }
-                        else if (tutorialButtonGrowShrink && tutorialButtonWrongPress && ((controllerButtonIndiciesInUse[0] + 1) % 4) == i)
-                        {
-                            pointSpriteBatchTopLayer.Draw(controllerFaceButtonTex, controllerButtonPositions[j + 2] + controllerButtonPositionsBottomRightCornerOffset, new Rectangle((int)ButtonIndicatorLocation.X + ((i + 2) % 4 * 11), (int)ButtonIndicatorLocation.Y, 10, 10), Color.White, 0,
-                            new Vector2(5, 5), controllerIndiciatorScale * ScreenRationReductionMultiplier + tutorialButtonIconScaleChange, SpriteEffects.None, 0);
-                        }
-                        else if (tutorialButtonGrowShrink && !tutorialButtonWrongPress && ((controllerButtonNumberOfIndiciesInUse == 1 && controllerButtonIndiciesInUse[0] == i) || (controllerButtonIndiciesInUse[tutorialNextButtonIndex] == i)))
+                        else if (tutorialButtonGrowShrink && tutorialButtonWrongPress && ((controllerButtonIndicesInUse[0] + 1) % 4) == i)
                         {
                             pointSpriteBatchTopLayer.Draw(controllerFaceButtonTex, controllerButtonPositions[j + 2] + controllerButtonPositionsBottomRightCornerOffset, new Rectangle((int)ButtonIndicatorLocation.X + ((i + 2) % 4 * 11), (int)ButtonIndicatorLocation.Y, 10, 10), Color.White, 0,
-                            new Vector2(5, 5), controllerIndiciatorScale * ScreenRationReductionMultiplier + tutorialButtonIconScaleChange, SpriteEffects.None, 0);
+                            new Vector2(5, 5), controllerIndicatorScale * ScreenRatioReductionMultiplier + tutorialButtonIconScaleChange, SpriteEffects.None, 0);
+                        }
+                        else if (tutorialButtonGrowShrink && !tutorialButtonWrongPress && ((controllerButtonNumberOfIndicesInUse == 1 && controllerButtonIndicesInUse[0] == i) || (controllerButtonIndicesInUse[tutorialNextButtonIndex] == i)))
+                        {
+                            pointSpriteBatchTopLayer.Draw(controllerFaceButtonTex, controllerButtonPositions[j + 2] + controllerButtonPositionsBottomRightCornerOffset, new Rectangle((int)ButtonIndicatorLocation.X + ((i + 2) % 4 * 11), (int)ButtonIndicatorLocation.Y, 10, 10), Color.White, 0,
+                            new Vector2(5, 5), controllerIndicatorScale * ScreenRatioReductionMultiplier + tutorialButtonIconScaleChange, SpriteEffects.None, 0);
                         }
                         else
                         {
                             // Only the highlighted cases add tutorialButtonIconScaleChange, so
                             // ordinary icons keep a fixed size.
                             pointSpriteBatchTopLayer.Draw(controllerFaceButtonTex, controllerButtonPositions[j + 2] + controllerButtonPositionsBottomRightCornerOffset, new Rectangle((int)ButtonIndicatorLocation.X + ((i + 2) % 4 * 11), (int)ButtonIndicatorLocation.Y, 10, 10), Color.White, 0,
-                            new Vector2(5, 5), controllerIndiciatorScale * ScreenRationReductionMultiplier, SpriteEffects.None, 0);
+                            new Vector2(5, 5), controllerIndicatorScale * ScreenRatioReductionMultiplier, SpriteEffects.None, 0);
                         }
 
                         // The correct and wrong flashes use 17 px cells centred at 8.5 and are
@@ -837,18 +837,18 @@ namespace Hirigana_Beat
                         if (tutorialButtonIconFlashCorrect && tutorialButtonFlashIndex == i)
                         {
                             pointSpriteBatchTopLayer.Draw(controllerFaceButtonTex, controllerButtonPositions[j + 2] + controllerButtonPositionsBottomRightCornerOffset, new Rectangle(42, 341, 17, 17), Color.White, 0,
-                            new Vector2(8.5f, 8.5f), controllerindicatorScaleG * ScreenRationReductionMultiplier + tutorialButtonIconScaleChange, SpriteEffects.None, 0);
+                            new Vector2(8.5f, 8.5f), controllerindicatorScaleG * ScreenRatioReductionMultiplier + tutorialButtonIconScaleChange, SpriteEffects.None, 0);
                         }
-                        if (tutorialButtonIconFlashWrong && ((controllerButtonIndiciesInUse[0] + 1) % 4) == i)
+                        if (tutorialButtonIconFlashWrong && ((controllerButtonIndicesInUse[0] + 1) % 4) == i)
                         {
                             pointSpriteBatchTopLayer.Draw(controllerFaceButtonTex, controllerButtonPositions[j + 2] + controllerButtonPositionsBottomRightCornerOffset, new Rectangle(60, 341, 17, 17), Color.White, 0,
-                            new Vector2(8.5f, 8.5f), controllerindicatorScaleG * ScreenRationReductionMultiplier + tutorialButtonIconScaleChange, SpriteEffects.None, 0);
+                            new Vector2(8.5f, 8.5f), controllerindicatorScaleG * ScreenRatioReductionMultiplier + tutorialButtonIconScaleChange, SpriteEffects.None, 0);
                         }
                     }
                     else
                     {
                         pointSpriteBatchTopLayer.Draw(controllerFaceButtonTex, controllerButtonPositions[j + 2] + controllerButtonPositionsBottomRightCornerOffset, new Rectangle((i + 2) % 4 * 11, 13 * 24, 10, 10), Color.White, 0,
-                        new Vector2(5, 5), controllerindicatorScaleG * ScreenRationReductionMultiplier, SpriteEffects.None, 0);
+                        new Vector2(5, 5), controllerindicatorScaleG * ScreenRatioReductionMultiplier, SpriteEffects.None, 0);
                     }
                 }
             }
@@ -863,9 +863,9 @@ namespace Hirigana_Beat
             if (!PlayerDead && DrawRomanji)
             {
                 // The bubble scale follows the screen width. At 1000 px wide it is drawn at 2x.
-                float Distancefontval = ScreenResolution.X / 500f;
+                float speechBubbleScale = ScreenResolution.X / 500f;
                 spriteBatch.Draw(tSpeechBubble, new Vector2(ScreenResolution.X * 0.6f, ScreenResolution.Y * 0.42f), null, 
-                    Color.White*0.8f, 0, new Vector2(tSpeechBubble.Width / 2, tSpeechBubble.Width / 2), Distancefontval, SpriteEffects.None, 0.0f);
+                    Color.White*0.8f, 0, new Vector2(tSpeechBubble.Width / 2, tSpeechBubble.Width / 2), speechBubbleScale, SpriteEffects.None, 0.0f);
                 
                 // Mode 2 shows a fixed icon from the button sheet in place of the character.
                 if (ReadingMode == 2)
@@ -902,13 +902,13 @@ namespace Hirigana_Beat
                         }
 
                     }
-                    int bb = CurrentCharacters[CurrentRomanjiInArraytoDraw].StoredCharacter;
+                    int characterIndex = CurrentCharacters[CurrentRomanjiInArraytoDraw].StoredCharacter;
                     // A character in set 0 leaves the bubble empty.
                     if (CurrentCharacters[CurrentRomanjiInArraytoDraw].CharacterSet > 0)
                     {
                         if (ReadingMode == 0)
                         {
-                            string LocalStringToDraw = Button.characterstrings[bb].ReturnLanguage(LocalCS);
+                            string LocalStringToDraw = Button.characterstrings[characterIndex].ReturnLanguage(LocalCS);
 
                             DrawJustifiedText(LocalStringToDraw,
                         (ScreenResolution.X / 1200f), new Vector2(ScreenResolution.X * 0.6f, ScreenResolution.Y * 0.4f),
@@ -929,13 +929,13 @@ namespace Hirigana_Beat
                                 // The font index is LocalCS-1 and the language index is LocalCS+2.
                                 // In mode 1, set 1 uses font 0 and language 3. distancefonts needs
                                 // at least LocalCS entries.
-                                hiraganaSpriteBatch.DrawString(distancefonts[LocalCS-1], Button.characterstrings[bb].ReturnLanguage(LocalCS+2), ScreenResolution.X * 0.6f, ScreenResolution.Y * 0.4f,  ScreenResolution.X / extrascalevalue, DistanceFontAlign.Center, Color.Black);
+                                hiraganaSpriteBatch.DrawString(distancefonts[LocalCS-1], Button.characterstrings[characterIndex].ReturnLanguage(LocalCS+2), ScreenResolution.X * 0.6f, ScreenResolution.Y * 0.4f,  ScreenResolution.X / extrascalevalue, DistanceFontAlign.Center, Color.Black);
                             }
                             if (ReadingMode == 3)
                             {
                                 // In mode 3 the swapped set feeds the same formula, so set 1
                                 // becomes 4 and uses font 3 and language 6.
-                                hiraganaSpriteBatch.DrawString(distancefonts[LocalCS - 1], Button.characterstrings[bb].ReturnLanguage(LocalCS + 2), ScreenResolution.X * 0.6f, ScreenResolution.Y * 0.4f, ScreenResolution.X / extrascalevalue, DistanceFontAlign.Center, Color.Black);
+                                hiraganaSpriteBatch.DrawString(distancefonts[LocalCS - 1], Button.characterstrings[characterIndex].ReturnLanguage(LocalCS + 2), ScreenResolution.X * 0.6f, ScreenResolution.Y * 0.4f, ScreenResolution.X / extrascalevalue, DistanceFontAlign.Center, Color.Black);
                             }
                             
                         }

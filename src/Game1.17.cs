@@ -320,7 +320,7 @@ namespace Hirigana_Beat
             SetBackgroundColours(3, 0);
             GamePaused = false;
 
-            TargetScrenRes = RealScreenRes;
+            TargetScreenRes = RealScreenRes;
 
             //Reset the metric for the next time we go to the menu
             NextMenuMode = PreviousTitleScreen;
@@ -328,11 +328,11 @@ namespace Hirigana_Beat
             BirdCharacterMissed = false;
             BadTimingCounter = 0;
 
-            foreach (Button patton in ButtonArray)
+            foreach (Button button in ButtonArray)
             {
                 // Every button's alpha is reset so that buttons left faded from the last round
                 // start visible.
-                patton.SetAlpha(false, 0, 1, 1f);
+                button.SetAlpha(false, 0, 1, 1f);
             }
 
             NextNumbersToBeSetUp = false;
@@ -394,7 +394,7 @@ namespace Hirigana_Beat
         /// The menu buttons are rebuilt with the current UnpauseAvailable value. Callers that need
         /// to block resuming must clear it before calling this.
         /// </summary>
-        public void PuaseGame()
+        public void PauseGame()
         {
             MediaPlayer.Pause();
             PlayButtonSound(2);
@@ -406,7 +406,7 @@ namespace Hirigana_Beat
             foreach (MenuButton menubutton in menubuttonsArray)
             {
                 menubutton.isButtonSelected = false;
-                menubutton.InitialiseButtons(TotalButtons, ReferenceScreenRes, Rnd, MenuMode, HiraganaFullyUnlocked, KatakanaUnlocked, BonusSongUnlocked, Mode_TutorialMode, ScreenRationReductionMultiplier, UnpauseAvailable);
+                menubutton.InitialiseButtons(TotalButtons, ReferenceScreenRes, Rnd, MenuMode, HiraganaFullyUnlocked, KatakanaUnlocked, BonusSongUnlocked, Mode_TutorialMode, ScreenRatioReductionMultiplier, UnpauseAvailable);
             }
         }
 
@@ -425,7 +425,7 @@ namespace Hirigana_Beat
                     // end and death sequences are not cut off.
                     if (!SongOver && !PlayerDead)
                     {
-                        PuaseGame();
+                        PauseGame();
                     }
                 }
             }
@@ -449,7 +449,7 @@ namespace Hirigana_Beat
                 if (AudioPosition > LastFrameAudioPosition + 0.5f && !PlayerDead)
                 {
                     UnpauseAvailable = false;
-                    PuaseGame();
+                    PauseGame();
                 }
             }
 
@@ -520,7 +520,7 @@ namespace Hirigana_Beat
                     {
                         Ending = true;
                     }
-                    MusicTime_UpdateSongEvents(AudioPosition, DeltaTime, Ending);
+                    MusicTimer_UpdateSongEvents(AudioPosition, DeltaTime, Ending);
 
                     // The array element is read before the index bound is checked, just as with
                     // the character events.
@@ -656,7 +656,7 @@ namespace Hirigana_Beat
             {
                 Ending = true;
             }
-            MusicTime_UpdateSongEvents(AudioPosition, deltaAudioTime, Ending);
+            MusicTimer_UpdateSongEvents(AudioPosition, deltaAudioTime, Ending);
 
             if (AudioPosition > SongButtonsArray[CurrentButtonEvent] && CurrentButtonEvent < (NumberOfButtonEvents + 1))
             {
@@ -807,7 +807,7 @@ namespace Hirigana_Beat
                 MiniMEntering = true;
                 // Random.Next(1, 4) gives a stay of 1 to 3 whole seconds.
                 MiniMTimer = Rnd.Next(1, 4);
-                miniMihioroActive = true;
+                miniMihiroActive = true;
             }
         }
 
@@ -822,7 +822,7 @@ namespace Hirigana_Beat
 
         public void UpdateMiniMihiro(float DeltaTime)
         {
-            if (miniMihioroActive)
+            if (miniMihiroActive)
             {
                 //Timer
                 MiniMTimer -= DeltaTime;
@@ -900,7 +900,7 @@ namespace Hirigana_Beat
             if (MiniMTLocation == MiniMLocation
                 && MiniMLocation == MiniOLocation)
             {
-                miniMihioroActive = false;
+                miniMihiroActive = false;
                 SetUpMiniMihiro();
             }
 
@@ -916,7 +916,7 @@ namespace Hirigana_Beat
                     else
                     {
                         //Disable
-                        if (miniMihioroActive)
+                        if (miniMihiroActive)
                         {
                             ForceMiniMihiroOffscreen();
                         }
@@ -929,7 +929,7 @@ namespace Hirigana_Beat
 
         public void DrawMiniMihiro()
         {
-            if (miniMihioroActive)
+            if (miniMihiroActive)
             {
                 // This dual screen viewport is skipped, so she is not drawn to a viewport that
                 // never reaches the screen.

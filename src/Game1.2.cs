@@ -155,7 +155,7 @@ namespace Hirigana_Beat
                 // loaded.
                 SetUpMihiro();
 
-                UnockCharacterView = false;
+                UnlockCharacterView = false;
 
                 // These counters start at zero and are passed by value, so each setup method fills
                 // its arrays from index 0 and keeps its own running counts.

@@ -525,7 +525,7 @@ namespace Hirigana_Beat
 		}
 		
 		private void DrawMainGameLoop() {
-			DrawExplodingHiraganaCharacaters();
+			DrawExplodingHiraganaCharacters();
 			DrawControllerButtonPositions();
 			if (!GamePaused) DrawJapaneseCharacters_AndKillerKatakana();
 			drawStarEffects();
@@ -583,9 +583,9 @@ namespace Hirigana_Beat
 						Color charactercolour = new Color((int) (button.fRed * 255), (int) (button.fGreen * 255), (int) (button.fBlue * 255));
 						if (CharacterEntryMode != 3 || PlayerDiedThisRound) {
 							if (CharacterSetToBeUsed != 3 && CharacterSetToBeUsed != 6 || PlayerDiedThisRound) {
-								hiraganaSpriteBatch.DrawString(this.distancefonts[this.CurrentCharacters[0].CharacterSet - 1], Button.characterstrings[button.Index].ReturnLanguage(this.CurrentCharacters[0].CharacterSet + 2), button.vLocation.X + IndividualZoomLevelOffset.X, button.vLocation.Y, button.scale * ScreenRationReductionMultiplier, DistanceFontAlign.Center, charactercolour * button.fAlpha);
+								hiraganaSpriteBatch.DrawString(this.distancefonts[this.CurrentCharacters[0].CharacterSet - 1], Button.characterstrings[button.Index].ReturnLanguage(this.CurrentCharacters[0].CharacterSet + 2), button.vLocation.X + IndividualZoomLevelOffset.X, button.vLocation.Y, button.scale * ScreenRatioReductionMultiplier, DistanceFontAlign.Center, charactercolour * button.fAlpha);
 							} else {
-								hiraganaSpriteBatch.DrawString(this.distancefonts[this.CurrentCharacters[0].CharacterSet - 1], Button.characterstrings[button.Index].ReturnLanguage(this.CurrentCharacters[0].CharacterSet + 2), button.vLocation.X + IndividualZoomLevelOffset.X, button.vLocation.Y, button.scale * 0.5f * ScreenRationReductionMultiplier, DistanceFontAlign.Center, charactercolour * button.fAlpha);
+								hiraganaSpriteBatch.DrawString(this.distancefonts[this.CurrentCharacters[0].CharacterSet - 1], Button.characterstrings[button.Index].ReturnLanguage(this.CurrentCharacters[0].CharacterSet + 2), button.vLocation.X + IndividualZoomLevelOffset.X, button.vLocation.Y, button.scale * 0.5f * ScreenRatioReductionMultiplier, DistanceFontAlign.Center, charactercolour * button.fAlpha);
 							}
 						} else {
 							int CharacterSetToIndexToReturn;
@@ -598,12 +598,12 @@ namespace Hirigana_Beat
 							string english = Button.characterstrings[button.Index].ReturnLanguage(CharacterSetToIndexToReturn);
 
 							Vector2 dimensions = this.BigFont.MeasureString(english) * 1.0f;
-							float MaxLength = 0;
+							float FitScale = 0;
 							
 							if (dimensions.X != 0) {
-								MaxLength = 7f / dimensions.X;
+								FitScale = 7f / dimensions.X;
 							}
-							DrawJustifiedText(Button.characterstrings[button.Index].ReturnLanguage(CharacterSetToIndexToReturn), button.scale * MaxLength * ScreenRationReductionMultiplier, button.vLocation + IndividualZoomLevelOffset, charactercolour, button.fAlpha, false, ScreenResolution);
+							DrawJustifiedText(Button.characterstrings[button.Index].ReturnLanguage(CharacterSetToIndexToReturn), button.scale * FitScale * ScreenRatioReductionMultiplier, button.vLocation + IndividualZoomLevelOffset, charactercolour, button.fAlpha, false, ScreenResolution);
 						}
 					}
 				}
@@ -620,52 +620,52 @@ namespace Hirigana_Beat
 			AdNuclienRate_SpaceLift_Hiragana = 100;
 			SaveTimesBooted();
 			
-			if (NumberOfTimesPlayed >= 4 && !AdvertScreenExiting && !NuclienNagSHown) {
+			if (NumberOfTimesPlayed >= 4 && !AdvertScreenExiting && !NuclienNagShown) {
 						AdNuclienRate_SpaceLift_Hiragana = 0;
-						St01 = Localization.GetText("Also available from aldezo:", 178);
-						St02 = Localization.GetText("'Nuclien' a new numeric inumerative DNA sequencing", 179);
-						St03 = Localization.GetText("reaction based puzzle game that you can't put down", 180);
-						St04 = Localization.GetText("Please take a look!", 181);
-						St05 = Localization.GetText("This message will only display once", 182);
-						St06 = Localization.GetText("Go to App Store", 183);
-						St07 = Localization.GetText("and view Nuclien", 184);
-						NuclienNagSHown = true;
+						AdvertLine1 = Localization.GetText("Also available from aldezo:", 178);
+						AdvertLine2 = Localization.GetText("'Nuclien' a new numeric inumerative DNA sequencing", 179);
+						AdvertLine3 = Localization.GetText("reaction based puzzle game that you can't put down", 180);
+						AdvertLine4 = Localization.GetText("Please take a look!", 181);
+						AdvertLine5 = Localization.GetText("This message will only display once", 182);
+						AdvertLine6 = Localization.GetText("Go to App Store", 183);
+						AdvertLine7 = Localization.GetText("and view Nuclien", 184);
+						NuclienNagShown = true;
 
 			} else if (NumberOfTimesPlayed >= 1 && !SpaceLiftNagShown) {
 
 				AdNuclienRate_SpaceLift_Hiragana = 1;
-				St01 = Localization.GetText("Welcome to V1.4 ", 185);
-				St02 = Localization.GetText("now with 2 new songs from out latest game:", 186);
-				St03 = Localization.GetText("'Space Lift Danger Panic!' - Multitouch Tap frenzy!", 187);
-				St04 = Localization.GetText("A return to when games were pure and simple", 188);
-				St05 = Localization.GetText("This advert will only display once", 189);
-				St06 = Localization.GetText("Go to App Store", 190);
-				St07 = Localization.GetText("and take a look", 191);
+				AdvertLine1 = Localization.GetText("Welcome to V1.4 ", 185);
+				AdvertLine2 = Localization.GetText("now with 2 new songs from out latest game:", 186);
+				AdvertLine3 = Localization.GetText("'Space Lift Danger Panic!' - Multitouch Tap frenzy!", 187);
+				AdvertLine4 = Localization.GetText("A return to when games were pure and simple", 188);
+				AdvertLine5 = Localization.GetText("This advert will only display once", 189);
+				AdvertLine6 = Localization.GetText("Go to App Store", 190);
+				AdvertLine7 = Localization.GetText("and take a look", 191);
 				SpaceLiftNagShown = true;
 				
 			} else if (NumberOfTimesPlayed == -7 && !SpaceLiftNagShown) {
 				
 				AdNuclienRate_SpaceLift_Hiragana = 2;
-				St01 = Localization.GetText("Also available from aldezo:", 178);
-				St02 = Localization.GetText("'Hiragana Pixel Party' - A music / memory game", 192);
-				St03 = Localization.GetText("Average 5 star review rating on the App store", 193);
-				St04 = Localization.GetText("featured ON Kotaku / Eurogamer / IGN", 194);
-				St05 = Localization.GetText("This advert will only display once", 195);
-				St06 = Localization.GetText("Download it for free", 196);
-				St07 = Localization.GetText("to get 500 $K to spend in Nuclien", 197);
+				AdvertLine1 = Localization.GetText("Also available from aldezo:", 178);
+				AdvertLine2 = Localization.GetText("'Hiragana Pixel Party' - A music / memory game", 192);
+				AdvertLine3 = Localization.GetText("Average 5 star review rating on the App store", 193);
+				AdvertLine4 = Localization.GetText("featured ON Kotaku / Eurogamer / IGN", 194);
+				AdvertLine5 = Localization.GetText("This advert will only display once", 195);
+				AdvertLine6 = Localization.GetText("Download it for free", 196);
+				AdvertLine7 = Localization.GetText("to get 500 $K to spend in Nuclien", 197);
 
 			}
 
 			if (AdNuclienRate_SpaceLift_Hiragana != 100) {
 
 				if (AdNuclienRate_SpaceLift_Hiragana == 0) {
-					HPPAd = SplashMngr.Load<Texture2D>("NuclienAdvert");
+					AdvertTexture = SplashMngr.Load<Texture2D>("NuclienAdvert");
 				} else if (AdNuclienRate_SpaceLift_Hiragana == 1) {
-					HPPAd = SplashMngr.Load<Texture2D>("Ad_SpaceLift");
+					AdvertTexture = SplashMngr.Load<Texture2D>("Ad_SpaceLift");
 				}
 
 				if (AdNuclienRate_SpaceLift_Hiragana == 2) {
-					HPPAd = SplashMngr.Load<Texture2D>("PixelPartyAdvert");
+					AdvertTexture = SplashMngr.Load<Texture2D>("PixelPartyAdvert");
 				}
 				BtnClr.SetColours(
 					false,

@@ -118,7 +118,7 @@ namespace Hirigana_Beat
                 gamepadstates_premapped[PlayerIndex] = new GamePadState_PreMap();
             }
             reartouchpad_premapped = new RearTouchPad_PreMap();
-            MultTouchTouchLocations = new Vector2[TouchLocationArrayLength];
+            MultiTouchTouchLocations = new Vector2[TouchLocationArrayLength];
             
             alphaCycleSlave = new GameObject();
             alphaCycleMin = 0.6f;
@@ -136,18 +136,18 @@ namespace Hirigana_Beat
         {
             float smallFontScale = ScreenResolution.X * 0.0001f;
 
-            spriteBatch.Draw(HPPAd, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.5f), null, new Color(40, 10, 0), 0, new Vector2(256, 256), ScreenResolution.X / 512, SpriteEffects.None, 0);
-            spriteBatch.Draw(HPPAd, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.5f), null, Color.White, 0, new Vector2(256, 256), ScreenResolution.X / 1300, SpriteEffects.None, 0);
+            spriteBatch.Draw(AdvertTexture, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.5f), null, new Color(40, 10, 0), 0, new Vector2(256, 256), ScreenResolution.X / 512, SpriteEffects.None, 0);
+            spriteBatch.Draw(AdvertTexture, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.5f), null, Color.White, 0, new Vector2(256, 256), ScreenResolution.X / 1300, SpriteEffects.None, 0);
 
             float alpha = 0.7f;
-            DrawJustifiedText(St01, smallFontScale * 1.4f, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * missionButtonBackingScaleAdjustment), Color.White, 1f, false, ScreenResolution);
-            DrawJustifiedText(St02, smallFontScale, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.1f), Color.White * alpha, 1f, false, ScreenResolution);
-            DrawJustifiedText(St03, smallFontScale, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.13f), Color.White * alpha, 1f, false, ScreenResolution);
-            DrawJustifiedText(St04, smallFontScale, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.16f), Color.White * alpha, 1f, false, ScreenResolution);
+            DrawJustifiedText(AdvertLine1, smallFontScale * 1.4f, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * missionButtonBackingScaleAdjustment), Color.White, 1f, false, ScreenResolution);
+            DrawJustifiedText(AdvertLine2, smallFontScale, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.1f), Color.White * alpha, 1f, false, ScreenResolution);
+            DrawJustifiedText(AdvertLine3, smallFontScale, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.13f), Color.White * alpha, 1f, false, ScreenResolution);
+            DrawJustifiedText(AdvertLine4, smallFontScale, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.16f), Color.White * alpha, 1f, false, ScreenResolution);
 
-            DrawJustifiedText(St05, smallFontScale * 1.2f, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.82f), Color.White * alpha, 1f, false, ScreenResolution);
-            DrawJustifiedText(St06, smallFontScale*1.7f, new Vector2(ScreenResolution.X * 0.77f, ScreenResolution.Y * 0.9f), BtnClr.GetColour(), 1f, false, ScreenResolution);
-            DrawJustifiedText(St07, smallFontScale * 1f, new Vector2(ScreenResolution.X * 0.77f, ScreenResolution.Y * 0.95f), BtnClr.GetColour(), 1f, false, ScreenResolution);
+            DrawJustifiedText(AdvertLine5, smallFontScale * 1.2f, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.82f), Color.White * alpha, 1f, false, ScreenResolution);
+            DrawJustifiedText(AdvertLine6, smallFontScale*1.7f, new Vector2(ScreenResolution.X * 0.77f, ScreenResolution.Y * 0.9f), BtnClr.GetColour(), 1f, false, ScreenResolution);
+            DrawJustifiedText(AdvertLine7, smallFontScale * 1f, new Vector2(ScreenResolution.X * 0.77f, ScreenResolution.Y * 0.95f), BtnClr.GetColour(), 1f, false, ScreenResolution);
 
             DrawJustifiedText(Engine.Localization.Localization.GetText("No Thanks", 48), smallFontScale * 1.7f, new Vector2(ScreenResolution.X * 0.22f, ScreenResolution.Y * 0.9f), Color.White * 0.5f, 1f, false, ScreenResolution);
             DrawJustifiedText(Engine.Localization.Localization.GetText("Skip this screen", 49), smallFontScale, new Vector2(ScreenResolution.X *0.22f, ScreenResolution.Y * 0.95f), Color.White * 0.5f, 1f, false, ScreenResolution);
@@ -278,10 +278,10 @@ namespace Hirigana_Beat
                     initializeViewPorts();
 
 
-                    // RealScreenRes and TargetScrenRes both start equal to the measured
+                    // RealScreenRes and TargetScreenRes both start equal to the measured
                     // resolution. UpdateScreenResolution then begins with nothing to move toward.
                     RealScreenRes = ScreenResolution;
-                    TargetScrenRes = ScreenResolution;
+                    TargetScreenRes = ScreenResolution;
 
                     Load_OptionsData();
 
@@ -305,19 +305,19 @@ namespace Hirigana_Beat
             else if (iGameState == GameState.Headphones_assetloadingscreen)
             {
                 UpdateHeadphonesSplash(DeltaTime);
-                IntroShouldPLay = true;
+                IntroShouldPlay = true;
             }
             else if (iGameState == GameState.SetUpDataBeforeFirstMenu)
             {
                 PlayMusic(0);
 
-                if (IntroShouldPLay == true)
+                if (IntroShouldPlay == true)
                 {
                     // The splash content is unloaded only on the first pass after the headphones
-                    // screen, which is the state that sets IntroShouldPLay. This frees those
+                    // screen, which is the state that sets IntroShouldPlay. This frees those
                     // assets before the menu loads its own.
                     SplashMngr.Unload();
-                    IntroShouldPLay = false;
+                    IntroShouldPlay = false;
                 }
                 SetUpProgressArray();
                 // CountAvailableCharacters depends on progress that LoadAllSaveData fills in, so
@@ -400,11 +400,11 @@ namespace Hirigana_Beat
                 {
                     MainGameLoop(DeltaTime);
                 }
-                else if (SongOver == true && UnockCharacterView == false && Difficulty_Arcade_Normal_Hard != 3)
+                else if (SongOver == true && UnlockCharacterView == false && Difficulty_Arcade_Normal_Hard != 3)
                 {
                     ProgressDrawTimer = UpdateProgressScreen(ProgressDrawTimer, DeltaTime, 1);
                 }
-                else if (UnockCharacterView == true && Difficulty_Arcade_Normal_Hard != 3)
+                else if (UnlockCharacterView == true && Difficulty_Arcade_Normal_Hard != 3)
                 {
                     NewCharactersUnlocks(DeltaTime);
                 }
@@ -457,28 +457,28 @@ namespace Hirigana_Beat
         {
             float RatioAgainstSixteenByNine = (ScreenResolution.X / ScreenResolution.Y) / (16f / 9f);
 
-            ScreenRationReductionMultiplier = MathHelper.Min(RatioAgainstSixteenByNine, 1f);
+            ScreenRatioReductionMultiplier = MathHelper.Min(RatioAgainstSixteenByNine, 1f);
             ScreenRatioUpwardsMultiplier = MathHelper.Max(RatioAgainstSixteenByNine, 1f);
         }
 
         //The play area that UpdateScreenResolution eases ScreenResolution toward
         public void SetNewScreenResolution(Vector2 NewScreenResolution)
         {
-            TargetScrenRes = NewScreenResolution;
+            TargetScreenRes = NewScreenResolution;
             ScreenScaleLerpTimer = 0;
         }
 
         /// <summary>
-        /// Eases the play area toward TargetScrenRes. The viewport keeps the whole window, so the
+        /// Eases the play area toward TargetScreenRes. The viewport keeps the whole window, so the
         /// band freed below the play area still shows the background and the tutorial's
         /// demonstration line; Mihiro, the scenery and the blocks are moved with the new size.
         /// </summary>
         public void UpdateScreenResolution(float DeltaTime)
         {
-            if (ScreenResolution != TargetScrenRes)
+            if (ScreenResolution != TargetScreenRes)
             {
                 Vector2 OldScreenResolution = ScreenResolution;
-                MathStuff.LerpVector(DeltaTime, 0.2f, 0.5f, ref ScreenScaleLerpTimer, TargetScrenRes, ref ScreenResolution);
+                MathStuff.LerpVector(DeltaTime, 0.2f, 0.5f, ref ScreenScaleLerpTimer, TargetScreenRes, ref ScreenResolution);
 
                 mihiro.SetScreenPosition(ScreenResolution, OldScreenResolution);
                 foreach (ScrollingWorldObject sw in scrollingWorldObjects)
@@ -667,13 +667,13 @@ namespace Hirigana_Beat
 
             return strReturn;
         }
-        public bool GetStringtoBool(string MySTring)
+        public bool GetStringtoBool(string MyString)
         {
             bool bReturn = false;
 
             // Convert.ToInt32 turns null into 0, so a missing line reads as false. Non-numeric
             // text throws.
-            int iconv = Convert.ToInt32(MySTring);
+            int iconv = Convert.ToInt32(MyString);
 
 
             if (iconv == 1)
@@ -696,7 +696,7 @@ namespace Hirigana_Beat
                     {
                         string strToWrite = NumberOfTimesPlayed.ToString();
                         VariableWriter.WriteLine(strToWrite);
-                        strToWrite = GetBoolTostring(NuclienNagSHown);
+                        strToWrite = GetBoolTostring(NuclienNagShown);
                         VariableWriter.WriteLine(strToWrite);
                         strToWrite = GetBoolTostring(SpaceLiftNagShown);
                         VariableWriter.WriteLine(strToWrite);
@@ -722,7 +722,7 @@ namespace Hirigana_Beat
                             // The count goes up on every load, so it reflects boots including this
                             // one. The value is not written back here.
                             NumberOfTimesPlayed++;
-                            NuclienNagSHown = GetStringtoBool(VariableReader.ReadLine());
+                            NuclienNagShown = GetStringtoBool(VariableReader.ReadLine());
                             SpaceLiftNagShown = GetStringtoBool(VariableReader.ReadLine());
                         }
                     }
@@ -927,7 +927,7 @@ namespace Hirigana_Beat
 
         float controllerDiamondDistanceHorizontal = 150f;
         float controllerDiamondDistanceVertical = 150f;
-        int[] controllerButtonIndiciesInUse = new int[4];
+        int[] controllerButtonIndicesInUse = new int[4];
         bool isCharacterFaceButtonIconsEnabled = true;
         float controllerButtonScale = 2f;
         bool controllerButtonPositionsIsOffsetInMovementDirection = true;

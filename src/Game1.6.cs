@@ -299,19 +299,19 @@ namespace Hirigana_Beat
 		{
 			if (NumberOfCharactersUnlockedThisRound > 0)
 			{
-				if (!NewChaaracterLerp)
+				if (!NewCharacterLerp)
 				{
-					// Searching stops the scan after the first unrevealed character, so each pass
+					// Found stops the scan after the first unrevealed character, so each pass
 					// starts only one reveal.
-					bool Searching = false;
+					bool Found = false;
 					for (int iX = 0; iX < NumberOfStandardHiragana; ++iX)
 					{
-						if (!Searching)
+						if (!Found)
 						{
 							if (ProgressHiragana[iX] == 0)
 							{
 								ProgressHiragana[iX] = -1;
-								Searching = true;
+								Found = true;
 								characterDisplayTime = defaultNewCharacterDisplayTime;
 
 								// The character enters from off-screen right at 1.5x the width and
@@ -322,7 +322,7 @@ namespace Hirigana_Beat
 								ButtonArray[iX].SetColours(false, 0.5f, 0, 0, 0, 1, 1, 1);
 								ButtonArray[iX].SetAlpha(false, 1, 1, 1);
 								NumberOfCharactersUnlockedThisRound--;
-								NewChaaracterLerp = true;
+								NewCharacterLerp = true;
 							}
 						}
 					}
@@ -330,13 +330,13 @@ namespace Hirigana_Beat
 			}
 			else if (NumberOfCharactersUnlockedThisRound == 0)
 			{
-				if (!NewChaaracterLerp)
+				if (!NewCharacterLerp)
 				{
 					ExitToMenu();
 				}
 			}
 
-			if (NewChaaracterLerp)
+			if (NewCharacterLerp)
 			{
 				for (int iX = 0; iX < NumberOfStandardHiragana; ++iX)
 				{
@@ -361,7 +361,7 @@ namespace Hirigana_Beat
 							}
 							else
 							{
-								NewChaaracterLerp = false;
+								NewCharacterLerp = false;
 								ProgressHiragana[iX] = 1;
 							}
 						}
@@ -383,7 +383,7 @@ namespace Hirigana_Beat
 			SetWorldHeight(true, false, false, false);
 
 			GamePaused = false;
-			TargetScrenRes = RealScreenRes;
+			TargetScreenRes = RealScreenRes;
 			NextMenuMode = PreviousTitleScreen;
 			MihiroUp = false;
 			DrawRomanji = false;
@@ -456,9 +456,9 @@ namespace Hirigana_Beat
 					hiraganaSpriteBatch.DrawString(distancefonts[0], Button.characterstrings[i].ReturnLanguage(3), ButtonArray[i].vLocation.X, ButtonArray[i].vLocation.Y, ButtonArray[i].scale, DistanceFontAlign.Center, Color.White);
 				}
 			}
-			Vector2 NewCrap = BigFont.MeasureString("New Hiragana now added") * 8;
-			float CoutnerFont = (ScreenResolution.X) / 6000;
-			spriteBatch.DrawString(BigFont, "New Hiragana now added", new Vector2((ScreenResolution.X / 2) - ((NewCrap.X / 2) * CoutnerFont), ScreenResolution.Y / 20), Color.White, 0, new Vector2(0, 0), CoutnerFont * 8, SpriteEffects.None, 0);
+			Vector2 TextSize = BigFont.MeasureString("New Hiragana now added") * 8;
+			float FontScale = (ScreenResolution.X) / 6000;
+			spriteBatch.DrawString(BigFont, "New Hiragana now added", new Vector2((ScreenResolution.X / 2) - ((TextSize.X / 2) * FontScale), ScreenResolution.Y / 20), Color.White, 0, new Vector2(0, 0), FontScale * 8, SpriteEffects.None, 0);
 		}
 
 		/// <summary>
@@ -489,7 +489,7 @@ namespace Hirigana_Beat
 							foreach (MenuButton mb in menubuttonsArray)
 							{
 								mb.isButtonSelected = false;
-								mb.InitialiseButtons(TotalButtons, ReferenceScreenRes, Rnd, MenuMode, HiraganaFullyUnlocked, KatakanaUnlocked, BonusSongUnlocked, Mode_TutorialMode, ScreenRationReductionMultiplier, UnpauseAvailable);
+								mb.InitialiseButtons(TotalButtons, ReferenceScreenRes, Rnd, MenuMode, HiraganaFullyUnlocked, KatakanaUnlocked, BonusSongUnlocked, Mode_TutorialMode, ScreenRatioReductionMultiplier, UnpauseAvailable);
 							}
 						}
 						else
@@ -536,7 +536,7 @@ namespace Hirigana_Beat
 							foreach (MenuButton mb in menubuttonsArray)
 							{
 								mb.isButtonSelected = false;
-								mb.InitialiseButtons(TotalButtons, ReferenceScreenRes, Rnd, MenuMode, HiraganaFullyUnlocked, KatakanaUnlocked, BonusSongUnlocked, Mode_TutorialMode, ScreenRationReductionMultiplier, UnpauseAvailable);
+								mb.InitialiseButtons(TotalButtons, ReferenceScreenRes, Rnd, MenuMode, HiraganaFullyUnlocked, KatakanaUnlocked, BonusSongUnlocked, Mode_TutorialMode, ScreenRatioReductionMultiplier, UnpauseAvailable);
 							}
 							// When a gamepad is in use, backing out of the exit confirmation
 							// leaves the second button of each half selected instead of the first.
@@ -624,16 +624,15 @@ namespace Hirigana_Beat
 		{
 			// Roughly a 1-in-10 chance per call, since Next(0, 10) returns 0 to 9. Only the first
 			// button that accepts the spawn takes it.
-			int i7 = Rnd.Next(0, 10);
-			if (i7 == 1)
+			if (Rnd.Next(0, 10) == 1)
 			{
-				bool Searching = false;
+				bool Spawned = false;
 				foreach (Button b in ButtonArray)
 				{
-					if (!Searching)
+					if (!Spawned)
 					{
-						Searching = b.SpawnKillerCharacters(ScreenResolution, Rnd);
-						if (Searching)
+						Spawned = b.SpawnKillerCharacters(ScreenResolution, Rnd);
+						if (Spawned)
 						{
 							PlaySoundEffect(SFX_Swoosh, SfXVolume, -1);
 						}
@@ -683,21 +682,21 @@ namespace Hirigana_Beat
 
 			// Keeps claiming free falling characters until 15 have spawned or the pool runs out,
 			// so a small pool gives fewer than 15.
-			int MinExplosions = 15;
+			int MaxExplosions = 15;
 
-			bool Searching = false;
-			int TotalSearches = 0;
+			bool Done = false;
+			int TotalSpawned = 0;
 			foreach (FallingMenuCharacter f in fallingmenucharacters)
 			{
-				if (!Searching)
+				if (!Done)
 				{
-					Searching = f.SpawnExplodingHiragana(Rnd, ScreenResolution, ButtonArray, CurrentCharacter, Correct, ActiveTouchLocation);
-					if (Searching)
+					Done = f.SpawnExplodingHiragana(Rnd, ScreenResolution, ButtonArray, CurrentCharacter, Correct, ActiveTouchLocation);
+					if (Done)
 					{
-						TotalSearches += 1;
-						if (TotalSearches < MinExplosions)
+						TotalSpawned += 1;
+						if (TotalSpawned < MaxExplosions)
 						{
-							Searching = false;
+							Done = false;
 						}
 					}
 				}
@@ -706,35 +705,34 @@ namespace Hirigana_Beat
 
 		private void CreateHiraganaTapExplosion(float DeltaTime)
 		{
-			Vector2 NUllVector = new Vector2(0, 0);
 			Vector2 Temp;
-			Vector2[] TouchLocation = new Vector2[2];
+			Vector2[] RearTouchLocations = new Vector2[2];
 
-			TouchLocation[0] = players[0].inputstate.RearTouchPadPosition1;
-			TouchLocation[1] = players[0].inputstate.RearTouchPadPosition2;
+			RearTouchLocations[0] = players[0].inputstate.RearTouchPadPosition1;
+			RearTouchLocations[1] = players[0].inputstate.RearTouchPadPosition2;
 			// Only the first rear touch point is used; the second is stored in the array but the
 			// loop bound excludes it.
 			for (int i = 0; i < 1; ++i)
 			{
 				// A zero vector means no touch at that point.
-				if (TouchLocation[i] != NUllVector)
+				if (RearTouchLocations[i] != Vector2.Zero)
 				{
-					Temp = TouchLocation[i];
+					Temp = RearTouchLocations[i];
 
-					int MinExplosions = 1;
-					bool Searching = false;
-					int TotalSearches = 0;
+					int MaxExplosions = 1;
+					bool Done = false;
+					int TotalSpawned = 0;
 					foreach (FallingMenuCharacter f in explodingmenutapcharacters)
 					{
-						if (!Searching)
+						if (!Done)
 						{
-							Searching = f.SpawnTapExplodingHiragana(Rnd, ScreenResolution, Temp, NumberOfStandardHiragana);
-							if (Searching)
+							Done = f.SpawnTapExplodingHiragana(Rnd, ScreenResolution, Temp, NumberOfStandardHiragana);
+							if (Done)
 							{
-								TotalSearches += 1;
-								if (TotalSearches < MinExplosions)
+								TotalSpawned += 1;
+								if (TotalSpawned < MaxExplosions)
 								{
-									Searching = false;
+									Done = false;
 								}
 							}
 						}
@@ -766,14 +764,14 @@ namespace Hirigana_Beat
 						b.bActive = false;
 						b.SetUpForSpawn = false;
 						Vector2 B4Squash = new Vector2(8, 8);
-						bool Search = false;
+						bool StarSpawned = false;
 
 						foreach (Star s in stars)
 						{
-							if (!Search)
+							if (!StarSpawned)
 							{
-								Search = s.SpawnStar(b.vLocation + B4Squash, ScreenResolution, VerticalScrollDrawOffset, false, 1);
-								if (Search)
+								StarSpawned = s.SpawnStar(b.vLocation + B4Squash, ScreenResolution, VerticalScrollDrawOffset, false, 1);
+								if (StarSpawned)
 								{
 									mihiro.FallOver();
 									PlaySoundEffect(SFX_Crate, SFXVolume);
@@ -820,11 +818,11 @@ namespace Hirigana_Beat
 		private void UpdateButtonControllerPositions()
 		{
 			int i2 = controllerButtonFirstIndexInUse;
-			int buttonIndex = controllerButtonIndiciesInUse[0];
+			int buttonIndex = controllerButtonIndicesInUse[0];
 			if (FlagSettings.IsGameplayControllerMode && ButtonArray[i2].bActive && !GamePaused && !PlayerDead)
 			{
 				controllerButtonPositionsBottomRightCornerOffset = new Vector2(ScreenResolution.X / 250, ScreenResolution.Y / 11);
-				controllerButtonPositionsFaceButtonOffset = ScreenResolution.X / 14 * ScreenRationReductionMultiplier;
+				controllerButtonPositionsFaceButtonOffset = ScreenResolution.X / 14 * ScreenRatioReductionMultiplier;
 				if (controllerButtonPositionsIsOffsetInMovementDirection)
 				{
 					controllerButtonPositionsBottomRightCornerOffset = new Vector2(0, 0);
@@ -832,19 +830,19 @@ namespace Hirigana_Beat
 
 				Vector2 startPosition = ButtonArray[i2].vStartLocation;
 				Vector2 targetPosition = ButtonArray[i2].vTargetLocation;
-				Vector2 chacterPosition = ButtonArray[i2].vLocation;
+				Vector2 characterPosition = ButtonArray[i2].vLocation;
 
 				controllerButtonPositionsIsLerpGoingOffscreen = false;
 				controllerButtonPositionsDeltaPositions = 0;
 
 				if (buttonIndex == (byte)Position.UpFire)
 				{
-					if ((chacterPosition - targetPosition).Y > 0)
+					if ((characterPosition - targetPosition).Y > 0)
 					{
 						controllerButtonPositionsIsLerpGoingOffscreen = true;
 					}
 
-					controllerButtonPositionsDeltaPositions = (chacterPosition.Y - startPosition.Y) / (targetPosition.Y - startPosition.Y);
+					controllerButtonPositionsDeltaPositions = (characterPosition.Y - startPosition.Y) / (targetPosition.Y - startPosition.Y);
 					if ((targetPosition.Y - startPosition.Y) == 0)
 					{
 						controllerButtonPositionsDeltaPositions = 0;
@@ -852,18 +850,18 @@ namespace Hirigana_Beat
 
 					if (controllerButtonPositionsIsLerpGoingOffscreen)
 					{
-						controllerButtonPositionsDeltaPositions = (chacterPosition.Y - controllerDiamondButtonPositions[buttonIndex].Y) / (targetPosition.Y - controllerDiamondButtonPositions[buttonIndex].Y);
+						controllerButtonPositionsDeltaPositions = (characterPosition.Y - controllerDiamondButtonPositions[buttonIndex].Y) / (targetPosition.Y - controllerDiamondButtonPositions[buttonIndex].Y);
 					}
 				}
 
 				if (buttonIndex == (byte)Position.LeftFire)
 				{
-					if ((chacterPosition - targetPosition).X < 0)
+					if ((characterPosition - targetPosition).X < 0)
 					{
 						controllerButtonPositionsIsLerpGoingOffscreen = true;
 					}
 
-					controllerButtonPositionsDeltaPositions = (chacterPosition.X - startPosition.X) / (targetPosition.X - startPosition.X);
+					controllerButtonPositionsDeltaPositions = (characterPosition.X - startPosition.X) / (targetPosition.X - startPosition.X);
 					if ((targetPosition.X - startPosition.X) == 0)
 					{
 						controllerButtonPositionsDeltaPositions = 0;
@@ -871,17 +869,17 @@ namespace Hirigana_Beat
 
 					if (controllerButtonPositionsIsLerpGoingOffscreen)
 					{
-						controllerButtonPositionsDeltaPositions = (chacterPosition.X - controllerDiamondButtonPositions[buttonIndex].X) / (targetPosition.X - controllerDiamondButtonPositions[buttonIndex].X);
+						controllerButtonPositionsDeltaPositions = (characterPosition.X - controllerDiamondButtonPositions[buttonIndex].X) / (targetPosition.X - controllerDiamondButtonPositions[buttonIndex].X);
 					}
 				}
 				else if (buttonIndex == (byte)Position.DownFire)
 				{
-					if ((chacterPosition - targetPosition).Y < 0)
+					if ((characterPosition - targetPosition).Y < 0)
 					{
 						controllerButtonPositionsIsLerpGoingOffscreen = true;
 					}
 
-					controllerButtonPositionsDeltaPositions = (chacterPosition.Y - startPosition.Y) / (targetPosition.Y - startPosition.Y);
+					controllerButtonPositionsDeltaPositions = (characterPosition.Y - startPosition.Y) / (targetPosition.Y - startPosition.Y);
 					if ((targetPosition.Y - startPosition.Y) == 0)
 					{
 						controllerButtonPositionsDeltaPositions = 0;
@@ -889,18 +887,18 @@ namespace Hirigana_Beat
 
 					if (controllerButtonPositionsIsLerpGoingOffscreen)
 					{
-						controllerButtonPositionsDeltaPositions = (chacterPosition.Y - controllerDiamondButtonPositions[buttonIndex].Y) / (targetPosition.Y - controllerDiamondButtonPositions[buttonIndex].Y);
+						controllerButtonPositionsDeltaPositions = (characterPosition.Y - controllerDiamondButtonPositions[buttonIndex].Y) / (targetPosition.Y - controllerDiamondButtonPositions[buttonIndex].Y);
 					}
 				}
 
 				if (buttonIndex == (byte)Position.RightFire)
 				{
-					if ((chacterPosition - targetPosition).X > 0)
+					if ((characterPosition - targetPosition).X > 0)
 					{
 						controllerButtonPositionsIsLerpGoingOffscreen = true;
 					}
 
-					controllerButtonPositionsDeltaPositions = (chacterPosition.X - startPosition.X) / (targetPosition.X - startPosition.X);
+					controllerButtonPositionsDeltaPositions = (characterPosition.X - startPosition.X) / (targetPosition.X - startPosition.X);
 					if ((targetPosition.X - startPosition.X) == 0)
 					{
 						controllerButtonPositionsDeltaPositions = 0;
@@ -908,7 +906,7 @@ namespace Hirigana_Beat
 
 					if (controllerButtonPositionsIsLerpGoingOffscreen)
 					{
-						controllerButtonPositionsDeltaPositions = (chacterPosition.X - controllerDiamondButtonPositions[buttonIndex].X) / (targetPosition.X - controllerDiamondButtonPositions[buttonIndex].X);
+						controllerButtonPositionsDeltaPositions = (characterPosition.X - controllerDiamondButtonPositions[buttonIndex].X) / (targetPosition.X - controllerDiamondButtonPositions[buttonIndex].X);
 					}
 				}
 			}

@@ -73,7 +73,7 @@ namespace Hirigana_Beat
                 // three offers pending that is 9 rows, so the start is 0.5 - 4.5 * bottomYHeight.
                 float yStartHeight = 0.5f - upgradeItems * 0.5f * bottomYHeight;
 
-                float fontSize = ScreenResolution.X / 8400f * ScreenRationReductionMultiplier;
+                float fontSize = ScreenResolution.X / 8400f * ScreenRatioReductionMultiplier;
                 // The demo text is laid out from the same start height as the offers, so its
                 // centring follows the purchase flags and not its own line count.
                 if (FlagSettings.IsPCDemo)
@@ -145,14 +145,14 @@ namespace Hirigana_Beat
                 // has finished, even though the timer keeps falling.
                 if (NewMissionUnlockedSpawnTimer <= 0 && NewMissionUnlockedSpawnCounter > 0)
                 {
-                    Vector2 delta = Vector2.Zero;
+                    Vector2 burstCentre = Vector2.Zero;
                     // Checks the tier-start slots 1, 4, 7 and 10 of the current page; the last
                     // unlocked one wins, so the bursts centre on the newest unlocked tier.
                     for (int i = 1; i < 12; i += 3)
                     {
                         if (MissionScoreLevels[i + 12 * MissionWorldPage].Locked == false)
                         {
-                            delta = MissionButton[i].Location;
+                            burstCentre = MissionButton[i].Location;
                         }
                     }
                     NewMissionUnlockedSpawnCounter--;
@@ -168,7 +168,7 @@ namespace Hirigana_Beat
                     rX -= 0.5;
                     rY -= 0.5;
                     Vector2 tempLocation = new Vector2(ScreenResolution.X * (float)(rX / 3), ScreenResolution.Y * (float)(rY / 3));
-                    SpawnTheExplodingLevelUpStars(delta + tempLocation, 40);
+                    SpawnTheExplodingLevelUpStars(burstCentre + tempLocation, 40);
                     PlayButtonSound(4);
 
                     // The logo starts fading in for the last three bursts so it is visible as the
@@ -193,7 +193,7 @@ namespace Hirigana_Beat
         /// Draws the dimmed frames and unlock hints over locked tiers, then the overall points
         /// total.
         /// </summary>
-        public void DrawMisionFrames()
+        public void DrawMissionFrames()
         {
             if (SplitScreenController.CurrentViewport == 0 && FlagSettings.Platform_DualScreen == true)
             {
@@ -227,7 +227,7 @@ namespace Hirigana_Beat
                             Color.Black * MathHelper.Clamp(MissionAlpha - 0.8f, 0f, 1f),
                             0,
                             new Vector2(128, 64),
-                            new Vector2((ScreenResolution.X) / 650f, ((ScreenResolution.X) / 650f) * ScreenRationReductionMultiplier),
+                            new Vector2((ScreenResolution.X) / 650f, ((ScreenResolution.X) / 650f) * ScreenRatioReductionMultiplier),
                             SpriteEffects.None,
                             0f);
 
@@ -240,7 +240,7 @@ namespace Hirigana_Beat
                             Color.Black * MathHelper.Clamp(MissionAlpha - 0.8f, 0f, 1f),
                             0,
                             new Vector2(128, 64),
-                            new Vector2((ScreenResolution.X) / 650f, ((ScreenResolution.X) / 650f) * ScreenRationReductionMultiplier),
+                            new Vector2((ScreenResolution.X) / 650f, ((ScreenResolution.X) / 650f) * ScreenRatioReductionMultiplier),
                             SpriteEffects.None,
                             0f);
                     }
@@ -272,7 +272,7 @@ namespace Hirigana_Beat
             // buttons.
             if (NumberOfWorldPages == MaxNumberOfWorldPages || MissionWorldPage < NumberOfWorldPages - 1)
             {
-                DrawMisionFrames();
+                DrawMissionFrames();
                 if (SplitScreenController.CurrentViewport == 0 && FlagSettings.Platform_DualScreen == true)
                 {
 
@@ -301,7 +301,7 @@ namespace Hirigana_Beat
 
                         // The medal level also picks the button sprite: each level is the next
                         // 64-pixel cell along the texture's top row.
-                        int earnedMedalAlpha = GetLevel(i + MissionWorldPage * 12, true);
+                        int earnedMedalLevel = GetLevel(i + MissionWorldPage * 12, true);
 
                         if (MissionButton[i].selected == false)
                         {
@@ -310,12 +310,12 @@ namespace Hirigana_Beat
                             (float)(MissionButton[i].Location.X),
                             (float)(MissionButton[i].Location.Y)),
                             new Rectangle(
-                            64 * earnedMedalAlpha, 0, // x,y
+                            64 * earnedMedalLevel, 0, // x,y
                             64, 64), // width, height
                             Color.White,
                             0,
                             new Vector2(32, 32),
-                            MissionButton[i].scale * ScreenRationReductionMultiplier,
+                            MissionButton[i].scale * ScreenRatioReductionMultiplier,
                             SpriteEffects.None,
                             0f);
                         }
@@ -336,7 +336,7 @@ namespace Hirigana_Beat
                                     Color.White * alphaCycleSlave.fAlpha,
                                     0,
                                     new Vector2(34, 34),
-                                    (MissionButton[i].scale + missionButtonBackingScaleAdjustment) * ScreenRationReductionMultiplier,
+                                    (MissionButton[i].scale + missionButtonBackingScaleAdjustment) * ScreenRatioReductionMultiplier,
                                     SpriteEffects.None,
                                     0f);
                             }
@@ -345,12 +345,12 @@ namespace Hirigana_Beat
                             (float)(MissionButton[i].Location.X),
                             (float)(MissionButton[i].Location.Y)),
                             new Rectangle(
-                            64 * earnedMedalAlpha, 0, // x,y
+                            64 * earnedMedalLevel, 0, // x,y
                             64, 64), // width, height
                             Color.White,
                             0,
                             new Vector2(32, 32),
-                            MissionButton[i].scale * ScreenRationReductionMultiplier,
+                            MissionButton[i].scale * ScreenRatioReductionMultiplier,
                             SpriteEffects.None,
                             0f);
                         }
@@ -449,7 +449,7 @@ namespace Hirigana_Beat
                             Color.White * MathHelper.Clamp(MissionAlpha - 0.3f, 0f, 1f) * alphaCycleSlave.fAlpha,
                             0,
                             new Vector2(16, 128),
-                            (ScreenResolution.X / 700f) * ScreenRationReductionMultiplier,
+                            (ScreenResolution.X / 700f) * ScreenRatioReductionMultiplier,
                             SpriteEffects.None,
                             0f);
                     }
@@ -463,7 +463,7 @@ namespace Hirigana_Beat
                         Color.White * MathHelper.Clamp(MissionAlpha - 0.3f, 0f, 1f),
                         0,
                         new Vector2(16, 128),
-                        (ScreenResolution.X / 700f) * ScreenRationReductionMultiplier,
+                        (ScreenResolution.X / 700f) * ScreenRatioReductionMultiplier,
                         SpriteEffects.None,
                         0f);
                 }
@@ -478,7 +478,7 @@ namespace Hirigana_Beat
                             Color.White * MathHelper.Clamp(MissionAlpha - 0.3f, 0f, 1f) * alphaCycleSlave.fAlpha,
                             0,
                             new Vector2(16, 128),
-                            (ScreenResolution.X / 700f) * ScreenRationReductionMultiplier,
+                            (ScreenResolution.X / 700f) * ScreenRatioReductionMultiplier,
                             SpriteEffects.None,
                             0f);
                     }
@@ -492,7 +492,7 @@ namespace Hirigana_Beat
                         Color.White * MathHelper.Clamp(MissionAlpha - 0.3f, 0f, 1f),
                         0,
                         new Vector2(16, 128),
-                        (ScreenResolution.X / 700f) * ScreenRationReductionMultiplier,
+                        (ScreenResolution.X / 700f) * ScreenRatioReductionMultiplier,
                         SpriteEffects.None,
                         0f);
                 }
@@ -618,13 +618,13 @@ namespace Hirigana_Beat
         {
             missionModeWorldBarCollisionOffsets.X = (int)(ScreenResolution.X * 0.15f);
             missionModeWorldBarCollisionOffsets.Y = (int)(ScreenResolution.Y * 0.03f);
-            // Despite the names, slot 0 gives the left end of the bar used below as its origin and
-            // slot N-1 the far end; NumberOfWorldPages must be at least 1 and within the array.
-            float lastPositionX = missionModeProgressBarLerp[0].vTargetLocation.X;
-            float FirstPositionX = missionModeProgressBarLerp[NumberOfWorldPages - 1].vTargetLocation.X;
+            // Slot 0 gives the left end of the bar, used below as its origin, and slot N-1 the far
+            // end; NumberOfWorldPages must be at least 1 and within the array.
+            float barStartX = missionModeProgressBarLerp[0].vTargetLocation.X;
+            float barEndX = missionModeProgressBarLerp[NumberOfWorldPages - 1].vTargetLocation.X;
             float currentWidthSize; float currentHeightSize;
 
-            float TotalWidth = FirstPositionX - lastPositionX; float TotalHeight;
+            float TotalWidth = barEndX - barStartX; float TotalHeight;
             currentWidthSize = missionModeProgressBarLerp[0].vTargetLocation.Y;
             currentHeightSize = missionModeProgressBarLerp[0].vTargetLocation.Y;
 
@@ -634,7 +634,7 @@ namespace Hirigana_Beat
             float middleY = missionModeProgressBarLerp[0].vTargetLocation.Y;
 
             TotalWidth /= 2; TotalHeight = middleX / 2;
-            Vector2 Middle = new Vector2(FirstPositionX - TotalWidth, middleY - TotalHeight - ScreenResolution.Y * 0.01f);
+            Vector2 Middle = new Vector2(barEndX - TotalWidth, middleY - TotalHeight - ScreenResolution.Y * 0.01f);
 
             bool AcquireCollision = false;
             Vector2 AcquireTouchLocation = Vector2.Zero;
@@ -675,8 +675,8 @@ namespace Hirigana_Beat
             {
                 isMissionModeWorldBarSelected = true;
                 InSlideTransition = true;
-                float TouchDist = AcquireTouchLocation.X - lastPositionX;
-                float WorldDist = FirstPositionX - lastPositionX;
+                float TouchDist = AcquireTouchLocation.X - barStartX;
+                float WorldDist = barEndX - barStartX;
                 // The touch position becomes a 0 to 1 fraction along the bar, clamped, then
                 // rounded to the nearest page; for 5 pages a fraction of 0.6 gives 2.4 and so page
                 // 2.

@@ -18,7 +18,7 @@ namespace Hirigana_Beat
             for (int i = 0; i < 4; i++)
             {
                 MultiTouchTapArray[i] = new Vector2(-1000, -1000);
-                MultTouchTouchLocations[i] = new Vector2(-1000, -1000);
+                MultiTouchTouchLocations[i] = new Vector2(-1000, -1000);
             }
 
             //This line is for testing on computers, but mimics touches.
@@ -87,7 +87,7 @@ namespace Hirigana_Beat
                 // and TouchStartLocation, which are in reference units.
                 GestureTapLocation = new Vector2(mouseState.X, mouseState.Y);
                 MultiTouchTapArray[0] = GestureTapLocation;
-                MultTouchTouchLocations[0] = GestureTapLocation;
+                MultiTouchTouchLocations[0] = GestureTapLocation;
                 // The first pressed frame returns here, so CurrentNumberofTouchesThisFrame stays 0
                 // and no drag data is produced until the next frame.
                 return;
@@ -97,7 +97,7 @@ namespace Hirigana_Beat
             TouchLocation = new Vector2(mouseState.X, mouseState.Y);
             // Slot 0 is filled before the rescale on the next line, so it holds raw screen pixels
             // while TouchLocation holds reference units.
-            MultTouchTouchLocations[0] = TouchLocation;
+            MultiTouchTouchLocations[0] = TouchLocation;
             TouchLocation = (TouchLocation / ScreenResolution) * ReferenceScreenRes;
             mousedownlastframe = true;
         }
@@ -115,7 +115,7 @@ namespace Hirigana_Beat
                 bool createhistory = false;
 
                 //Clear the touch history.
-                if (TouchHistory.Length > 0 && waitaframetoslearhistory)
+                if (TouchHistory.Length > 0 && waitaframetoclearhistory)
                 {
                     if (TouchHistory[0].X >= 0)
                     {
@@ -138,9 +138,9 @@ namespace Hirigana_Beat
 
                 // The first frame without a touch only arms the flag and leaves, so the clearing
                 // happens on the following frame.
-                if (!waitaframetoslearhistory)
+                if (!waitaframetoclearhistory)
                 {
-                    waitaframetoslearhistory = true;
+                    waitaframetoclearhistory = true;
                     return;
                 }
 
@@ -165,7 +165,7 @@ namespace Hirigana_Beat
                     TouchHistoryTimer = missionButtonBackingScaleAdjustment;
                 }
 
-                waitaframetoslearhistory = false;
+                waitaframetoclearhistory = false;
             }
         }
 
@@ -218,9 +218,9 @@ namespace Hirigana_Beat
 
 
             // The travel is the distance between the start point and the current point.
-            float TouchPositionThisIteration = (TouchLocation - TouchStartLocation).Length();
-            TouchPositionThisIteration = Math.Abs(TouchPositionThisIteration);
-            if (TouchPositionThisIteration > mustraveldistance && TouchTimeStamp < taptimemax)
+            float travelDistance = (TouchLocation - TouchStartLocation).Length();
+            travelDistance = Math.Abs(travelDistance);
+            if (travelDistance > mustraveldistance && TouchTimeStamp < taptimemax)
             {
                 //Vertical movement in the up and down situation is considered happening
                 if (Math.Abs(TouchLocation.X - TouchStartLocation.X) < Math.Abs(TouchLocation.Y - TouchStartLocation.Y))
@@ -277,7 +277,7 @@ namespace Hirigana_Beat
         void EmptyInput_EachFrame()
         {
             NumberOftouchesLastFrame = CurrentNumberofTouchesThisFrame;
-            MultTouchTouchLocations.CopyTo(MultiTouchLocationsArrayLastFrame, 0);
+            MultiTouchTouchLocations.CopyTo(MultiTouchLocationsArrayLastFrame, 0);
             CurrentNumberofTouchesThisFrame = 0;
             GestureTapLocation = new Vector2(-1000, -1000);
             ReleaseTapArray[0] = new Vector2(-1000, -1000);

@@ -54,8 +54,8 @@ namespace Hirigana_Beat
                     {
                         shoulderHeldSwitch = false;
 
-                        bool SlideLeft = false, SlideRight = false, UpgradeSelected = false, FullClearSelected = false;
-                        CheckGestures(out UpgradeSelected, out SlideRight, out FullClearSelected, out SlideLeft);
+                        bool SlideLeft = false, SlideRight = false, SwipeUp = false, SwipeDown = false;
+                        CheckGestures(out SwipeUp, out SlideRight, out SwipeDown, out SlideLeft);
 
                         if (SlideLeft)
                         {
@@ -137,13 +137,13 @@ namespace Hirigana_Beat
             {
                 if (isMissionButtonSelected == true)
                 {
-                    int CheckIfIsTopRow = MissionButton.Count() / 2 - 1;
+                    int LastTopRowIndex = MissionButton.Count() / 2 - 1;
 
-                    if (missionButtonSelectedIndex > CheckIfIsTopRow)
+                    if (missionButtonSelectedIndex > LastTopRowIndex)
                     {
                         // Moving up from the bottom row takes the same column in the top row. For
                         // example, index 8 becomes 8 - 6 = 2.
-                        int NewMissionButtonindex = missionButtonSelectedIndex - (CheckIfIsTopRow + 1);
+                        int NewMissionButtonindex = missionButtonSelectedIndex - (LastTopRowIndex + 1);
 
                         MissionButton[missionButtonSelectedIndex].selected = false;
                         missionButtonSelectedIndex = NewMissionButtonindex;
@@ -219,13 +219,13 @@ namespace Hirigana_Beat
             {
                 if (isMissionButtonSelected == true)
                 {
-                    int CheckIfIsTopRow = MissionButton.Count() / 2 - 1;
+                    int LastTopRowIndex = MissionButton.Count() / 2 - 1;
 
-                    if (missionButtonSelectedIndex <= CheckIfIsTopRow)
+                    if (missionButtonSelectedIndex <= LastTopRowIndex)
                     {
                         // Moving down from the top row takes the same column in the bottom row.
                         // For example, index 2 becomes 6 + 2 = 8.
-                        int NewMissionButtonindex = CheckIfIsTopRow + 1 + missionButtonSelectedIndex;
+                        int NewMissionButtonindex = LastTopRowIndex + 1 + missionButtonSelectedIndex;
 
                         MissionButton[missionButtonSelectedIndex].selected = false;
                         missionButtonSelectedIndex = NewMissionButtonindex;
@@ -987,21 +987,21 @@ namespace Hirigana_Beat
 
             if (InSlideTransition == true)
             {
-                int IsLeft = 0;
+                int SlideDirection = 0;
 
                 // A slide ends only when both target and drawn position have passed a screen edge.
-                // Button 5 leaving past the left edge means the page moved left (IsLeft = 1);
-                // button 0 leaving past the right edge means it moved right (IsLeft = -1).
+                // Button 5 leaving past the left edge means the page moved left (SlideDirection = 1);
+                // button 0 leaving past the right edge means it moved right (SlideDirection = -1).
                 if (MissionButton[5].vTargetLocation.X < 0 && MissionButton[5].Location.X < 0)
                 {
-                    IsLeft = 1;
+                    SlideDirection = 1;
                     InSlideTransition = false;
                 }
                 else
                 {
                     if (MissionButton[0].Location.X > ScreenResolution.X && MissionButton[0].vTargetLocation.X > ScreenResolution.X)
                     {
-                        IsLeft = -1;
+                        SlideDirection = -1;
                         InSlideTransition = false;
                     }
                 }
@@ -1013,15 +1013,15 @@ namespace Hirigana_Beat
                     {
                         // Targets move back by one screen width and drawn positions jump by two
                         // widths. The buttons then reappear on the opposite side and lerp back in.
-                        // For example, with width 800 and IsLeft = 1, a button at -700 jumps to
+                        // For example, with width 800 and SlideDirection = 1, a button at -700 jumps to
                         // 900 and eases back toward its home target.
-                        MissionButton[i].vTargetLocation.X = MissionButton[i].vTargetLocation.X + (ScreenResolution.X * IsLeft);
-                        MissionButton[i].Location.X = MissionButton[i].Location.X + (ScreenResolution.X * 2f * IsLeft);
+                        MissionButton[i].vTargetLocation.X = MissionButton[i].vTargetLocation.X + (ScreenResolution.X * SlideDirection);
+                        MissionButton[i].Location.X = MissionButton[i].Location.X + (ScreenResolution.X * 2f * SlideDirection);
                     }
                     for (int i = 0; i < 2; i++)
                     {
-                        ArrowButton[i].vTargetLocation.X = ArrowButton[i].vTargetLocation.X + (ScreenResolution.X * IsLeft);
-                        ArrowButton[i].Location.X = ArrowButton[i].Location.X + (ScreenResolution.X * 2f * IsLeft);
+                        ArrowButton[i].vTargetLocation.X = ArrowButton[i].vTargetLocation.X + (ScreenResolution.X * SlideDirection);
+                        ArrowButton[i].Location.X = ArrowButton[i].Location.X + (ScreenResolution.X * 2f * SlideDirection);
                     }
 
                     if (FlagSettings.Platform_GamePadSupported)
@@ -1036,7 +1036,7 @@ namespace Hirigana_Beat
                             // The page index wraps at both ends. Past the last page goes to page
                             // 0, and below 0 goes to the last page, so paging never runs out of
                             // range.
-                            MissionWorldPage = MissionWorldPage + IsLeft;
+                            MissionWorldPage = MissionWorldPage + SlideDirection;
                             if (MissionWorldPage > NumberOfWorldPages - 1)
                             {
                                 MissionWorldPage = 0;
@@ -1054,7 +1054,7 @@ namespace Hirigana_Beat
                     else
                     {
                         #region Iterate Page
-                        MissionWorldPage = MissionWorldPage + IsLeft;
+                        MissionWorldPage = MissionWorldPage + SlideDirection;
                         if (MissionWorldPage > NumberOfWorldPages - 1)
                         {
                             MissionWorldPage = 0;

@@ -51,9 +51,9 @@ namespace Hirigana_Beat
         SpriteBatch pointSpriteBatchTopLayer;
 
         //set to prevent Cross Promition from being called twice when swapping back between Nuclien and Hiragana
-        bool NuclienNagSHown = false;
+        bool NuclienNagShown = false;
         /// <summary>
-        /// Works like NuclienNagSHown, so that each cross-promotion screen is shown at most once
+        /// Works like NuclienNagShown, so that each cross-promotion screen is shown at most once
         /// even when the player moves back and forth between the games.
         /// </summary>
         bool SpaceLiftNagShown = false;
@@ -64,7 +64,7 @@ namespace Hirigana_Beat
         bool AdvertScreenExiting;
         float AdvertTimer;
 
-        Texture2D HPPAd;
+        Texture2D AdvertTexture;
 
         /// <summary>
         /// Only the values 0, 1 and 2 have a meaning here; any other value matches none of the
@@ -72,13 +72,13 @@ namespace Hirigana_Beat
         /// </summary>
         int AdNuclienRate_SpaceLift_Hiragana; //0 = SpaceLIft, 1 = Hiragana, 2 = Nuclien_Lite//To prevent Infinite loop between Hiragana and Nuclien
         
-        string St01;
-        string St02;
-        string St03;
-        string St04;
-        string St05;
-        string St06;
-        string St07;
+        string AdvertLine1;
+        string AdvertLine2;
+        string AdvertLine3;
+        string AdvertLine4;
+        string AdvertLine5;
+        string AdvertLine6;
+        string AdvertLine7;
 
         #region Platform Specific Variable Declarations
 
@@ -280,7 +280,7 @@ namespace Hirigana_Beat
 
         public bool BackButtonPressed;
 
-        bool IntroShouldPLay;
+        bool IntroShouldPlay;
 
         bool CharacterSoundEffectTapped;
       
@@ -299,7 +299,7 @@ namespace Hirigana_Beat
         int NumberOfCharactersUnlockedThisRound;
 
         float characterDisplayTime;
-        bool NewChaaracterLerp;
+        bool NewCharacterLerp;
         bool TrialMode;
         bool GoToLastMissionPage;
         #region Mission Mode
@@ -413,7 +413,7 @@ namespace Hirigana_Beat
         SplitScreenController splitscreencontroller;
         #endregion
 
-        bool UnockCharacterView;
+        bool UnlockCharacterView;
 
         int TotalNumberOfCharacters;
 
@@ -434,11 +434,11 @@ namespace Hirigana_Beat
         Vector2 controllerDiamondCenterPoint;
         /// <summary>
         /// Both arrays have 16 slots; controllerButtonFirstIndexInUse plus
-        /// controllerButtonNumberOfIndiciesInUse must stay within 16.
+        /// controllerButtonNumberOfIndicesInUse must stay within 16.
         /// </summary>
         Vector2[] controllerDiamondButtonPositions = new Vector2[16];
         Vector2[] controllerDiamondButtonPositionsOffscreen = new Vector2[16];
-        int controllerButtonNumberOfIndiciesInUse;
+        int controllerButtonNumberOfIndicesInUse;
         int controllerButtonFirstIndexInUse;
         bool isXBoxControllerIcons;
         Vector2 controllerButtonPositionsBottomRightCornerOffset;
@@ -449,7 +449,7 @@ namespace Hirigana_Beat
         float controllerButtonPositionsDeltaPositions;
 
         public static float ScreenRatioUpwardsMultiplier;
-        Vector2 TargetScrenRes;
+        Vector2 TargetScreenRes;
         float ScreenScaleLerpTimer;
 
         public bool IsGamerSignedIn;
@@ -471,7 +471,7 @@ namespace Hirigana_Beat
         /// A touch history older than 0.2 seconds is treated as stale.
         /// </summary>
         float TouchHistoryTimer = 0.2f;
-        bool waitaframetoslearhistory;
+        bool waitaframetoclearhistory;
         bool mouseButtonDown;
 
 
@@ -513,7 +513,7 @@ namespace Hirigana_Beat
         /// </summary>
         Vector2[] MultiTouchTapArray = new Vector2[TouchLocationArrayLength];
 
-        internal static Vector2[] MultTouchTouchLocations;
+        internal static Vector2[] MultiTouchTouchLocations;
         public static int CurrentNumberofTouchesThisFrame;
         int NumberOftouchesLastFrame;
 
@@ -540,14 +540,14 @@ namespace Hirigana_Beat
 
 
 
-        Vector2[] StudyScreenPositiuons;
+        Vector2[] StudyScreenPositions;
         float StudyCharacterScale;
 
 
         Texture2D tWorldPieces;
         float VerticalScrollBlendTimer;
         Vector2 VerticalScrollDrawOffset;
-        float RandomCielingTmer;
+        float RandomCeilingTimer;
         
 
         CheatCodeManager cheatcodemanager;
@@ -595,7 +595,7 @@ namespace Hirigana_Beat
         bool IAPKatakanaPressed;
         bool IAPBonusSongPressed;
         bool IAPMegaPackPressed;
-        bool NextStatsSCreenPressed;
+        bool NextStatsScreenPressed;
 
         bool SkipTutorialPressed;
         bool ExtrasButtonPressed;
@@ -646,7 +646,7 @@ namespace Hirigana_Beat
 
         //Score Counter
         int MissionScore;
-        float Missionscorestring;
+        float DisplayedMissionScore;
 
         bool MissionOverTransition;
 
@@ -1004,7 +1004,7 @@ namespace Hirigana_Beat
         float MiniMTimer;
         float MiniMLerpTimer;
         bool MiniMEntering;
-        bool miniMihioroActive;
+        bool miniMihiroActive;
         float MiniMScale;
         #endregion
 

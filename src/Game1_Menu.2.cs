@@ -60,7 +60,7 @@ namespace Hirigana_Beat
                 LogoAlpha = MathHelper.Clamp(LogoAlpha, 0, 1);
             }
 
-            bool waitForExitAnimation = true;
+            bool exitAnimationFinished = true;
             // This is reset every frame. Inside the button loop it becomes true after the first
             // switch-mode tap, so the click sound plays once per frame rather than once per
             // qualifying button.
@@ -71,7 +71,7 @@ namespace Hirigana_Beat
             }
 
             CreateHiraganaTapExplosion(DeltaTime);
-            UpdateFallingtCharacters(DeltaTime);
+            UpdateFallingCharacters(DeltaTime);
             UpdateExplodingTapCharacters(DeltaTime);
 
 
@@ -96,7 +96,7 @@ namespace Hirigana_Beat
                         IAPKatakanaPressed = false;
                         IAPBonusSongPressed = false;
                         IAPMegaPackPressed = false;
-                        NextStatsSCreenPressed = false;
+                        NextStatsScreenPressed = false;
                         SkipTutorialPressed = false;
                         ExtrasButtonPressed = false;
                         GameSettingsPressed = false;
@@ -111,7 +111,7 @@ namespace Hirigana_Beat
                         button.UpdateMenuButtonPresses(DeltaTime, ScreenResolution, GestureTapLocation, TouchLocation, this, MenuMode, menubuttonsArray.Count(), out MissionModePressed,out ViewAchievements,
                              out  StartButtonPressed, out  BackPressed, out  SongSelectPressed, out  UpgradePressed,out ViewStatsPressed,
                              out  DifficultyPressed, out IAPHirraganaPressed, out  IAPKatakanaPressed, out  IAPBonusSongPressed, out  IAPMegaPackPressed,
-                             out  NextStatsSCreenPressed, out  SkipTutorialPressed, out  ExtrasButtonPressed, out  GameSettingsPressed, out  OptionsPressed,
+                             out  NextStatsScreenPressed, out  SkipTutorialPressed, out  ExtrasButtonPressed, out  GameSettingsPressed, out  OptionsPressed,
                              out  Aldezopressed,out  MoreGamesPressed,out ReadModePressed,out  CharacterModePressed,out  MusicVolumePressed,out  SFXVolumePressed,
                              out ChangeGraphicsFidelityPressed,out DeleteSaveDataPressed,out ControllerModePressed,out ConfirmDeletePressed,out CancelDeletePressed,
                              out SwitchMissionModeHiraganaPressed,out AnyButtonPressed, out WP7_PurchaseFromOptions, out RateOurApp, out RateOurNoThanks, out PressedRestore, out RandomSongPressed,out PlayWordMode);
@@ -434,7 +434,7 @@ namespace Hirigana_Beat
                         }
                         else if(MenuMode == MenuModeenum.Three)
                         {
-                            if(NextStatsSCreenPressed)
+                            if(NextStatsScreenPressed)
                             {
                                 IncrementStatScreenPage();                                
                             }
@@ -643,9 +643,9 @@ namespace Hirigana_Beat
             // This is true only once every menu button has finished its lerp, meaning it sits at
             // origin and target at once. All screen changes below wait for this, so NextMenuMode
             // only takes effect after the exit animation.
-            waitForExitAnimation = CheckExitConditions(); //for looping every button
+            exitAnimationFinished = CheckExitConditions(); //for looping every button
 
-            if (waitForExitAnimation)
+            if (exitAnimationFinished)
             {
                 // Without the Katakana unlock, reading mode 3 and every non-zero character entry
                 // mode are reset. This keeps locked options from persisting after a save or a

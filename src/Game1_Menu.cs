@@ -14,7 +14,7 @@ namespace Hirigana_Beat
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
         ObjectLerp[] missionModeProgressBarLerp;
-        public static float ScreenRationReductionMultiplier = 1; //16:9 ratio needed for 3DS
+        public static float ScreenRatioReductionMultiplier = 1; //16:9 ratio needed for 3DS
         public static Vector2 ReferenceScreenRes = new Vector2(666, 375);  //The menu icons were all laid out with this in mind.
 
         void DrawMenu()
@@ -29,7 +29,7 @@ namespace Hirigana_Beat
                 // or viewport draws it.
                 if (FlagSettings.Platform_DualScreen == false || FlagSettings.PlatformIs3DS == false || SplitScreenController.CurrentViewport != 0)
                 {
-                    menulogo.DrawMenuLogo(pointSpriteBatch, tLogoBoth, (ScreenResolution.X / MenuLogoScale.X) * ScreenRationReductionMultiplier, LogoAlpha, MenuLogoLocation, this);
+                    menulogo.DrawMenuLogo(pointSpriteBatch, tLogoBoth, (ScreenResolution.X / MenuLogoScale.X) * ScreenRatioReductionMultiplier, LogoAlpha, MenuLogoLocation, this);
                 }
             }
 
@@ -61,7 +61,7 @@ namespace Hirigana_Beat
             }
             else if (MenuMode == MenuModeenum.RateOurApp_MenuScreen)
             {
-                DrawUpdateOurApp();
+                DrawRateOurApp();
             }
             else if (MenuMode == MenuModeenum.Eight || NextMenuMode == MenuModeenum.Eight)
             {
@@ -572,32 +572,32 @@ namespace Hirigana_Beat
             // icons were laid out for that size. The back arrow sits at 3% of the width and its
             // off-screen spot a further 20% to the left.
             Vector2 ArrowPosition = new Vector2(ReferenceScreenRes.X * 0.03f, ReferenceScreenRes.Y * 0.5f);
-            Vector2 TargetArrowPosition = new Vector2(ArrowPosition.X - (ReferenceScreenRes.X * 0.2f), ArrowPosition.Y);
+            Vector2 OffscreenArrowPosition = new Vector2(ArrowPosition.X - (ReferenceScreenRes.X * 0.2f), ArrowPosition.Y);
             if (LerpIn)
             {
-                ArrowButton[0].Location = TargetArrowPosition;
+                ArrowButton[0].Location = OffscreenArrowPosition;
                 ArrowButton[0].vTargetLocation = ArrowPosition;
             }
             else
             {
                 ArrowButton[0].Location = ArrowPosition;
-                ArrowButton[0].vTargetLocation = TargetArrowPosition;
+                ArrowButton[0].vTargetLocation = OffscreenArrowPosition;
             }
 
             // The forward arrow mirrors the back arrow: 97% of the width, with its off-screen spot
             // 20% to the right.
             ArrowPosition = new Vector2(ReferenceScreenRes.X * 0.97f, ReferenceScreenRes.Y * 0.5f);
-            TargetArrowPosition = new Vector2(ArrowPosition.X + (ReferenceScreenRes.X * 0.2f), ArrowPosition.Y);
+            OffscreenArrowPosition = new Vector2(ArrowPosition.X + (ReferenceScreenRes.X * 0.2f), ArrowPosition.Y);
 
             if (LerpIn)
             {
-                ArrowButton[1].Location = TargetArrowPosition;
+                ArrowButton[1].Location = OffscreenArrowPosition;
                 ArrowButton[1].vTargetLocation = ArrowPosition;
             }
             else
             {
                 ArrowButton[1].Location = ArrowPosition;
-                ArrowButton[1].vTargetLocation = TargetArrowPosition;
+                ArrowButton[1].vTargetLocation = OffscreenArrowPosition;
             }
             // The two arrows get different timer starts, so they do not move in step.
             ArrowButton[0].LerpTimer = 0.5f;

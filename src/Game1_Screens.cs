@@ -401,8 +401,8 @@ namespace Hirigana_Beat
                     }
 
 
-                    UnockCharacterView = true;
-                    NewChaaracterLerp = false;
+                    UnlockCharacterView = true;
+                    NewCharacterLerp = false;
                 }
             }
             return DrawTimer;
@@ -459,9 +459,9 @@ namespace Hirigana_Beat
             }
         }
 
-        private void DrawProgressScreenCharacterSets(int CharacterSet, int NumberOfCharactersToTestAgaianst, int[] ProgressArray)
+        private void DrawProgressScreenCharacterSets(int CharacterSet, int NumberOfCharactersToTestAgainst, int[] ProgressArray)
         {
-            for (int i = 0; i < NumberOfCharactersToTestAgaianst; i++)
+            for (int i = 0; i < NumberOfCharactersToTestAgainst; i++)
             {
                 // The bar is drawn only for unlocked characters. A current change takes priority
                 // over a past one, and the past gain or loss frames are drawn fainter (0.3 against
@@ -704,22 +704,22 @@ namespace Hirigana_Beat
         public int GetBaseLine(int CharacterSetToBeUsed)
         {
             //Needed for setting up the character array
-            int baseligne = 0;
+            int baseline = 0;
             if (CharacterSetToBeUsed == 2 || CharacterSetToBeUsed == 5)
             {
-                baseligne = NumberOfStandardHiragana;
+                baseline = NumberOfStandardHiragana;
             }
             else if (CharacterSetToBeUsed == 3 || CharacterSetToBeUsed == 6)
             {
-                baseligne = NumberOfStandardHiragana + NumberOfStandardHiragana;
+                baseline = NumberOfStandardHiragana + NumberOfStandardHiragana;
             }
-            return baseligne;
+            return baseline;
         }
         /// <summary>
         /// This picks the script from the entry mode (mode 2 chooses one at random), then a stage
         /// weighted toward easier sets.
         /// </summary>
-        public int getCurrentCharacterSetTosTestAgainst()
+        public int getCurrentCharacterSetToTestAgainst()
         {
             // value 1 = hiragana #1
             // value 2 = hiragana #2
@@ -729,17 +729,17 @@ namespace Hirigana_Beat
             // value 5 = katakana #2
             // value 6 = katakana #3
 
-            int possibleReadingSets = 0;
+            int unlockedCharacterCount = 0;
 
             int OffsetForKatakana = 0;
 
             if (CharacterEntryMode == 0)
             {
-                possibleReadingSets = NumberOfUnlockedHiragana;
+                unlockedCharacterCount = NumberOfUnlockedHiragana;
             }
             else if (CharacterEntryMode == 1)
             {
-                possibleReadingSets = NumberOfUnlockedKatakana;
+                unlockedCharacterCount = NumberOfUnlockedKatakana;
                 OffsetForKatakana = 3;
             }
             else if (CharacterEntryMode == 2)
@@ -748,11 +748,11 @@ namespace Hirigana_Beat
 
                 if (Choice == 0)
                 {
-                    possibleReadingSets = NumberOfUnlockedHiragana;
+                    unlockedCharacterCount = NumberOfUnlockedHiragana;
                 }
                 else
                 {
-                    possibleReadingSets = NumberOfUnlockedKatakana;
+                    unlockedCharacterCount = NumberOfUnlockedKatakana;
                     OffsetForKatakana = 3;
                 }
             }
@@ -761,18 +761,18 @@ namespace Hirigana_Beat
             // unlocked counts bounds the choice.
             if (ReadingMode == 3)
             {
-                possibleReadingSets = (int)MathHelper.Min(NumberOfUnlockedHiragana, NumberOfUnlockedKatakana);
+                unlockedCharacterCount = (int)MathHelper.Min(NumberOfUnlockedHiragana, NumberOfUnlockedKatakana);
             }
 
 
             int RandomGen = 5; // Choice and therefore how frequently various difficulty levels spawn, higher the number the more often easier cases are used
             // The range only widens once the unlocked count passes the stage boundaries, so a
             // later stage is never picked before its characters can be unlocked.
-            if (possibleReadingSets > NumberOfStandardHiragana + NumberOfStage2Hiragana)
+            if (unlockedCharacterCount > NumberOfStandardHiragana + NumberOfStage2Hiragana)
             {
                 RandomGen = 11;
             }
-            else if (possibleReadingSets > NumberOfStandardHiragana)
+            else if (unlockedCharacterCount > NumberOfStandardHiragana)
             {
                 RandomGen = 8;
             }
@@ -811,7 +811,7 @@ namespace Hirigana_Beat
             
             
             
-            int CharacterSet = getCurrentCharacterSetTosTestAgainst();
+            int CharacterSet = getCurrentCharacterSetToTestAgainst();
 
             // Tap-only and the first difficulty fill every slot from the first five indices
             // (tap-only uses only index 0) with set value 0, instead of drawing from the unlocked
@@ -842,7 +842,7 @@ namespace Hirigana_Beat
                 else
                 if(CharactersInRow == 1)
                 {
-                    int NumberOfCharactersToTestAgainst, j, MaximumIndex;
+                    int NumberOfCharactersToTestAgainst, j, MaxExtraSamples;
                     int MinimumIndex = 0;
 
                     if (Difficulty_Arcade_Normal_Hard == 3)
@@ -858,29 +858,27 @@ namespace Hirigana_Beat
                     {
                         NumberOfCharactersToTestAgainst = getUnlockedCharacters(CharacterSet);
                     }
-                    int UpperCaseArray = getCurrentArrayLength(CharacterSet);
-
                     // The number of extra samples grows with the size of the range. For example,
                     // 20 characters from index 0 give 10, so 0 to 9 extra samples are drawn. The
                     // floor of 3 still allows up to 2 extra samples when few characters are
                     // unlocked.
-                    MaximumIndex = (NumberOfCharactersToTestAgainst - MinimumIndex) / 2;
+                    MaxExtraSamples = (NumberOfCharactersToTestAgainst - MinimumIndex) / 2;
 
-                    MaximumIndex = (int)MathHelper.Max(MaximumIndex, 3);
+                    MaxExtraSamples = (int)MathHelper.Max(MaxExtraSamples, 3);
 
-                    int hold = Rnd.Next(0, MaximumIndex);
+                    int extraSamples = Rnd.Next(0, MaxExtraSamples);
                     offset = Rnd.Next(MinimumIndex, NumberOfCharactersToTestAgainst);
 
                     // Missions take a single draw across the mission's own character range, with
                     // no bias toward weaker characters.
                     if (Difficulty_Arcade_Normal_Hard == 3)
                     {
-                        hold = 0;
+                        extraSamples = 0;
                     }
 
                     // Each extra sample replaces the pick if its progress is lower, so the more
                     // samples there are, the more often weaker characters appear.
-                    for (j = 0; j < hold; j++)
+                    for (j = 0; j < extraSamples; j++)
                     {
                         int AltOffset = Rnd.Next(MinimumIndex, NumberOfCharactersToTestAgainst);
 

@@ -104,7 +104,7 @@ namespace Hirigana_Beat
 
         }
 
-        public void InitialiseButtons(int NumberOfButtons, Vector2 ReferenceScreenRes, Random Rnd, MenuModeenum MenuMode, bool HiriganaFullyUnlocked, bool KatakanaUnlocked, bool BonusSongUnlocked, bool Mode_TutorialMode, float ScreenRationReductionMultiplier, bool unpauseAvailable)
+        public void InitialiseButtons(int NumberOfButtons, Vector2 ReferenceScreenRes, Random Rnd, MenuModeenum MenuMode, bool HiriganaFullyUnlocked, bool KatakanaUnlocked, bool BonusSongUnlocked, bool Mode_TutorialMode, float ScreenRatioReductionMultiplier, bool unpauseAvailable)
         {
             if(TopButton){SetColours(false, 0, 1, 1, 1, 1, 1, 1);SetAlpha(false, 0.3f, 0, 0.7f); }
             else{ SetColours(false, 0, 0.5f, 0.5f, 0.5f, 0.5f, 0.5f, 0.5f); SetAlpha(false, 0.0f, 0.3f, 0.3f);}
@@ -154,9 +154,9 @@ namespace Hirigana_Beat
                 break;
                 case MenuModeenum.OneHundred:  SetUpTetrisModeButtons(ReferenceScreenRes, NumberOfButtons);
                 break;
-                case MenuModeenum.PauseMenu: SetUpPauseMenu(ReferenceScreenRes, NumberOfButtons, ScreenRationReductionMultiplier, unpauseAvailable); 
+                case MenuModeenum.PauseMenu: SetUpPauseMenu(ReferenceScreenRes, NumberOfButtons, ScreenRatioReductionMultiplier, unpauseAvailable); 
                 break;
-                case MenuModeenum.PauseMenuConfirmExit: SetUpPauseMenuConfirmExit(ReferenceScreenRes, NumberOfButtons, ScreenRationReductionMultiplier); 
+                case MenuModeenum.PauseMenuConfirmExit: SetUpPauseMenuConfirmExit(ReferenceScreenRes, NumberOfButtons, ScreenRatioReductionMultiplier); 
                 break;
             }
 
@@ -2128,16 +2128,16 @@ namespace Hirigana_Beat
                 MoveOutDelay = 0f;
             }
         }
-        private void SetUpPauseMenu(Vector2 ScreenResolution, int NumberOfButtons, float ScreenRationReductionMultiplier, bool unpauseAvailable)
+        private void SetUpPauseMenu(Vector2 ScreenResolution, int NumberOfButtons, float ScreenRatioReductionMultiplier, bool unpauseAvailable)
         {
             if (Index == 0 || Index == NumberOfButtons / 2)
             {
-                scale = ScreenResolution.X / 1200 * ScreenRationReductionMultiplier;
+                scale = ScreenResolution.X / 1200 * ScreenRatioReductionMultiplier;
 
                 vTargetLocation = new Vector2(ScreenResolution.X * 0.25f, ScreenResolution.Y * 0.5f);
                 vOriginLocation = new Vector2(ScreenResolution.X * -0.25f, ScreenResolution.Y * 0.5f);
 
-                stringscale = ScreenResolution.X / 5600 * ScreenRationReductionMultiplier;
+                stringscale = ScreenResolution.X / 5600 * ScreenRatioReductionMultiplier;
 
                 ButtonString = Localization.GetText("Restart Song", 40);
 
@@ -2173,12 +2173,12 @@ namespace Hirigana_Beat
             }
             else if (Index == 1 || Index == NumberOfButtons / 2 + 1)
             {
-                scale = ScreenResolution.X / 1200 * ScreenRationReductionMultiplier;
+                scale = ScreenResolution.X / 1200 * ScreenRatioReductionMultiplier;
 
                 vTargetLocation = new Vector2(ScreenResolution.X * 0.75f, ScreenResolution.Y * 0.5f);
                 vOriginLocation = new Vector2(ScreenResolution.X * 1.75f, ScreenResolution.Y * 0.5f);
 
-                stringscale = ScreenResolution.X / 5600 * ScreenRationReductionMultiplier;
+                stringscale = ScreenResolution.X / 5600 * ScreenRatioReductionMultiplier;
 
                 ButtonString = Localization.GetText("Exit to Menu", 38);
 
@@ -2215,12 +2215,12 @@ namespace Hirigana_Beat
 
                 if (unpauseAvailable)
                 {
-                    scale = ScreenResolution.X / 1200 * ScreenRationReductionMultiplier;
+                    scale = ScreenResolution.X / 1200 * ScreenRatioReductionMultiplier;
 
                     vTargetLocation = new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.7f);
                     vOriginLocation = new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 1.7f);
 
-                    stringscale = ScreenResolution.X / 5600 * ScreenRationReductionMultiplier;
+                    stringscale = ScreenResolution.X / 5600 * ScreenRatioReductionMultiplier;
 
                     ButtonString = Localization.GetText("Resume", 39);
 
@@ -2250,7 +2250,7 @@ namespace Hirigana_Beat
                 vTargetLocation = new Vector2(ScreenResolution.X * 0.50f, ScreenResolution.Y * 0.2f);
                 vOriginLocation = new Vector2(ScreenResolution.X * 0.50f, ScreenResolution.Y * -0.2f);
 
-                stringscale = ScreenResolution.X / 3600 * ScreenRationReductionMultiplier;
+                stringscale = ScreenResolution.X / 3600 * ScreenRatioReductionMultiplier;
                 ButtonString = Localization.GetText("Game Paused", 113);
 
                 MoveInDelay = 0f;
@@ -2276,16 +2276,16 @@ namespace Hirigana_Beat
                 }
             }
         }
-        private void SetUpPauseMenuConfirmExit(Vector2 ScreenResolution, int NumberOfButtons, float ScreenRationReductionMultiplier)
+        private void SetUpPauseMenuConfirmExit(Vector2 ScreenResolution, int NumberOfButtons, float ScreenRatioReductionMultiplier)
         {
             if (Index == 0 || Index == NumberOfButtons / 2)
             {
-                scale = ScreenResolution.X / 1200 * ScreenRationReductionMultiplier;
+                scale = ScreenResolution.X / 1200 * ScreenRatioReductionMultiplier;
 
                 vTargetLocation = new Vector2(ScreenResolution.X * 0.25f, ScreenResolution.Y * 0.5f);
                 vOriginLocation = new Vector2(ScreenResolution.X * -0.25f, ScreenResolution.Y * 0.5f);
 
-                stringscale = ScreenResolution.X / 5600 * ScreenRationReductionMultiplier;
+                stringscale = ScreenResolution.X / 5600 * ScreenRatioReductionMultiplier;
 
                 ButtonString = Localization.GetText("Yes", 29);
 
@@ -2310,12 +2310,12 @@ namespace Hirigana_Beat
             }
             else if (Index == 1 || Index == NumberOfButtons / 2 + 1)
             {
-                scale = ScreenResolution.X / 1200 * ScreenRationReductionMultiplier;
+                scale = ScreenResolution.X / 1200 * ScreenRatioReductionMultiplier;
 
                 vTargetLocation = new Vector2(ScreenResolution.X * 0.75f, ScreenResolution.Y * 0.5f);
                 vOriginLocation = new Vector2(ScreenResolution.X * 1.75f, ScreenResolution.Y * 0.5f);
 
-                stringscale = ScreenResolution.X / 5600 * ScreenRationReductionMultiplier;
+                stringscale = ScreenResolution.X / 5600 * ScreenRatioReductionMultiplier;
 
                 ButtonString = Localization.GetText("No", 31);
 
@@ -2347,7 +2347,7 @@ namespace Hirigana_Beat
                 vTargetLocation = new Vector2(ScreenResolution.X * 0.50f, ScreenResolution.Y * 0.2f);
                 vOriginLocation = new Vector2(ScreenResolution.X * 0.50f, ScreenResolution.Y * -0.2f);
 
-                stringscale = ScreenResolution.X / 3600 * ScreenRationReductionMultiplier;
+                stringscale = ScreenResolution.X / 3600 * ScreenRatioReductionMultiplier;
                 ButtonString = Localization.GetText("Are You Sure?", 23);
 
                 MoveInDelay = 0f;

@@ -163,7 +163,7 @@ namespace Hirigana_Beat
         public void DrawCharacter(DistanceFontSpriteBatch hiraganaSpriteBatch, DistanceFont[] distancefonts)
         {
             hiraganaSpriteBatch.DrawString(distancefonts[0], character, vLocation.X, vLocation.Y,
-                scale * Game1.ScreenRationReductionMultiplier, DistanceFontAlign.Center, GetColour());
+                scale * Game1.ScreenRatioReductionMultiplier, DistanceFontAlign.Center, GetColour());
         }
     }
 }

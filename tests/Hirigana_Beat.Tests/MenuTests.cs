@@ -76,7 +76,7 @@ namespace Hirigana_Beat.Tests
                 ToMissionSelect(d);
                 ToStudy(d, 1);
                 Assert.Equal(2, d.Get<int>("NumberofCharactersinThisMission"));
-                Vector2[] at = d.Get<Vector2[]>("StudyScreenPositiuons");
+                Vector2[] at = d.Get<Vector2[]>("StudyScreenPositions");
                 Assert.Equal(2, at.Length);
 
                 var ears = new Ears(d);
@@ -151,7 +151,7 @@ namespace Hirigana_Beat.Tests
                 // She stays only 0.5-3.5 s, so the pointer waits at her spot and a missed visit is retried.
                 for (int tries = 0; tries < 6 && !ears.Heard.Any(voices.Contains); tries++)
                 {
-                    Assert.True(d.RunUntil(() => d.Get<bool>("miniMihioroActive") && d.Get<bool>("MiniMEntering"), 3000), "she never came");
+                    Assert.True(d.RunUntil(() => d.Get<bool>("miniMihiroActive") && d.Get<bool>("MiniMEntering"), 3000), "she never came");
                     Vector2 spot = d.Get<Vector2>("MiniMTLocation");
                     d.Pointer(spot);
                     if (d.RunUntil(() => !d.Get<bool>("MiniMEntering") && Vector2.Distance(spot, d.Get<Vector2>("MiniMLocation")) < 30f, 600))

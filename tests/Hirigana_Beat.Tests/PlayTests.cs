@@ -67,9 +67,9 @@ namespace Hirigana_Beat.Tests
                         GroupHadWrong.Add(false);
                     }
                     int g = BirdsAtGroupStart.Count;
-                    // The k-th answer of a group sits in face slot controllerButtonIndiciesInUse[n-1-k].
+                    // The k-th answer of a group sits in face slot controllerButtonIndicesInUse[n-1-k].
                     int k = d.Get<int>("CurrentNextTapCounter") - 1;
-                    int slot = d.Get<int[]>("controllerButtonIndiciesInUse")[d.Get<int>("controllerButtonNumberOfIndiciesInUse") - 1 - k];
+                    int slot = d.Get<int[]>("controllerButtonIndicesInUse")[d.Get<int>("controllerButtonNumberOfIndicesInUse") - 1 - k];
                     int correct = ((Game1.StructCharacterArray)d.Member("CorrectButtontoBeTapped")).StoredCharacter;
                     Button[] buttons = d.Get<Button[]>("ButtonArray");
                     bool wrong = k == 0 && (g == 4 || g == 5);
