@@ -183,8 +183,7 @@ private void UpdateMenuButtonControllerColors()
             {
                 // Percentage of buttons hit, truncated, e.g. 45 hits and 5 misses give 90; the
                 // clamp covers totals pushed out of range by the tutorial or song 6 adjustments.
-                var temp = (totalHitButtons / (TotalMissedButtons + totalHitButtons)) * 100f;
-                MissionScore = (int) temp;
+                MissionScore = (int)((totalHitButtons / (TotalMissedButtons + totalHitButtons)) * 100f);
                 if (MissionScore > 100)
                 {
                     MissionScore = 100;

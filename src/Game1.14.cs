@@ -650,8 +650,7 @@ namespace Hirigana_Beat
             int SongScore = 0;
             if (totalHitButtons != 0)
             {
-                float f1 = totalHitButtons / (TotalMissedButtons + totalHitButtons) * 100;
-                SongScore = (int)f1;
+                SongScore = (int)(totalHitButtons / (TotalMissedButtons + totalHitButtons) * 100);
             }
             // The float to int cast truncates. A score of 100 is kept for rounds with no misses at
             // all, so any miss caps the score at 99.
@@ -777,8 +776,7 @@ namespace Hirigana_Beat
                 CurrentRomanjiInArraytoDraw++;
                 RomanjiDrawTime = RomanjiDrawTimeDefault;
 				
-                int TestNumber = CurrentCharacters[CurrentRomanjiInArraytoDraw].StoredCharacter;
-                PlayVoiceSample(TestNumber, CurrentCharacters[CurrentRomanjiInArraytoDraw].CharacterSet, false);
+                PlayVoiceSample(CurrentCharacters[CurrentRomanjiInArraytoDraw].StoredCharacter, CurrentCharacters[CurrentRomanjiInArraytoDraw].CharacterSet, false);
                 
                 // The answer buttons are set up only after every character in the group has been
                 // voiced.

@@ -503,12 +503,10 @@ namespace Hirigana_Beat
         }
         public static float OscillateWithSin(float time, float speed)
         {
-            float Result = 0;
             // 3.14159 stands in for pi, so speed is in cycles per unit of time. With speed 10 at
             // time 0.025 the result is sin(0.5 pi) = 1.
-            Result = ((float)Math.Sin(time * 2 * 3.14159f * speed));
             //This will generate a result between -1 to +1 and oscillate.
-            return Result;
+            return (float)Math.Sin(time * 2 * 3.14159f * speed);
         }
         public void SetOffEQ(ref float EarthQuakeTime, ref float EarthQuakeSpeed, ref float EarthQuakeMultiplier)
         {

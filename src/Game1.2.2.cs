@@ -109,8 +109,7 @@ namespace Hirigana_Beat
                 {
                     
                     // Every button under the tap reacts, not only the first one.
-                    bool returnedValue = MathStuff.CheckPointCollision(true, ProgressViewerPositionsArray[i], ScreenResolution.X / 800f * 0.8f, 84, 84, GestureTapLocation);
-                    if (returnedValue)
+                    if (MathStuff.CheckPointCollision(true, ProgressViewerPositionsArray[i], ScreenResolution.X / 800f * 0.8f, 84, 84, GestureTapLocation))
                     {
                         ButtonArray[i].SetColours(false, 1.5f, 0f, 1, 0f, ButtonArray[i].fTargetRed, ButtonArray[i].fTargetGreen, ButtonArray[i].fTargetBlue);
                         ButtonArray[i].SetAlpha(false, 1, 1f, ButtonArray[i].fTargetAlpha);

@@ -673,10 +673,7 @@ namespace Hirigana_Beat
 
             // Convert.ToInt32 turns null into 0, so a missing line reads as false. Non-numeric
             // text throws.
-            int iconv = Convert.ToInt32(MyString);
-
-
-            if (iconv == 1)
+            if (Convert.ToInt32(MyString) == 1)
             {
                 bReturn = true;
             }
@@ -694,12 +691,9 @@ namespace Hirigana_Beat
                 {
                     using (StreamWriter VariableWriter = new StreamWriter(isoStream))
                     {
-                        string strToWrite = NumberOfTimesPlayed.ToString();
-                        VariableWriter.WriteLine(strToWrite);
-                        strToWrite = GetBoolTostring(NuclienNagShown);
-                        VariableWriter.WriteLine(strToWrite);
-                        strToWrite = GetBoolTostring(SpaceLiftNagShown);
-                        VariableWriter.WriteLine(strToWrite);
+                        VariableWriter.WriteLine(NumberOfTimesPlayed.ToString());
+                        VariableWriter.WriteLine(GetBoolTostring(NuclienNagShown));
+                        VariableWriter.WriteLine(GetBoolTostring(SpaceLiftNagShown));
                     }
                 }
             }
@@ -717,8 +711,7 @@ namespace Hirigana_Beat
 
                         using (StreamReader VariableReader = new StreamReader(isoStream))
                         {
-                            string strRead = VariableReader.ReadLine();
-                            NumberOfTimesPlayed = Convert.ToInt32(strRead);
+                            NumberOfTimesPlayed = Convert.ToInt32(VariableReader.ReadLine());
                             // The count goes up on every load, so it reflects boots including this
                             // one. The value is not written back here.
                             NumberOfTimesPlayed++;
@@ -747,13 +740,11 @@ namespace Hirigana_Beat
                             // 384 mission scores.
                             for (int i = 0; i < TotalSongs_WrongValueUsedInSave; i++)
                             {
-                                string strToWrite = PerSongScores[i].ToString();
-                                VariableWriter.WriteLine(strToWrite);
+                                VariableWriter.WriteLine(PerSongScores[i].ToString());
                             }
                             for (int i = 0; i < TotalMissions * 2; i++)
                             {
-                                string strToWrite = MissionScores[i].ToString();
-                                VariableWriter.WriteLine(strToWrite);
+                                VariableWriter.WriteLine(MissionScores[i].ToString());
                             }
                         }
                     }
@@ -768,7 +759,7 @@ namespace Hirigana_Beat
             using (IsolatedStorageFile userStore = GetUserStoreAsAppropriateForCurrentPlatform())
             {
                 // With no file, the scores keep their current in-memory values.
-                if (userStore.FileExists("HighScoreSave"))
+                if (userStore.FileExists(filename))
                 {
                     using (IsolatedStorageFileStream isoStream = new IsolatedStorageFileStream(filename, FileMode.Open, userStore))
                     {
@@ -777,18 +768,12 @@ namespace Hirigana_Beat
                         {
                             for (int i = 0; i < TotalSongs_WrongValueUsedInSave; i++)
                             {
-                                string strRead = VariableReader.ReadLine();
-                                int iconv = Convert.ToInt32(strRead);
-
-                                PerSongScores[i] = iconv;
+                                PerSongScores[i] = Convert.ToInt32(VariableReader.ReadLine());
                             }
 
                             for (int i = 0; i < TotalMissions * 2; i++)
                             {
-                                string strRead = VariableReader.ReadLine();
-                                int iconv = Convert.ToInt32(strRead);
-
-                                MissionScores[i] = iconv;
+                                MissionScores[i] = Convert.ToInt32(VariableReader.ReadLine());
 
                                 if (TestFlight == true)
                                 {
@@ -823,12 +808,11 @@ namespace Hirigana_Beat
                             // 0-39, 40-70, 71-103, 104-143, 144-174 and 175-207.
                             for (int i = 0; i < (NumberOfStandardHiragana + NumberOfStage2Hiragana + NumberOfStage3Hiragana) * 2; i++)
                             {
-                                string strRead = VariableReader.ReadLine();
                                 // Convert.ToInt32 returns 0 for a null line and throws
                                 // FormatException for text that is not a number. A short file
                                 // therefore loads zeros for the missing slots, but a garbled line
                                 // stops the whole load.
-                                int iconv = Convert.ToInt32(strRead);
+                                int iconv = Convert.ToInt32(VariableReader.ReadLine());
 
                                 if (i < NumberOfStandardHiragana)
                                 {

@@ -208,24 +208,16 @@ namespace Hirigana_Beat
 			using (IsolatedStorageFileStream stream = new IsolatedStorageFileStream(filename, FileMode.Create, storage))
 			using (StreamWriter writer = new StreamWriter(stream))
 			{
-				string SaveString = "";
+				writer.WriteLine(ReadingMode.ToString());
 
-				SaveString = ReadingMode.ToString();
-				writer.WriteLine(SaveString);
-
-				SaveString = CharacterEntryMode.ToString();
-				writer.WriteLine(SaveString);
+				writer.WriteLine(CharacterEntryMode.ToString());
 
 				// Volumes are stored scaled by 10 because the loader reads them back with
 				// Convert.ToInt32. For example, 0.7 is saved as "7" and loads as 0.7. A value that
 				// is not a whole tenth writes a decimal string, which ToInt32 rejects on load.
-				float Volume = MusicVol * 10;
-				SaveString = Volume.ToString();
-				writer.WriteLine(SaveString);
+				writer.WriteLine((MusicVol * 10).ToString());
 
-				Volume = SFXVolume * 10;
-				SaveString = Volume.ToString();
-				writer.WriteLine(SaveString);
+				writer.WriteLine((SFXVolume * 10).ToString());
 
 				// Fidelity 3 is never persisted; it is lowered to 2 both here and in the loader's
 				// no-file branch.
@@ -234,8 +226,7 @@ namespace Hirigana_Beat
 					GraphicsFidelity = 2;
 				}
 
-				SaveString = GraphicsFidelity.ToString();
-				writer.WriteLine(SaveString);
+				writer.WriteLine(GraphicsFidelity.ToString());
 				writer.WriteLine(GetBoolTostring(RandomSongPlayback));
 				writer.WriteLine(GetBoolTostring(FlagSettings.IsGameplayControllerMode));
 			}
@@ -246,25 +237,20 @@ namespace Hirigana_Beat
 			string filename = "Options";
 			using (IsolatedStorageFile storage = GetUserStoreAsAppropriateForCurrentPlatform())
 			{
-				if (storage.FileExists("Options"))
+				if (storage.FileExists(filename))
 				{
 					using (IsolatedStorageFileStream stream = new IsolatedStorageFileStream(filename, FileMode.Open, storage))
 					using (StreamReader reader = new StreamReader(stream))
 					{
-						string SaveString;
-						SaveString = reader.ReadLine();
-						ReadingMode = Convert.ToInt32(SaveString);
+						ReadingMode = Convert.ToInt32(reader.ReadLine());
 
-						SaveString = reader.ReadLine();
-						CharacterEntryMode = Convert.ToInt32(SaveString);
+						CharacterEntryMode = Convert.ToInt32(reader.ReadLine());
 
-						SaveString = reader.ReadLine();
-						MusicVol = (Convert.ToInt32(SaveString) * 0.1f);
+						MusicVol = (Convert.ToInt32(reader.ReadLine()) * 0.1f);
 
-						SaveString = reader.ReadLine();
-						SFXVolume = (Convert.ToInt32(SaveString) * 0.1f);
+						SFXVolume = (Convert.ToInt32(reader.ReadLine()) * 0.1f);
 
-						SaveString = reader.ReadLine();
+						string SaveString = reader.ReadLine();
 						// Files without a graphics line load as fidelity 2, whether the line is
 						// empty or missing entirely (read as null).
 						if (!string.IsNullOrEmpty(SaveString))

@@ -211,7 +211,6 @@ namespace Hirigana_Beat
             SwipeLeft = false;
             //The gesture should travel  1/32nd of the whole screen width, in the reference units the touch positions are kept in
             float mustraveldistance = (ReferenceScreenRes.X / 32f);
-            float maxtraveldistance = (ScreenResolution.X / 10f);
             //Inbetween 0.0 seconds and 1.5 seconds
             float taptimemax = 1.5f;
 

@@ -33,8 +33,7 @@ namespace Hirigana_Beat
                         {
                             boxAlpha = MissionData[CurrentMission].BoxAlpha;
                         }
-                        Vector2 ScreenRes = ScreenResolution;
-                        BlockWasSpawned = b.SpawnBox(ScreenRes,
+                        BlockWasSpawned = b.SpawnBox(ScreenResolution,
 
                             ProgressHiragana,
                             Difficulty_Arcade_Normal_Hard, boxAlpha, Mode_TutorialMode,

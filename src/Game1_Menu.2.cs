@@ -1060,15 +1060,13 @@ namespace Hirigana_Beat
                     {
                         menuButtonPressedDuringSwitchTimeTimer += DeltaTime;
                         float timeScaleAmount = menuButtonPressedFinalSwitchTime - menuButtonPressedInitialSwitchTime;
-                        float currentPressTime = menuButtonDirPressedTimer;                    
-                        float dirPressTimeMod2 = currentPressTime;
+                        float dirPressTimeMod2 = menuButtonDirPressedTimer;
                         if(dirPressTimeMod2 > menuButtonPressedTimeToFinalSwitchTime)
                         {
                             dirPressTimeMod2 = menuButtonPressedTimeToFinalSwitchTime;
                         }
                         float scaleAmount = (dirPressTimeMod2) / (menuButtonPressedTimeToFinalSwitchTime);
-                        float newSwitchTime = menuButtonPressedInitialSwitchTime + scaleAmount * timeScaleAmount;
-                        menuButtonPressedSwitchTime = newSwitchTime;
+                        menuButtonPressedSwitchTime = menuButtonPressedInitialSwitchTime + scaleAmount * timeScaleAmount;
 
                         if (menuButtonPressedDuringSwitchTimeTimer > menuButtonPressedSwitchTime)
                         {

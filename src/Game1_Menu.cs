@@ -315,7 +315,6 @@ namespace Hirigana_Beat
         public int GetLevel(int X, bool levelNumberpassedinNotScore)
         {
             // Rank runs from 0 to 3, as returned by GetThisRank.
-            int i = 0; //This is the current rank the player is on
             int MissionScore = 0;
 
             // When the flag is true X is a mission index, offset by missionScoreArrayModifier into
@@ -331,8 +330,7 @@ namespace Hirigana_Beat
 
           
 
-            i = GetThisRank(MissionScore);
-            return i;
+            return GetThisRank(MissionScore);
         }
 
         /// <summary>
