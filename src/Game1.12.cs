@@ -446,7 +446,7 @@ private void UpdateMenuButtonControllerColors()
             // The counting score is split into Rank equal parts, each lighting one more level;
             // with score 90 and rank 3, levels appear at 30, 60 and 90. Rank 0 is checked first so
             // the division never runs by zero.
-            if (Rank == 0 || (float) DisplayedMissionScore < ((float) MissionScore/(float) Rank))
+            if (Rank == 0 || DisplayedMissionScore < ((float) MissionScore/(float) Rank))
             {
                 Leveltobedrawn = 0;
             }

@@ -529,7 +529,7 @@ namespace Hirigana_Beat
             SetOffEQ(ref EarthQuakeYTime, ref EarthQuakeYSpeed, ref EarthQuakeYMultiplier);
             // The starting strength is 0.50 to 0.99, because Next excludes its upper bound. It
             // also sets how long the shake lasts.
-            Earthquakemultiplier =(float)(Rnd.Next(50, 100) / 100f);
+            Earthquakemultiplier = Rnd.Next(50, 100) / 100f;
 
         }
         public void UpdateEarthQuake(float DeltaTime)

@@ -221,8 +221,8 @@ namespace Hirigana_Beat
                         pointSpriteBatch.Draw(
                             MissionModeFrame,
                             new Vector2(
-                                (float)(MissionButton[i].Location.X),
-                                (float)(MissionButton[i].Location.Y)),
+                                MissionButton[i].Location.X,
+                                MissionButton[i].Location.Y),
                             new Rectangle(0, 0, 256, 128),
                             Color.Black * MathHelper.Clamp(MissionAlpha - 0.8f, 0f, 1f),
                             0,
@@ -234,8 +234,8 @@ namespace Hirigana_Beat
                         pointSpriteBatch.Draw(
                             MissionModeFrame,
                             new Vector2(
-                                (float)(MissionButton[i].Location.X),
-                                (float)(MissionButton[i].Location.Y)),
+                                MissionButton[i].Location.X,
+                                MissionButton[i].Location.Y),
                             new Rectangle(0, 128, 256, 128),
                             Color.Black * MathHelper.Clamp(MissionAlpha - 0.8f, 0f, 1f),
                             0,
@@ -307,8 +307,8 @@ namespace Hirigana_Beat
                         {
                             pointSpriteBatchTopLayer.Draw(tMissionModeButton,
                             new Vector2(
-                            (float)(MissionButton[i].Location.X),
-                            (float)(MissionButton[i].Location.Y)),
+                            MissionButton[i].Location.X,
+                            MissionButton[i].Location.Y),
                             new Rectangle(
                             64 * earnedMedalLevel, 0, // x,y
                             64, 64), // width, height
@@ -328,8 +328,8 @@ namespace Hirigana_Beat
                             {
                                 pointSpriteBatchTopLayer.Draw(tMissionModeButton,
                                     new Vector2(
-                                        (float)(MissionButton[i].Location.X),
-                                        (float)(MissionButton[i].Location.Y)),
+                                        MissionButton[i].Location.X,
+                                        MissionButton[i].Location.Y),
                                     new Rectangle(
                                         256, 0, // x,y
                                         68, 68), // width, height
@@ -342,8 +342,8 @@ namespace Hirigana_Beat
                             }
                             pointSpriteBatchTopLayer.Draw(tMissionModeButton,
                             new Vector2(
-                            (float)(MissionButton[i].Location.X),
-                            (float)(MissionButton[i].Location.Y)),
+                            MissionButton[i].Location.X,
+                            MissionButton[i].Location.Y),
                             new Rectangle(
                             64 * earnedMedalLevel, 0, // x,y
                             64, 64), // width, height
@@ -380,8 +380,8 @@ namespace Hirigana_Beat
                                     pointSpriteBatchTopLayer.Draw(
                                         tMihiroWalkcycle,
                                         new Vector2(
-                                            (float)(MissionButton[i].Location.X),
-                                            (float)(MissionButton[i].Location.Y)),
+                                            MissionButton[i].Location.X,
+                                            MissionButton[i].Location.Y),
                                         new Rectangle(128, 0, 32, 32),
                                         Color.White * MathHelper.Clamp(0.5f, 0f, 1f),
                                         0,
@@ -395,8 +395,8 @@ namespace Hirigana_Beat
                                     pointSpriteBatchTopLayer.Draw(
                                         tMihiroWalkcycle,
                                         new Vector2(
-                                            (float)(MissionButton[i].Location.X),
-                                            (float)(MissionButton[i].Location.Y)),
+                                            MissionButton[i].Location.X,
+                                            MissionButton[i].Location.Y),
                                         new Rectangle(128, 0, 32, 32),
                                         Color.White * MathHelper.Clamp(MissionAlpha - 0.5f, 0f, 1f),
                                         0,
@@ -541,7 +541,7 @@ namespace Hirigana_Beat
                    tMissionModeButton,
                    new Vector2(
                        ScreenResolution.X,
-                       (float)(ScreenResolution.Y * 0.9f)),
+                       ScreenResolution.Y * 0.9f),
                    new Rectangle(0, 392, 32, 32),
                    Color.White,
                    0,

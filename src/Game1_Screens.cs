@@ -155,15 +155,15 @@ namespace Hirigana_Beat
                         smallProgressBars[cs].scale =  (ScreenResolution.X / 800.0f) * 0.5f;
                         // This subtracts half the scaled sprite size so the bar is centred on the
                         // cell rather than anchored at its corner.
-                        smallProgressBars[cs].vLocation.X -= (float)((smallProgressBars[cs].tSprite.Width * smallProgressBars[cs].scale) / 2.0f);
-                        smallProgressBars[cs].vLocation.Y -= (float)((smallProgressBars[cs].tSprite.Height * smallProgressBars[cs].scale) / 2.0f);
+                        smallProgressBars[cs].vLocation.X -= (smallProgressBars[cs].tSprite.Width * smallProgressBars[cs].scale) / 2.0f;
+                        smallProgressBars[cs].vLocation.Y -= (smallProgressBars[cs].tSprite.Height * smallProgressBars[cs].scale) / 2.0f;
                         
                         // The cells in the short last row are shifted right by a fixed fraction of
                         // the width, scaled by the number of cells in that row.
                         if ((i > RowCount - 2) && (j < ColumnAlteration))
                         {
-                            smallProgressBars[cs].vLocation.X += (float)(ScreenResolution.X * ((float)ColumnAlteration * missionButtonBackingScaleAdjustment));
-                            ProgressViewerPositionsArray[cs].X += (float)(ScreenResolution.X * ((float)ColumnAlteration * missionButtonBackingScaleAdjustment)); 
+                            smallProgressBars[cs].vLocation.X += ScreenResolution.X * (ColumnAlteration * missionButtonBackingScaleAdjustment);
+                            ProgressViewerPositionsArray[cs].X += ScreenResolution.X * (ColumnAlteration * missionButtonBackingScaleAdjustment); 
                             
                         }
 
@@ -473,19 +473,19 @@ namespace Hirigana_Beat
                 
                 if (ButtonArray[i].ResultsScreenLevelingUp == true)
                 {
-                    ButtonArray[i].DrawCustomColourNonUniform(spriteBatch, ResultsScreenFrame, new Vector2(ProgressViewerPositionsArray[i].X, ProgressViewerPositionsArray[i].Y + (ScreenResolution.Y / 60.0f)), new Vector2((ScreenResolution.X / 800.0f) * 1.0f, (ScreenResolution.X / 800.0f) * 1.3f), new Color((int)0, 100, (int)0), 0.5f, 0, false);
+                    ButtonArray[i].DrawCustomColourNonUniform(spriteBatch, ResultsScreenFrame, new Vector2(ProgressViewerPositionsArray[i].X, ProgressViewerPositionsArray[i].Y + (ScreenResolution.Y / 60.0f)), new Vector2((ScreenResolution.X / 800.0f) * 1.0f, (ScreenResolution.X / 800.0f) * 1.3f), new Color(0, 100, 0), 0.5f, 0, false);
                 }
                 else if (ButtonArray[i].ResultsScreenLevelingDown == true)
                 {
-                    ButtonArray[i].DrawCustomColourNonUniform(spriteBatch, ResultsScreenFrame, new Vector2(ProgressViewerPositionsArray[i].X, ProgressViewerPositionsArray[i].Y + (ScreenResolution.Y / 60.0f)), new Vector2((ScreenResolution.X / 800.0f) * 1.0f, (ScreenResolution.X / 800.0f) * 1.3f), new Color(100, (int)0, (int)0), 0.5f, 0, false);
+                    ButtonArray[i].DrawCustomColourNonUniform(spriteBatch, ResultsScreenFrame, new Vector2(ProgressViewerPositionsArray[i].X, ProgressViewerPositionsArray[i].Y + (ScreenResolution.Y / 60.0f)), new Vector2((ScreenResolution.X / 800.0f) * 1.0f, (ScreenResolution.X / 800.0f) * 1.3f), new Color(100, 0, 0), 0.5f, 0, false);
                 }
                 else if ((ButtonArray[i].ResultsScreenWasLevelingUp == true) && (ButtonArray[i].ResultsScreenWasLevellingDown == false))
                 {
-                    ButtonArray[i].DrawCustomColourNonUniform(spriteBatch, ResultsScreenFrame, new Vector2(ProgressViewerPositionsArray[i].X, ProgressViewerPositionsArray[i].Y + (ScreenResolution.Y / 60.0f)), new Vector2((ScreenResolution.X / 800.0f) * 1.0f, (ScreenResolution.X / 800.0f) * 1.3f), new Color((int)0, 100, (int)0), 0.3f, 0, false);
+                    ButtonArray[i].DrawCustomColourNonUniform(spriteBatch, ResultsScreenFrame, new Vector2(ProgressViewerPositionsArray[i].X, ProgressViewerPositionsArray[i].Y + (ScreenResolution.Y / 60.0f)), new Vector2((ScreenResolution.X / 800.0f) * 1.0f, (ScreenResolution.X / 800.0f) * 1.3f), new Color(0, 100, 0), 0.3f, 0, false);
                 }
                 else if (ButtonArray[i].ResultsScreenWasLevellingDown == true)
                 {
-                    ButtonArray[i].DrawCustomColourNonUniform(spriteBatch, ResultsScreenFrame, new Vector2(ProgressViewerPositionsArray[i].X, ProgressViewerPositionsArray[i].Y + (ScreenResolution.Y / 60.0f)), new Vector2((ScreenResolution.X / 800.0f) * 1.0f, (ScreenResolution.X / 800.0f) * 1.3f), new Color(100, (int)0, (int)0), 0.3f, 0, false);
+                    ButtonArray[i].DrawCustomColourNonUniform(spriteBatch, ResultsScreenFrame, new Vector2(ProgressViewerPositionsArray[i].X, ProgressViewerPositionsArray[i].Y + (ScreenResolution.Y / 60.0f)), new Vector2((ScreenResolution.X / 800.0f) * 1.0f, (ScreenResolution.X / 800.0f) * 1.3f), new Color(100, 0, 0), 0.3f, 0, false);
                 }
                 else if (ProgressArray[i] > 0)
                 {
