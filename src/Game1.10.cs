@@ -617,7 +617,7 @@ namespace Hirigana_Beat
             // shrink forever without reaching it.
             if (beatLengthinSeconds != TargetbeatLengthinSeconds)
             {
-                beatLengthinSeconds += (TargetbeatLengthinSeconds - beatLengthinSeconds) * missionButtonBackingScaleAdjustment;
+                beatLengthinSeconds += (TargetbeatLengthinSeconds - beatLengthinSeconds) * 0.05f;
                 if (beatLengthinSeconds > TargetbeatLengthinSeconds - 0.001f &&
                     beatLengthinSeconds < TargetbeatLengthinSeconds + 0.001f)
                 {

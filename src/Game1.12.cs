@@ -705,7 +705,7 @@ private void UpdateMenuButtonControllerColors()
             {
                 spriteBatch.Draw(LoadingScreenHeadPhones, new Vector2(0f * ScreenResolution.X / 10, 0f * ScreenResolution.Y / 10), new Rectangle(0, 0, 10, 10), Color.White,
                             0f, new Vector2(0, 0), (ScreenResolution * 0.1f), SpriteEffects.None, 0f);
-                spriteBatch.Draw(LoadingScreenHeadPhones, new Vector2(ScreenResolution.X * 0.95f, ScreenResolution.Y - (ScreenResolution.X * missionButtonBackingScaleAdjustment)), null, Color.White, 0f, new Vector2(255,255), RenderScale ,SpriteEffects.None, 0f);
+                spriteBatch.Draw(LoadingScreenHeadPhones, new Vector2(ScreenResolution.X * 0.95f, ScreenResolution.Y - (ScreenResolution.X * 0.05f)), null, Color.White, 0f, new Vector2(255,255), RenderScale ,SpriteEffects.None, 0f);
             }
 
 

@@ -71,7 +71,7 @@ namespace Hirigana_Beat
 
                     if (Mode_TutorialProgressCounter == 0)// Intro
                     {
-                        TutorialY = missionButtonBackingScaleAdjustment;
+                        TutorialY = 0.05f;
                         SetDimmedColours(1.5f, Dimming_Strength);
                         CurrentTutorialString = Engine.Localization.Localization.GetText("How to play...", 147);
                         // This takes 85% of the current height, not of RealScreenRes. It gives the
@@ -344,7 +344,7 @@ namespace Hirigana_Beat
                     {
                         // The caption returns to the height used at the intro, set by the mission
                         // button backing adjustment.
-                        TutorialY = missionButtonBackingScaleAdjustment;
+                        TutorialY = 0.05f;
                         FingerTargetPosition.Y = ScreenResolution.Y * 0.5f;
                         FingerTargetPosition.X = (ScreenResolution.X * 0.75f);
                     }

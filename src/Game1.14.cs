@@ -88,7 +88,7 @@ namespace Hirigana_Beat
                     
 					if (Mode_TutorialProgressCounter == 0)
                     {
-                        TutorialY = missionButtonBackingScaleAdjustment;
+                        TutorialY = 0.05f;
                         SetDimmedColours(1.5f, dimDisplayAmount);
 						CurrentTutorialString = Localization.GetText("How to play...", 147);
                         // During demonstration steps the height is reduced to 85 percent. Steps 6,
@@ -343,7 +343,7 @@ namespace Hirigana_Beat
 					}
 					else if (Mode_TutorialProgressCounter == 43)
 					{
-                        TutorialY = missionButtonBackingScaleAdjustment;
+                        TutorialY = 0.05f;
 					}
                     else if (Mode_TutorialProgressCounter == 44)
                     {

@@ -714,7 +714,7 @@ namespace Hirigana_Beat
             // This holds four buttons with three slots each: start, end, and the interpolated
             // point actually drawn.
             Vector2[] controllerButtonPositions = new Vector2[12];
-            Color tempcol = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+            Color tempcol = Color.White;
 
             Vector2 ButtonIndicatorLocation;
             Vector2 ButtonIndicatorRomanjiLocation;

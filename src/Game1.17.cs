@@ -759,7 +759,7 @@ namespace Hirigana_Beat
                     // Corner targets are offset by the same amount of screen width on both axes,
                     // so the inset looks the same on a screen that is not square.
                     MiniMTLocation = new Vector2(ScreenResolution.X * (1f - Radius), ScreenResolution.Y - (ScreenResolution.X * Radius));
-                    MiniMRotation = -0.785398185f;
+                    MiniMRotation = -MathHelper.PiOver4;
                 }
                 else if (QuadrantPick == 2)
                 {
@@ -777,7 +777,7 @@ namespace Hirigana_Beat
                 {
                     MiniMLocation = new Vector2(ScreenResolution.X * 0.5f, -ScreenResolution.Y * 0.2f);
                     MiniMTLocation = new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * Radius);
-                    MiniMRotation = 3.1415927f;
+                    MiniMRotation = MathHelper.Pi;
                 }
                 else if (QuadrantPick == 5)
                 {
@@ -791,13 +791,13 @@ namespace Hirigana_Beat
                     // the width.
                     MiniMLocation = new Vector2(-ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.5f);
                     MiniMTLocation = new Vector2(ScreenResolution.X * Radius, ScreenResolution.Y * 0.5f);
-                    MiniMRotation = 1.57079637f;
+                    MiniMRotation = MathHelper.PiOver2;
                 }
                 else if (QuadrantPick == 7)
                 {
                     MiniMLocation = new Vector2(-ScreenResolution.X * 0.2f, ScreenResolution.Y * 1.2f);
                     MiniMTLocation = new Vector2(ScreenResolution.X * Radius, ScreenResolution.Y - (ScreenResolution.X * Radius));
-                    MiniMRotation = 0.785398185f;
+                    MiniMRotation = MathHelper.PiOver4;
                 }
 
                 // The start point is saved, so she can later be sent back to exactly where she

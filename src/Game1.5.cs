@@ -140,7 +140,7 @@ namespace Hirigana_Beat
             spriteBatch.Draw(AdvertTexture, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.5f), null, Color.White, 0, new Vector2(256, 256), ScreenResolution.X / 1300, SpriteEffects.None, 0);
 
             float alpha = 0.7f;
-            DrawJustifiedText(AdvertLine1, smallFontScale * 1.4f, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * missionButtonBackingScaleAdjustment), Color.White, 1f, false, ScreenResolution);
+            DrawJustifiedText(AdvertLine1, smallFontScale * 1.4f, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.05f), Color.White, 1f, false, ScreenResolution);
             DrawJustifiedText(AdvertLine2, smallFontScale, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.1f), Color.White * alpha, 1f, false, ScreenResolution);
             DrawJustifiedText(AdvertLine3, smallFontScale, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.13f), Color.White * alpha, 1f, false, ScreenResolution);
             DrawJustifiedText(AdvertLine4, smallFontScale, new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.16f), Color.White * alpha, 1f, false, ScreenResolution);

@@ -68,7 +68,7 @@ namespace Hirigana_Beat
                     upgradeItems += 1;
                 }
 
-                float bottomYHeight = missionButtonBackingScaleAdjustment;
+                float bottomYHeight = 0.05f;
                 // Starts half the block's height above the screen middle; for example, with all
                 // three offers pending that is 9 rows, so the start is 0.5 - 4.5 * bottomYHeight.
                 float yStartHeight = 0.5f - upgradeItems * 0.5f * bottomYHeight;

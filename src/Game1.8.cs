@@ -15,7 +15,7 @@ namespace Hirigana_Beat
             // The per-frame input state and the four tap/touch slots are cleared first, so a slot
             // still at -1000 after this method means nothing happened there this frame.
             EmptyInput_EachFrame();
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < TouchLocationArrayLength; i++)
             {
                 MultiTouchTapArray[i] = new Vector2(-1000, -1000);
                 MultiTouchTouchLocations[i] = new Vector2(-1000, -1000);
@@ -160,9 +160,7 @@ namespace Hirigana_Beat
                         TouchHistory[i] =TouchHistory[i - 1];
                     }
                     TouchHistory[0] = TouchLocation;
-                    // The sampling interval is reused from missionButtonBackingScaleAdjustment, so
-                    // changing that value also changes how often history is recorded.
-                    TouchHistoryTimer = missionButtonBackingScaleAdjustment;
+                    TouchHistoryTimer = 0.05f;
                 }
 
                 waitaframetoclearhistory = false;

@@ -1042,7 +1042,7 @@ namespace Hirigana_Beat
        ProgressKatakana2 = new int[NumberOfStage2Hiragana];
        ProgressKatakana3 = new int[NumberOfStage3Hiragana];
        // Room for scores from ten songs; a song index of 10 or above is out of range.
-       PerSongScores = new int[10];
+       PerSongScores = new int[TotalSongs_WrongValueUsedInSave];
        // Doubled so that hiragana and katakana missions each get their own block, chosen through
        // missionScoreArrayModifier.
        MissionScores = new int[TotalMissions * 2];

@@ -817,8 +817,8 @@ namespace Hirigana_Beat
             }
             else if (MenuLogoScreenTimer > 4.6f && MenuLogoScreenTimer < 20.0f)
             {
-                MathStuff.LerpVector(DeltaTime, 0.2f, missionButtonBackingScaleAdjustment, ref MenuLogoLerpTimer, MenuLogoTargetLocation, ref MenuLogoLocation);
-                MathStuff.LerpVector(DeltaTime, 0.2f, missionButtonBackingScaleAdjustment, ref MenuLogoLerpTimer, MenuLogoTargetScale, ref MenuLogoScale);
+                MathStuff.LerpVector(DeltaTime, 0.2f, 0.05f, ref MenuLogoLerpTimer, MenuLogoTargetLocation, ref MenuLogoLocation);
+                MathStuff.LerpVector(DeltaTime, 0.2f, 0.05f, ref MenuLogoLerpTimer, MenuLogoTargetScale, ref MenuLogoScale);
                 if (MenuLogoScreenTimer > 5.6f)
                 {
                     MenuLogoLocation = MenuLogoTargetLocation;
@@ -828,8 +828,8 @@ namespace Hirigana_Beat
             }
             else if(MenuLogoScreenTimer >= 30.0f)
             {
-            MathStuff.LerpVector(DeltaTime, 0.5f, missionButtonBackingScaleAdjustment, ref MenuLogoLerpTimer, MenuLogoTargetLocation, ref MenuLogoLocation);
-            MathStuff.LerpVector(DeltaTime, 0.5f, missionButtonBackingScaleAdjustment, ref MenuLogoLerpTimer, MenuLogoTargetScale, ref MenuLogoScale);
+            MathStuff.LerpVector(DeltaTime, 0.5f, 0.05f, ref MenuLogoLerpTimer, MenuLogoTargetLocation, ref MenuLogoLocation);
+            MathStuff.LerpVector(DeltaTime, 0.5f, 0.05f, ref MenuLogoLerpTimer, MenuLogoTargetScale, ref MenuLogoScale);
             if (MenuLogoScreenTimer > 30.2f)
             {
                 MenuLogoLocation = MenuLogoTargetLocation;

@@ -43,7 +43,7 @@ namespace Hirigana_Beat
             }
             else if (MenuMode == MenuModeenum.Six || NextMenuMode == MenuModeenum.Six)
             {
-                Color Temp = new Color(255, 255, 255);
+                Color Temp = Color.White;
                 string temp = "Complete the tutorial level";
                 DrawJustifiedText(temp, (ScreenResolution.X / 6000f), new Vector2(ScreenResolution.X / 2f, ScreenResolution.Y * 0.4f), Temp, 1 - LogoAlpha, true, ScreenResolution);
                 temp = "before trying anything else.";
@@ -51,7 +51,7 @@ namespace Hirigana_Beat
             }
             else if (MenuMode == MenuModeenum.Four || NextMenuMode == MenuModeenum.Four)
             {
-                Color Temp = new Color(255, 255, 255);
+                Color Temp = Color.White;
                 string temp = Localization.GetText("Upgrades", 4);
                 DrawJustifiedText(temp, (ScreenResolution.X / 5000f), new Vector2(ScreenResolution.X / 2f, ScreenResolution.Y * 0.1f), Temp, 1 - LogoAlpha, true, ScreenResolution);
             }
@@ -100,7 +100,7 @@ namespace Hirigana_Beat
 
         void DrawSettingsText()
         {
-            Color Temp = new Color(255, 255, 255);
+            Color Temp = Color.White;
             string temp = "Game Settings";
             DrawJustifiedText(temp, (ScreenResolution.X / 5000f), new Vector2((ScreenResolution.X * 0.3f), ScreenResolution.Y * 0.06f), Temp, 1 - LogoAlpha, true, ScreenResolution);
             // A black copy offset by width / 400 is drawn first as a drop shadow, then the white
@@ -208,7 +208,7 @@ namespace Hirigana_Beat
 
         void DrawOptionsText()
         {
-            Color Temp = new Color(255, 255, 255);
+            Color Temp = Color.White;
             string temp = Localization.GetText("Options", 3);
             DrawJustifiedText(temp, (ScreenResolution.X / 5000f), new Vector2((ScreenResolution.X * 0.3f), ScreenResolution.Y * 0.06f), Temp, 1 - LogoAlpha, true, ScreenResolution);
         }
@@ -227,7 +227,7 @@ namespace Hirigana_Beat
 
         void DrawDeleteHappenedText()
         {
-            Color Temp = new Color(255, 255, 255);
+            Color Temp = Color.White;
             string temp = Localization.GetText("Your save was deleted", 22);
             DrawJustifiedText(temp, (ScreenResolution.X / 7000f), new Vector2(ScreenResolution.X * 0.5f, ScreenResolution.Y * 0.2f), Temp, 1 - LogoAlpha, true, ScreenResolution);
         }

@@ -19,7 +19,7 @@ namespace Hirigana_Beat
             // on as a character set number.
             if (CurrentStatsPage == 0)
             {
-                Color StatsColour = new Color(255, 255, 255);
+                Color StatsColour = Color.White;
 
                 string TempStatsString = Localization.GetText("Total unlocked characters:", 140);
 
@@ -45,12 +45,12 @@ namespace Hirigana_Beat
                 for (int i = 0; i < TotalSongs_WrongValueUsedInSave; i++)
                 {
                     AddOn = "Level " + (i + 1) + Localization.GetText(" High Score: ", 144) + PerSongScores[i] + "%";
-                    Color AddOnColor = new Color(255, 255, 255);
+                    Color AddOnColor = Color.White;
                     // A score of 100 shows as perfect in yellow, and a score of 0 shows as not
                     // completed in grey.
                     if (PerSongScores[i] == 100)
                     {
-                        AddOnColor = new Color(255, 255, 0);
+                        AddOnColor = Color.Yellow;
                         AddOn = "Level " + (i + 1) + Localization.GetText(" high Score: perfect ", 145) + PerSongScores[i] + "%";
                     }
 
@@ -162,8 +162,8 @@ namespace Hirigana_Beat
                         // the width, scaled by the number of cells in that row.
                         if ((i > RowCount - 2) && (j < ColumnAlteration))
                         {
-                            smallProgressBars[cs].vLocation.X += ScreenResolution.X * (ColumnAlteration * missionButtonBackingScaleAdjustment);
-                            ProgressViewerPositionsArray[cs].X += ScreenResolution.X * (ColumnAlteration * missionButtonBackingScaleAdjustment); 
+                            smallProgressBars[cs].vLocation.X += ScreenResolution.X * (ColumnAlteration * 0.05f);
+                            ProgressViewerPositionsArray[cs].X += ScreenResolution.X * (ColumnAlteration * 0.05f); 
                             
                         }
 
