@@ -45,7 +45,7 @@ namespace Hirigana_Beat
                 // drawn at 40% size.
                 if (Character.StoredCharacter == 6 && CurrentCharacter.CharacterSet == 0)
                 {
-                    DrawColor = (new Color(255, 255, 0));
+                    DrawColor = Color.Yellow;
                     Speed *= 2.5f;
                     AlphaValue = 0.5f;
                     scale *= 0.4f;

@@ -2387,7 +2387,7 @@ namespace Hirigana_Beat
             {
                 if (ReturnButtonClr == false)
                 {
-                    YellowColour = new Color(255, 255, 0);
+                    YellowColour = Color.Yellow;
                     RedColour = new Color(0, 120, 0);
                 }
 
