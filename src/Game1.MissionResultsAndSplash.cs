@@ -560,10 +560,10 @@ private void UpdateMenuButtonControllerColors()
             }
             // On dual screen, viewport 0 gets the title, score and icon but no Next button;
             // viewport 1 gets only the stars and the Next button.
-            var drawSingleScreen = false;
+            var isDualScreenTopViewport = false;
             if (FlagSettings.Platform_DualScreen && SplitScreenController.CurrentViewport == 0)
             {
-                drawSingleScreen = true;
+                isDualScreenTopViewport = true;
             }
 
             if (!(FlagSettings.Platform_DualScreen && SplitScreenController.CurrentViewport == 1))
@@ -617,7 +617,7 @@ private void UpdateMenuButtonControllerColors()
 
 
 
-            if (drawSingleScreen == false && MissionOverTransition == false)
+            if (isDualScreenTopViewport == false && MissionOverTransition == false)
             {
                 Draw_Next_TextButton(3f);
             }
